@@ -15,11 +15,11 @@ namespace Telerik.Web.UI.VSX
         public string GetFrameworkSpecificProjectTemplateFolder(TargetFramework targetFramework)
         {
             string frameworkSpecificFolderName = null;
-            if (targetFramework == TargetFramework.Version40 || targetFramework == TargetFramework.Version45)
+            if (targetFramework == TargetFramework.Net40 || targetFramework == TargetFramework.Net45)
             {
                 frameworkSpecificFolderName = "Net40";
             }
-            else if (targetFramework == TargetFramework.Version35)
+            else if (targetFramework == TargetFramework.Net35)
             {
                 frameworkSpecificFolderName = "Net35";
             }

@@ -45,7 +45,7 @@ namespace Telerik.Web.UI.VSX.Actions
         {
             if (!actionData.ContainsKey("Language"))
             {
-                selectedLanguage = ProjectLanguage.Undefined;
+                selectedLanguage = ProjectLanguage.Unsupported;
                 return false;
             }
 

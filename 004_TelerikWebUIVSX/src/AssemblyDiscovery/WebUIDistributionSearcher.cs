@@ -157,16 +157,16 @@ namespace Telerik.Web.UI.VSX.AssemblyDiscovery
             switch (dteVersion)
             {
                 case "8.0": //Visual Studio 2005
-                    MaximumSupportedTargetFramework = TargetFramework.FW_20;
+                    MaximumSupportedTargetFramework = TargetFramework.Net20;
                     break;
                 case "9.0": //Visual Studio 2008
-                    MaximumSupportedTargetFramework = TargetFramework.FW_35;
+                    MaximumSupportedTargetFramework = TargetFramework.Net35;
                     break;
                 case "10.0": //Visual Studio 2010
-                    MaximumSupportedTargetFramework = TargetFramework.FW_40;
+                    MaximumSupportedTargetFramework = TargetFramework.Net40;
                     break;
                 case "11.0": //Visual Studio 2012
-                    MaximumSupportedTargetFramework = TargetFramework.FW_45;
+                    MaximumSupportedTargetFramework = TargetFramework.Net45;
                     break;
                 default:
                     throw new NotImplementedException("DTE version not supported.");

@@ -26,7 +26,7 @@ namespace Telerik.Web.UI.VSX.Helpers
 
 			// GAC references keep the full display name (name, version, culture, key token); file
 			// references give only the simple name.
-			if (telerikWebUIAssemblyWrap.Type == AssemblyWrapType.GACAssembly)
+			if (telerikWebUIAssemblyWrap.Type == AssemblyWrapType.GAC)
 			{
 				return telerikWebUIAssemblyWrap.AssemblyName.FullName;
 			}

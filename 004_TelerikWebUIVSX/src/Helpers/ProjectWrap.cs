@@ -105,7 +105,7 @@ namespace Telerik.Web.UI.VSX.Helpers
                         else
                         {
                             // Any other property value, including null, maps to Unknown.
-                            projectLanguage = ProjectLanguage.Unknown;
+                            projectLanguage = ProjectLanguage.Unsupported;
                         }
                     }
                 }

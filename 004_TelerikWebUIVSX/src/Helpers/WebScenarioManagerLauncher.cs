@@ -177,7 +177,7 @@ namespace Telerik.Web.UI.VSX.Helpers
                     predefinedData["MainAssemblyLoadInformation"] = PropertyData.Create<string>(assembly.LoadInformation);
                     // A fixed path assembly is not resolved by its short name, so the full name
                     // with version and key goes into the template instead.
-                    if (assembly.Type == AssemblyWrapType.FixedPath)
+                    if (assembly.Type == AssemblyWrapType.Path)
                     {
                         // Just using full name since it is a fixed path assembly
                         predefinedData["TelerikWebUIAssemblyName"] = PropertyData.Create<string>(assembly.AssemblyName.FullName);

@@ -144,7 +144,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
 			if (context.Project.ProjectKind == WebProjectKind.WebSite)
 			{
 				var webProjectReference = WebSiteProjectAssemblyReference.Retrieve(context.Project.DteProject, "Telerik.Web.UI");
-				if (webProjectReference.Type == AssemblyWrapType.RegFramework)
+				if (webProjectReference.Type == AssemblyWrapType.Path)
 				{
 					var autoRefreshPath = webProjectReference.AutoRefreshPath;
 					if (!string.IsNullOrEmpty(autoRefreshPath) && autoRefreshPath != loadInfo)
@@ -182,23 +182,23 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
 
 			// Both template folders are passed on because an upgrade spans the whole solution,
 			// which can mix framework versions, rather than one project.
-			var path35 = config.GetFrameworkSpecificProjectTemplateFolder(TargetFramework.FW35);
+			var path35 = config.GetFrameworkSpecificProjectTemplateFolder(TargetFramework.Net35);
 			preData["WebConfig35TemplateFolder"] = PropertyData.Create(path35);
 
-			var path40 = config.GetFrameworkSpecificProjectTemplateFolder(TargetFramework.FW40);
+			var path40 = config.GetFrameworkSpecificProjectTemplateFolder(TargetFramework.Net40);
 			preData["WebConfig40TemplateFolder"] = PropertyData.Create(path40);
 
 			preData["DteVersion"] = PropertyData.Create(context.DTE.Version);
 
 
 			var projectSearcher = new ProjectSearcher(context.DTE.Solution);
-			bool shouldShowNet35 = projectSearcher.CheckIfProjectsExist(TargetFramework.FW35);
+			bool shouldShowNet35 = projectSearcher.CheckIfProjectsExist(TargetFramework.Net35);
 			// Flags here are stored as "True"/"False" strings, not booleans, so scenario
 			// conditions compare text.
 			preData["ShouldShowNet35Page"] = PropertyData.Create(shouldShowNet35.ToString());
 
 			// Projects targeting 4.5 count toward the 4.0 page, so both share the 4.0 templates.
-			bool shouldShowNet40 = projectSearcher.CheckIfProjectsExist(TargetFramework.FW40, TargetFramework.FW45);
+			bool shouldShowNet40 = projectSearcher.CheckIfProjectsExist(TargetFramework.Net40, TargetFramework.Net45);
 			preData["ShouldShowNet40Page"] = PropertyData.Create(shouldShowNet40.ToString());
 
 
@@ -219,9 +219,9 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
 			// used.
 			preData["UseValidationPage"] = PropertyData.Create((!shouldShowUpdateToolBoxPage).ToString());
 
-			preData["Net35TargetFramework"] = PropertyData.Create(TargetFramework.FW35);
-			preData["Net40TargetFramework"] = PropertyData.Create(TargetFramework.FW40);
-			preData["Net45TargetFramework"] = PropertyData.Create(TargetFramework.FW45);
+			preData["Net35TargetFramework"] = PropertyData.Create(TargetFramework.Net35);
+			preData["Net40TargetFramework"] = PropertyData.Create(TargetFramework.Net40);
+			preData["Net45TargetFramework"] = PropertyData.Create(TargetFramework.Net45);
 
 			preData["CopyRadSpellDictionaries"] = PropertyData.Create(true);
 			preData["CopyRadCaptchaAudioFiles"] = PropertyData.Create(true);

@@ -122,7 +122,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
         {
             base.OnNewReferenceCreated(newReference, assemblyReference);
 
-            if (assemblyReference.Type == AssemblyWrapType.File)
+            if (assemblyReference.Type == AssemblyWrapType.Path)
             {
                 // The assembly copy uses overwrite true, replacing any older copy already in bin.
                 if (WizardContext.DTE.Version == "8.0" || WizardContext.DTE.Version == "9.0") //VS2005 or VS2008
@@ -132,7 +132,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
                 }
             }
 
-            if (assemblyReference.Type == AssemblyWrapType.File)
+            if (assemblyReference.Type == AssemblyWrapType.Path)
             {
                 // Only a trailing ".dll" is swapped, e.g. "C:\lib\Telerik.Web.UI.dll" becomes
                 // "C:\lib\Telerik.Web.UI.xml"; the copy here passes no overwrite flag.

@@ -87,14 +87,14 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
             {
                 if (Reference == null)
                 {
-                    return AssemblyWrapType.Physical;
+                    return AssemblyWrapType.Path;
                 }
 
                 // Only references of kind AssemblyReferenceConfig count as GAC; every other kind,
                 // and a null reference, counts as Physical.
                 if (Reference.ReferenceKind == AssemblyReferenceType.AssemblyReferenceConfig)
                     return AssemblyWrapType.GAC;
-                return AssemblyWrapType.Physical;
+                return AssemblyWrapType.Path;
             }
         }
 
@@ -104,7 +104,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
             {
                 // Physical references load by file path, GAC references by strong name. This must
                 // match the Type used when re-adding in AddReference.
-                return (this.Type == AssemblyWrapType.Physical) ? Reference.FullPath : Reference.StrongName;
+                return (this.Type == AssemblyWrapType.Path) ? Reference.FullPath : Reference.StrongName;
 
             }
         }

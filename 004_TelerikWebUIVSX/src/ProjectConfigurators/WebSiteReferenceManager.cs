@@ -45,11 +45,11 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
         }
         internal bool CheckGACMismatchPresent(WebSiteProjectAssemblyReference webSiteReference, AssemblyWrap assemblyReference)
         {
-            if (assemblyReference.Type != AssemblyWrapType.Gac || webSiteReference.Type != AssemblyWrapType.PrivateInstall)
+            if (assemblyReference.Type != AssemblyWrapType.GAC || webSiteReference.Type != AssemblyWrapType.Path)
             {
                 return false;
             }
-            if (webSiteReference.Type == AssemblyWrapType.Gac)
+            if (webSiteReference.Type == AssemblyWrapType.GAC)
             {
                 return true;
             }

@@ -61,8 +61,8 @@ namespace Telerik.Windows.Silverlight.VSX.Helpers
             get
             {
                 return base.IsTelerikEnabled &&
-                    (this.DistributionTargetFramework == TargetFramework.SL40 ||
-                    this.DistributionTargetFramework == TargetFramework.SL50);
+                    (this.DistributionTargetFramework == TargetFramework.Silverlight40 ||
+                    this.DistributionTargetFramework == TargetFramework.Silverlight50);
             }
         }
 
@@ -117,7 +117,7 @@ namespace Telerik.Windows.Silverlight.VSX.Helpers
         {
             if (this.DteProject.DTE.Version == "9.0")
             {
-                return TargetFramework.SL30;
+                return TargetFramework.Silverlight30;
             }
 
             // Stays 0 when the property is null, is not boxed as uint, or the read throws. The
@@ -139,13 +139,13 @@ namespace Telerik.Windows.Silverlight.VSX.Helpers
             switch (frameworkVersion)
             {
                 case 196608:
-                    return TargetFramework.SL30;
+                    return TargetFramework.Silverlight30;
                 case 262144:
-                    return TargetFramework.SL40;
+                    return TargetFramework.Silverlight40;
                 case 327680:
-                    return TargetFramework.SL50;
+                    return TargetFramework.Silverlight50;
                 default:
-                    return TargetFramework.SL30;
+                    return TargetFramework.Silverlight30;
             }
         }
     }

@@ -190,7 +190,7 @@ namespace Telerik.WinControls.VSX.ProjectConfigurators
             // check prevents appending it twice. For example, "Telerik.WinControls,
             // Culture=neutral" becomes "Telerik.WinControls, Culture=neutral,
             // processorArchitecture=MSIL".
-            if (currentAssembly.Type == AssemblyWrapType.AssemblyWithNoTargetedArchitecture)
+            if (currentAssembly.Type == AssemblyWrapType.GAC)
             {
                 const string processorArchitecture = ", processorArchitecture=MSIL";
                 if (!assemblyInformation.EndsWith(processorArchitecture))

@@ -57,7 +57,7 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
                 this.supportedDataSourceTypes.Add("SqlDataSource", "System.Web.UI.WebControls.SqlDataSource, System.Web, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
                 // LINQ data source is offered only for 3.5 and 4.0 projects; a 4.5 project does
                 // not get it.
-                if (this.WizardContext.Project.TargetFramework == TargetFramework.FW_35 || this.WizardContext.Project.TargetFramework == TargetFramework.FW_40)
+                if (this.WizardContext.Project.TargetFramework == TargetFramework.Net35 || this.WizardContext.Project.TargetFramework == TargetFramework.Net40)
                 {
                     this.supportedDataSourceTypes.Add("LinqDataSource", "System.Web.UI.WebControls.LinqDataSource, System.Web.Extensions, Version=3.5.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35");
                 }

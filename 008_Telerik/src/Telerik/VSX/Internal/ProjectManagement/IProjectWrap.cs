@@ -84,6 +84,11 @@ namespace Telerik.VSX.Internal.ProjectManagement
         Silverlight40 = 1040,
         Silverlight50 = 1050,
         SilverlightForWindowsPhone7 = 1037,
-        SilverlightForWindowsPhone71 = 2040
+        SilverlightForWindowsPhone71 = 2040,
+
+        /// <summary>
+        /// No project to read a framework from, as in a new-project wizard.
+        /// </summary>
+        Themed = -1
     }
 }

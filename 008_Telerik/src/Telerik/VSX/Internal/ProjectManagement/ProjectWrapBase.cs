@@ -279,7 +279,7 @@ namespace Telerik.VSX.Internal.ProjectManagement
                 return null;
             }
 
-            return (string)this.DteProject.Globals.get_VariableValue(propertyName);
+            return (string)this.DteProject.Globals[propertyName];
         }
 
         /// <summary>

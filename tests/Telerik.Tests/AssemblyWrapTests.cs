@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using Telerik.VSX.Internal;
+using Xunit;
+
+namespace Telerik.Tests
+{
+    public class AssemblyWrapTests
+    {
+        private static string OutputFile(string fileName)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
+        }
+
+        [Fact]
+        public void WrapOfAnAssemblyFileReportsItsNameVersionAndTrialFlag()
+        {
+            string path = OutputFile("TrialSample.dll");
+            var wrap = new AssemblyWrap(path);
+
+            Assert.Equal(AssemblyWrapType.Path, wrap.Type);
+            Assert.Equal(path, wrap.LoadInformation);
+            Assert.Equal(path, wrap.PhysicalPath);
+            Assert.True(wrap.Valid);
+            Assert.Equal("TrialSample", wrap.AssemblyName.Name);
+            Assert.Equal(new Version(2011, 1, 315, 40), wrap.AssemblyName.Version);
+            Assert.Equal(Telerik.VSX.Internal.ProjectManagement.TargetFramework.Net40, wrap.TargetRuntime);
+            Assert.True(wrap.Trial);
+        }
+
+        [Fact]
+        public void TrialAndLicensedBuildsAreToldApart()
+        {
+            var licensed = new AssemblyWrap(OutputFile("Telerik.UserSettings.dll"));
+
+            Assert.False(licensed.Trial);
+            Assert.False(licensed.Equals(new AssemblyWrap(OutputFile("TrialSample.dll"))));
+        }
+
+        [Fact]
+        public void DisplayNameIsWrappedAsGacAssembly()
+        {
+            var wrap = new AssemblyWrap("TrialSample, Version=2011.1.315.40, Culture=neutral, PublicKeyToken=null");
+
+            Assert.Equal(AssemblyWrapType.GAC, wrap.Type);
+            Assert.Equal("TrialSample", wrap.AssemblyName.Name);
+            Assert.False(new AssemblyWrap(OutputFile("Missing.dll")).Valid);
+        }
+    }
+}

@@ -1,0 +1,1 @@
+namespace TrialSample { public class SampleControl { } }
