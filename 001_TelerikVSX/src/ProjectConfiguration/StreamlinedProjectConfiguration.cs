@@ -43,7 +43,7 @@ namespace Telerik.VSX.ProjectConfiguration
             DataCollectionResult result = wizard.CollectData();
             // Actions run only on an Ok result; any other result ends silently, and nothing is
             // returned to the caller.
-            if (result == DataCollectionResult.Ok)
+            if (result == DataCollectionResult.Finished)
             {
                 wizard.ExecuteActions();
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Telerik.WizardFramework;
+using Telerik.WizardFramework.ScenarioDriven;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.Controls.Models;
 using Telerik.VSX.Controls.UI;

@@ -6,7 +6,6 @@ using Telerik.WizardFramework.ScenarioDriven;
 using Telerik.VSX.WizardEngine.Configuration;
 using Telerik.VSX.WizardEngine;
 using System.Xml;
-using Telerik.VSX.WizardEngine.Exceptions;
 using Telerik.VSX.Controls.Models;
 using Telerik.VSX.Controls.UI;
 using Telerik.VSX.Internal.Helpers;

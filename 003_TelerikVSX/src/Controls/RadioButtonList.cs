@@ -89,7 +89,7 @@ namespace Telerik.VSX.Controls
                 Model.SelectedTag = (string)allPropertyValues[SelectedTagPropertyName].Value;
             }
 
-            string text = Telerik.VSX.WizardEngine.Controls.WizardControlBase.SafeGetAttributeValue<string>(editorInfo.CustomAttributes, LabelPropertyName, string.Empty);
+            string text = Telerik.VSX.WizardEngine.Controls.WizardControlBase.SafeGetAttributeValue(editorInfo.CustomAttributes, LabelPropertyName, string.Empty);
             Model.Title = TextFormatter.FormatControlLabelText(text);
         }
 

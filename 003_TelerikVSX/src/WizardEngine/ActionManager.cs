@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Telerik.WizardFramework;
 using Telerik.WizardFramework.Navigation;
 using Telerik.VSX.WizardEngine.Helpers;
 

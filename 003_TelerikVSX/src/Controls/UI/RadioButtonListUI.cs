@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Telerik.VSX.Controls;
 using Telerik.VSX.Controls.Models;
-using Telerik.VSX.Extensions;
 using Telerik.VSX.WinControls;
 using Telerik.VSX.WinControls.UI;
 using Telerik.WizardFramework;

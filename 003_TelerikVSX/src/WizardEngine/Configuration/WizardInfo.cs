@@ -39,7 +39,7 @@ namespace Telerik.VSX.WizardEngine.Configuration
                     }
                     else
                     {
-                        defs.Add(item);
+                        defs.Add((IWizardItemDef)item);
                     }
                 }
                 return defs;

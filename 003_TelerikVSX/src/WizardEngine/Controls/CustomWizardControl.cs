@@ -8,7 +8,6 @@ using Telerik.VSX.WizardEngine.Controls.UI;
 using Telerik.WizardFramework;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.Internal;
-using Telerik.VSX.WizardFramework;
 using System.ComponentModel;
 using Telerik.WizardFramework.ScenarioDriven;
 

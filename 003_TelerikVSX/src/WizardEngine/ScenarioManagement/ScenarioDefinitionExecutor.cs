@@ -56,7 +56,7 @@ namespace Telerik.VSX.WizardEngine.ScenarioManagement
         public void ExecuteScenario()
         {
             // Actions run only when collection reports Finish; a cancelled wizard runs nothing.
-            if (this.CollectData() == DataCollectionResult.Finish)
+            if (this.CollectData() == DataCollectionResult.Finished)
             {
                 this.ExecuteActions();
             }
@@ -70,7 +70,7 @@ namespace Telerik.VSX.WizardEngine.ScenarioManagement
             dispatcher.PredefinedData = this.preWizardData;
 
             DataCollectionResult collectionStatus = this.CollectData(dispatcher);
-            if (collectionStatus == DataCollectionResult.Finish)
+            if (collectionStatus == DataCollectionResult.Finished)
             {
                 this.transformationData = dispatcher.GetAllGatheredData();
                 this.pageActions = dispatcher.PageActions;
@@ -131,7 +131,7 @@ namespace Telerik.VSX.WizardEngine.ScenarioManagement
             {
                 // A scenario with no pages counts as finished at once, so its actions can still
                 // run.
-                return DataCollectionResult.Finish;
+                return DataCollectionResult.Finished;
             }
 
             IWizard wizard = CreateWizard(wizardContext, dispatcher, wizardForm);

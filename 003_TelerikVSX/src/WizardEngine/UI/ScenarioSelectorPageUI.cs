@@ -7,6 +7,7 @@ using Telerik.VSX.WinControls.UI;
 using Telerik.WizardFramework;
 using Telerik.WizardFramework.ScenarioDriven;
 using Telerik.WizardFramework.UI;
+using Telerik.VSX.WizardEngine.Configuration;
 
 namespace Telerik.VSX.WizardEngine.UI
 {

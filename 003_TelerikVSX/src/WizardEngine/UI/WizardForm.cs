@@ -140,7 +140,7 @@ namespace Telerik.VSX.WizardEngine.UI
         {
             WizardForm wizardForm = new WizardForm();
             // The Visual Studio main window becomes the owner, so the dialog is modal to it.
-            wizardForm.ParentWindow = new WindowWrapper(((EnvDTE._DTE)dte).MainWindow.HWnd);
+            wizardForm.ParentWindow = new WindowWrapper((int)((EnvDTE._DTE)dte).MainWindow.HWnd);
             wizardForm.UpdateTitle(title);
             wizardForm.Icon = titleIcon;
             wizardForm.BackgroundImage = backgroundImage;

@@ -1,0 +1,10 @@
+namespace Telerik.VSX.WizardEngine.Helpers
+{
+    public enum LogItemType
+    {
+        Error,
+        Warning,
+        Success,
+        Info
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telerik.WizardFramework
+{
+    public interface IAction
+    {
+        void Execute(IWizardContext wizardContext, IPropertyDataDictionary arguments);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telerik.WizardFramework
+{
+    public interface IWizard
+    {
+        DataCollectionResult CollectData();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telerik.WizardFramework.Navigation
+{
+    public interface ICondition
+    {
+        bool Check(IPropertyDataDictionary allPropertyData);
+    }
+}

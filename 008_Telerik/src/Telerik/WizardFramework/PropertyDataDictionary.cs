@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Telerik.WizardFramework
+{
+    public class PropertyDataDictionary : Dictionary<string, PropertyData>, IPropertyDataDictionary
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Telerik.WizardFramework.ScenarioDriven
+{
+    public interface IWizardControlUI
+    {
+        /// <summary>
+        /// The UI toolkit's own control.
+        /// </summary>
+        object AsRealUI { get; }
+
+        void Init(IWizardContext wizardControlContext);
+
+        void PostAddToParent();
+    }
+}

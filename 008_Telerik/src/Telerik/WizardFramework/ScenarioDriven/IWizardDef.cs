@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Telerik.WizardFramework.ScenarioDriven
+{
+    public interface IWizardDef
+    {
+        IList<IWizardItemDef> Pages { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telerik.WizardFramework.UI
+{
+    public interface IPageUI
+    {
+        object AsRealUIObject { get; }
+    }
+}
