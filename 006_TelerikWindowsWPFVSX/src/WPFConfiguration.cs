@@ -1,4 +1,5 @@
 namespace Telerik.Windows.WPF.VSX {
+    using Telerik.VSX;
     using Telerik.VSX.UserSettings;
     using Telerik.Windows.WPF.VSX.UserSettings;
     /// <summary>

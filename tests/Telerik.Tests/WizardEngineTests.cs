@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Telerik.VSX.Controls;
 using Telerik.VSX.Internal;
@@ -17,6 +16,7 @@ using Telerik.WizardFramework;
 using Telerik.WizardFramework.Navigation;
 using Telerik.WizardFramework.ScenarioDriven;
 using Telerik.WizardFramework.UI;
+using VisualStudio.StandIn;
 using Xunit;
 
 namespace Telerik.Tests
@@ -34,7 +34,7 @@ namespace Telerik.Tests
     internal class TestWizardContext : WizardContext
     {
         public TestWizardContext()
-            : base(null, null)
+            : base(null, WizardEngineTests.Dte)
         {
         }
     }
@@ -42,6 +42,8 @@ namespace Telerik.Tests
     public class WizardEngineTests
     {
         private static readonly string ScenariosFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scenarios");
+
+        internal static readonly StandInDte Dte = new StandInDte(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "WizardEngineTests")).FullName);
 
         public WizardEngineTests()
         {
@@ -53,7 +55,7 @@ namespace Telerik.Tests
 
         private static IWizardUI CreateWizardForm()
         {
-            return (IWizardUI)Activator.CreateInstance(typeof(WizardForm), true);
+            return WizardForm.Create("Configure", null, null, Dte);
         }
 
         private static ProjectConfigurator CreateConfigurator()

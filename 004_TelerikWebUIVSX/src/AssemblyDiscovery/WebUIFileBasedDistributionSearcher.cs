@@ -6,7 +6,6 @@ namespace Telerik.Web.UI.VSX.AssemblyDiscovery
     using Telerik.VSX.DistributionListing.DistributionDiscovery;
     using Telerik.VSX.Internal.ProjectManagement;
     using Telerik.VSX.WizardEngine.Configuration;
-    using Telerik.Web.UI.VSX.Controls;
     using Telerik.Web.UI.VSX.Helpers;
 
     /// <summary>

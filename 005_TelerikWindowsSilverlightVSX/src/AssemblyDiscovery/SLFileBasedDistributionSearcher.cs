@@ -3,9 +3,6 @@ using Telerik.VSX;
 using Telerik.VSX.Controls;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.Controls.Models;
-using Telerik.VSX.Toolbox;
-using Telerik.VSX.Model;
-using Telerik.VSX.Model.ToolboxModel;
 using System.IO;
 using Telerik.VSX.Internal;
 

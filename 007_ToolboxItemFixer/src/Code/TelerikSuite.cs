@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
-using Telerik.VSX.Mapping;
 using System.Collections.ObjectModel;
 
 namespace ToolboxItemFixer.Code

@@ -1,4 +1,3 @@
-using Telerik.VSX.ConfigurationRelated;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.Helpers;
 using Telerik.VSX.Internal;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Win32;
 using Telerik.VSX;
-using Telerik.VSX.WinInterop;
 
 namespace Telerik.WinControls.VSX.Helpers
 {

@@ -8,6 +8,8 @@ using EnvDTE;
 using Microsoft.Win32;
 
 using ToolboxItemFixer.Code.Tools;
+using Process = System.Diagnostics.Process;
+using Thread = System.Threading.Thread;
 
 namespace ToolboxItemFixer.Code.ActionSteps
 {
@@ -32,7 +34,7 @@ namespace ToolboxItemFixer.Code.ActionSteps
                 {
                     Thread.Sleep(2000);
 
-                    dte = DteRetriever.GetDTE(ideProcess.Id);
+                    dte = (_DTE)DteRetriever.GetDTE(ideProcess.Id);
                     ++tries;
                     if (tries >= 10)
                     {

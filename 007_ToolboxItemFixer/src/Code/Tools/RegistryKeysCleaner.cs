@@ -55,8 +55,9 @@ namespace ToolboxItemFixer.Code.Tools
         }
 
         /// <summary>
-        /// The subkey name must equal an assembly's full display name, compared ordinally and
-        /// case-sensitively. This is the same form the register step uses for its key names.
+        /// The subkey name must equal an assembly's full display name, compared ordinally and,
+        /// as registry key names are, without case. This is the same form the register step uses
+        /// for its key names.
         /// GetAssemblyName throws for a .dll that is not a managed assembly.
         /// </summary>
         private static bool CheckKey(string keyName, FileInfo[] assemblies)
@@ -65,7 +66,7 @@ namespace ToolboxItemFixer.Code.Tools
             {
                 var completeName = AssemblyName.GetAssemblyName(assemblyInfo.FullName).FullName;
 
-                if (keyName == completeName)
+                if (string.Equals(keyName, completeName, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Telerik.VSX.DistributionListing.DistributionDiscovery;
+using Telerik.VSX.Internal.ProjectManagement;
+using Telerik.Web.UI.VSX.AssemblyDiscovery;
+using Telerik.WinControls.VSX.AssemblyDiscovery;
+using Telerik.Windows.Silverlight.VSX.AssemblyDiscovery;
+using Telerik.Windows.WPF.VSX.AssemblyDiscovery;
+using Xunit;
+
+namespace Telerik.Tests
+{
+    public class DistributionDiscoveryTests
+    {
+        public DistributionDiscoveryTests()
+        {
+            Assert.True(Directory.Exists(InstalledSuites.InstallRoot));
+        }
+
+        private static string Describe(IEnumerable<DistributionToken> tokens)
+        {
+            return string.Join(" ", tokens.Select(t => t.Version + "/" + (TargetFramework)t.Version.Revision + "/" + t.Configuration).OrderBy(s => s));
+        }
+
+        [Fact]
+        public void EachSearcherFindsItsProductsSuitesWithTheirTargetFrameworks()
+        {
+            Assert.Equal("2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WebUIDistributionSearcher("10.0").GetDistributions()));
+            Assert.Equal("2012.1.321.1040/Silverlight40/Release 2012.2.615.1050/Silverlight50/Release", Describe(new SLDistributionSearcher().GetDistributions()));
+            Assert.Equal("2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WPFDistributionSearcher("10.0").GetDistributions()));
+            Assert.Equal("2012.2.615.20/Net20/Release 2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(new WFDistributionSearcher("10.0").GetDistributions()));
+
+            // Visual Studio 2008 reaches .NET 3.5 at most: neither Bin40 nor the 4.0 builds.
+            Assert.Equal("2012.2.615.35/Net35/Release", Describe(new WebUIDistributionSearcher("9.0").GetDistributions()));
+            Assert.Equal("2012.2.615.35/Net35/Release", Describe(new WPFDistributionSearcher("9.0").GetDistributions()));
+            Assert.Equal("2012.2.615.20/Net20/Release", Describe(new WFDistributionSearcher("9.0").GetDistributions()));
+
+            DistributionToken token = new WPFDistributionSearcher("10.0").GetDistributions().First();
+            Assert.Equal(DistributionKind.Vendor, token.Kind);
+            Assert.Equal("RCWPF", token.Name);
+            Assert.StartsWith(InstalledSuites.InstallRoot, token.GetLoadInformation());
+        }
+
+        [Fact]
+        public void TargetFrameworkFiltersKeepTheSuitesThatSuitAProject()
+        {
+            Assert.Equal("2012.2.615.35/Net35/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WPFDistributionSearcher("10.0"), new WPFAssemblyFilterer(TargetFramework.Net35))));
+            Assert.Equal("2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WFDistributionSearcher("10.0"), new WFAssemblyFilterer(TargetFramework.Net45))));
+            Assert.Equal("2012.2.615.1050/Silverlight50/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new SLDistributionSearcher(), new SLConvertDistributionFilter(TargetFramework.Silverlight50))));
+            Assert.Equal("2012.2.615.40/Net40/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WebUIDistributionSearcher("10.0"), new TargetedUpdateCheckerDistributionFilter(TargetFramework.Net45))));
+        }
+
+        [Fact]
+        public void GlobalAssemblyCacheIsSearchedByAssemblyName()
+        {
+            DistributionSearchInfo searchInfo = new DistributionSearchInfo { DistributionIdentifierAssemblyNames = { "System.Xml" } };
+            List<string> found = new List<string>();
+            new GACBasedDistributionSearcher(searchInfo).GetDistributions(loadInformations => { found.AddRange(loadInformations); return null; });
+
+            Assert.Contains("System.Xml, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", found);
+        }
+
+        [Fact]
+        public void TrialBuildIsToldApartFromTheLicensedOne()
+        {
+            List<DistributionToken> builds = new WFDistributionSearcher("10.0").GetDistributions().Where(t => t.Version == new Version(2012, 2, 615, 40)).ToList();
+
+            Assert.Equal(2, builds.Count);
+            DistributionToken trial = builds.Single(t => t.Configuration == DistributionConfiguration.Trial);
+            Assert.Contains(".Trial", trial.GetLoadInformation());
+            Assert.Equal("RadControls for WinForms, v.2012.2.615.40 (Trial) [Vendor]", trial.ToString());
+            Assert.Equal(DistributionConfiguration.Release, builds.Single(t => t != trial).Configuration);
+        }
+
+        [Fact]
+        public void AssembliesOfOtherNamesInAnInstallFolderArePassedOver()
+        {
+            // Bin40 also holds Telerik.WinControls.UI.dll; the trial's Bin holds only that one.
+            IList<DistributionToken> tokens = new WFDistributionSearcher("10.0").GetDistributions();
+
+            Assert.All(tokens, t => Assert.Equal("Telerik.WinControls.dll", Path.GetFileName(t.GetLoadInformation())));
+            Assert.True(File.Exists(Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615.Trial", "Bin", "Telerik.WinControls.UI.dll")));
+            Assert.Equal(3, tokens.Count);
+        }
+    }
+}

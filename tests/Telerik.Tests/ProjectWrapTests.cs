@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using Telerik.VSX.Internal;
+using Telerik.VSX.Internal.ProjectManagement;
+using VisualStudio.StandIn;
+using Xunit;
+
+namespace Telerik.Tests
+{
+    /// <summary>
+    /// The core's project wrapper over project files on disk, reached through the Visual Studio
+    /// stand-in as the extensions reach it.
+    /// </summary>
+    public class ProjectWrapTests : IDisposable
+    {
+        const string ProjectFileTemplate = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<Project ToolsVersion=""4.0"" xmlns=""http://schemas.microsoft.com/developer/msbuild/2003"">
+  <PropertyGroup>
+    <OutputType>{0}</OutputType>
+    <AssemblyName>{1}</AssemblyName>
+    <TargetFrameworkVersion>{2}</TargetFrameworkVersion>{3}
+  </PropertyGroup>
+  <ItemGroup>
+    <Reference Include=""System"" />
+    <Reference Include=""System.Windows.Forms"" />
+  </ItemGroup>
+</Project>";
+
+        readonly string folder = Path.Combine(Path.GetTempPath(), "ProjectWrapTests", Guid.NewGuid().ToString("N"));
+
+        public ProjectWrapTests()
+        {
+            Directory.CreateDirectory(this.folder);
+            this.WriteProject("Desktop.csproj", "WinExe", "v4.0", "<ProjectTypeGuids>{60dc8134-eba5-43b8-bcc9-bb4bc16c2548};{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}</ProjectTypeGuids>");
+            this.WriteProject("Library.vbproj", "Library", "v3.5", string.Empty);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(this.folder, true);
+        }
+
+        [Fact]
+        public void WrapperReportsTheProjectsTargetFrameworkAndLanguage()
+        {
+            var desktop = this.Wrap("Desktop");
+            var library = this.Wrap("Library");
+
+            Assert.Equal(TargetFramework.Net40, desktop.TargetFramework);
+            Assert.Equal(ProjectLanguage.CSharp, desktop.ProjectLanguage);
+            Assert.Equal(TargetFramework.Net35, library.TargetFramework);
+            Assert.Equal(ProjectLanguage.VisualBasic, library.ProjectLanguage);
+        }
+
+        [Fact]
+        public void AssemblyReferenceIsAddedToAndRemovedFromTheProjectFile()
+        {
+            string projectFile = Path.Combine(this.folder, "Desktop", "Desktop.csproj");
+            string assembly = Path.Combine(this.folder, "TrialSample.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TrialSample.dll"), assembly);
+            var wrap = this.Wrap("Desktop");
+            Assert.False(wrap.IsTelerikEnabled);
+
+            wrap.CreateAssemblyReference().AddToProject(new AssemblyWrap(assembly));
+
+            Assert.Contains(@"<HintPath>..\TrialSample.dll</HintPath>", File.ReadAllText(projectFile));
+            var reference = wrap.GetAssemblyReference("TrialSample");
+            Assert.Equal("2011.1.315.40", reference.Version);
+            Assert.True(wrap.IsTelerikEnabled);
+            Assert.Equal(TargetFramework.Net40, wrap.DistributionTargetFramework);
+
+            reference.Remove();
+
+            Assert.DoesNotContain("TrialSample", File.ReadAllText(projectFile));
+            Assert.Null(wrap.GetAssemblyReference("TrialSample"));
+            Assert.True(File.Exists(assembly));
+        }
+
+        [Fact]
+        public void ExistingReferenceIsFoundByName()
+        {
+            var wrap = this.Wrap("Library");
+
+            var reference = wrap.GetAssemblyReference("System.Windows.Forms");
+
+            Assert.Equal("System.Windows.Forms", reference.Name);
+            Assert.Equal(2, wrap.GetAssemblyReferences().Count);
+            Assert.Null(wrap.GetAssemblyReference("System.Web"));
+        }
+
+        [Fact]
+        public void ProjectThatIsNotSupportedIsToldApart()
+        {
+            Assert.True(this.Wrap("Desktop").IsSupportedProject);
+            Assert.False(this.Wrap("Library").IsSupportedProject);
+        }
+
+        void WriteProject(string fileName, string outputType, string targetFramework, string extraProperties)
+        {
+            string name = Path.GetFileNameWithoutExtension(fileName);
+            Directory.CreateDirectory(Path.Combine(this.folder, name));
+            string content = string.Format(ProjectFileTemplate, outputType, name, targetFramework, extraProperties.Length > 0 ? "\n    " + extraProperties : string.Empty);
+            File.WriteAllText(Path.Combine(this.folder, name, fileName), content);
+        }
+
+        TestProjectWrap Wrap(string projectName)
+        {
+            var dte = new StandInDte(this.folder);
+            return new TestProjectWrap(dte.Solution.Projects.Item(projectName));
+        }
+
+        /// <summary>
+        /// A product's wrapper in the manner of the parts' ProjectWrap classes: supported are
+        /// desktop XAML applications; the product's assembly is the test's sample assembly.
+        /// </summary>
+        class TestProjectWrap : ProjectWrapUIComponentsBase
+        {
+            public TestProjectWrap(EnvDTE.Project project)
+                : base(project)
+            {
+            }
+
+            public override string TelerikControlsAssemblyName
+            {
+                get { return "TrialSample"; }
+            }
+
+            /// <summary>
+            /// OutputType 0 is WinExe. (The core's own prjOutputType cannot be named outside the
+            /// core: the interop assembly has no type library GUID to match its copy to.)
+            /// </summary>
+            public override bool IsSupportedProject
+            {
+                get { return this.CheckIsProjectOfType("{60DC8134-EBA5-43B8-BCC9-BB4BC16C2548}") && (int)GetProjectProperty(this.DteProject, "OutputType") == 0; }
+            }
+        }
+    }
+}
