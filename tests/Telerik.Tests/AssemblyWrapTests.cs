@@ -31,10 +31,14 @@ namespace Telerik.Tests
         [Fact]
         public void TrialAndLicensedBuildsAreToldApart()
         {
-            var licensed = new AssemblyWrap(OutputFile("Telerik.UserSettings.dll"));
+            // Two builds of one identity, one licensed and one trial.
+            string winForms = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms");
+            var licensed = new AssemblyWrap(Path.Combine(winForms, "2012.2.615", "Bin40", "Telerik.WinControls.dll"));
+            var trial = new AssemblyWrap(Path.Combine(winForms, "2012.2.615.Trial", "Bin40", "Telerik.WinControls.dll"));
 
+            Assert.Equal(licensed.AssemblyName.FullName, trial.AssemblyName.FullName);
             Assert.False(licensed.Trial);
-            Assert.False(licensed.Equals(new AssemblyWrap(OutputFile("TrialSample.dll"))));
+            Assert.False(licensed.Equals(trial));
         }
 
         [Fact]

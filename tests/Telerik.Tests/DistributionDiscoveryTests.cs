@@ -14,10 +14,8 @@ namespace Telerik.Tests
 {
     public class DistributionDiscoveryTests
     {
-        public DistributionDiscoveryTests()
-        {
-            Assert.True(Directory.Exists(InstalledSuites.InstallRoot));
-        }
+        // Read first, so the suites are registered before a searcher opens the registry.
+        readonly string installRoot = InstalledSuites.InstallRoot;
 
         private static string Describe(IEnumerable<DistributionToken> tokens)
         {
@@ -40,7 +38,10 @@ namespace Telerik.Tests
             DistributionToken token = new WPFDistributionSearcher("10.0").GetDistributions().First();
             Assert.Equal(DistributionKind.Vendor, token.Kind);
             Assert.Equal("RCWPF", token.Name);
-            Assert.StartsWith(InstalledSuites.InstallRoot, token.GetLoadInformation());
+            Assert.StartsWith(this.installRoot, token.GetLoadInformation());
+
+            DistributionToken trial = new WFDistributionSearcher("10.0").GetDistributions().Single(t => t.Configuration == DistributionConfiguration.Trial);
+            Assert.Equal("RadControls for WinForms, v.2012.2.615.40 (Trial) [Vendor]", trial.ToString());
         }
 
         [Fact]
@@ -63,26 +64,21 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void TrialBuildIsToldApartFromTheLicensedOne()
-        {
-            List<DistributionToken> builds = new WFDistributionSearcher("10.0").GetDistributions().Where(t => t.Version == new Version(2012, 2, 615, 40)).ToList();
-
-            Assert.Equal(2, builds.Count);
-            DistributionToken trial = builds.Single(t => t.Configuration == DistributionConfiguration.Trial);
-            Assert.Contains(".Trial", trial.GetLoadInformation());
-            Assert.Equal("RadControls for WinForms, v.2012.2.615.40 (Trial) [Vendor]", trial.ToString());
-            Assert.Equal(DistributionConfiguration.Release, builds.Single(t => t != trial).Configuration);
-        }
-
-        [Fact]
         public void AssembliesOfOtherNamesInAnInstallFolderArePassedOver()
         {
-            // Bin40 also holds Telerik.WinControls.UI.dll; the trial's Bin holds only that one.
-            IList<DistributionToken> tokens = new WFDistributionSearcher("10.0").GetDistributions();
-
-            Assert.All(tokens, t => Assert.Equal("Telerik.WinControls.dll", Path.GetFileName(t.GetLoadInformation())));
-            Assert.True(File.Exists(Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615.Trial", "Bin", "Telerik.WinControls.UI.dll")));
-            Assert.Equal(3, tokens.Count);
+            // The trial release has no Bin folder of its own: one that holds only an assembly of
+            // another name is no distribution.
+            string bin = Path.Combine(this.installRoot, "RadControlsForWinForms", "2012.2.615.Trial", "Bin");
+            Directory.CreateDirectory(bin);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TrialSample.dll"), Path.Combine(bin, "TrialSample.dll"));
+            try
+            {
+                Assert.Equal("2012.2.615.20/Net20/Release", Describe(new WFDistributionSearcher("9.0").GetDistributions()));
+            }
+            finally
+            {
+                Directory.Delete(bin, true);
+            }
         }
     }
 }

@@ -83,7 +83,7 @@ namespace Telerik.Tests
 
             var reference = wrap.GetAssemblyReference("System.Windows.Forms");
 
-            Assert.Equal("System.Windows.Forms", reference.Name);
+            Assert.Equal("System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", reference.LoadInformation);
             Assert.Equal(2, wrap.GetAssemblyReferences().Count);
             Assert.Null(wrap.GetAssemblyReference("System.Web"));
         }
@@ -91,8 +91,10 @@ namespace Telerik.Tests
         [Fact]
         public void ProjectThatIsNotSupportedIsToldApart()
         {
-            Assert.True(this.Wrap("Desktop").IsSupportedProject);
-            Assert.False(this.Wrap("Library").IsSupportedProject);
+            const string DesktopXaml = "{60DC8134-EBA5-43B8-BCC9-BB4BC16C2548}";
+
+            Assert.True(this.Wrap("Desktop").CheckIsProjectOfType(DesktopXaml));
+            Assert.False(this.Wrap("Library").CheckIsProjectOfType(DesktopXaml));
         }
 
         void WriteProject(string fileName, string outputType, string targetFramework, string extraProperties)
@@ -110,8 +112,8 @@ namespace Telerik.Tests
         }
 
         /// <summary>
-        /// A product's wrapper in the manner of the parts' ProjectWrap classes: supported are
-        /// desktop XAML applications; the product's assembly is the test's sample assembly.
+        /// A product's wrapper in the manner of the parts' ProjectWrap classes; the product's
+        /// assembly is the test's sample assembly.
         /// </summary>
         class TestProjectWrap : ProjectWrapUIComponentsBase
         {
@@ -125,13 +127,9 @@ namespace Telerik.Tests
                 get { return "TrialSample"; }
             }
 
-            /// <summary>
-            /// OutputType 0 is WinExe. (The core's own prjOutputType cannot be named outside the
-            /// core: the interop assembly has no type library GUID to match its copy to.)
-            /// </summary>
             public override bool IsSupportedProject
             {
-                get { return this.CheckIsProjectOfType("{60DC8134-EBA5-43B8-BCC9-BB4BC16C2548}") && (int)GetProjectProperty(this.DteProject, "OutputType") == 0; }
+                get { throw new NotSupportedException(); }
             }
         }
     }

@@ -50,7 +50,7 @@ namespace Telerik.Tests
         [Fact]
         public void SuiteListOffersEachSuiteWithItsInstalledDistributions()
         {
-            Assert.True(Directory.Exists(InstalledSuites.InstallRoot));
+            _ = InstalledSuites.InstallRoot; // registered before the form opens the registry
             using (var form = new ToolboxItemFixerForm())
             {
                 ComboBox suiteList = form.Controls.OfType<ComboBox>().Single();

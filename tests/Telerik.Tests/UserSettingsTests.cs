@@ -11,6 +11,7 @@ namespace Telerik.Tests
         public void SavedSettingsLoadBackFromTheSettingsFile()
         {
             // The settings folder is the installer's; the repository only writes the file in it.
+            // ApplicationData is the tests' own folder (see AssemblySettings.cs).
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
             var repository = UserSettingsRepository.GetInstance();
             var settings = new UserSettingCollection();

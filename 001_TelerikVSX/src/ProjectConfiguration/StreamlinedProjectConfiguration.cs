@@ -41,7 +41,7 @@ namespace Telerik.VSX.ProjectConfiguration
         {
             ProjectConfigurator wizard = new ProjectConfigurator(options);
             DataCollectionResult result = wizard.CollectData();
-            // Actions run only on an Ok result; any other result ends silently, and nothing is
+            // Actions run only on a Finished result; any other result ends silently, and nothing is
             // returned to the caller.
             if (result == DataCollectionResult.Finished)
             {

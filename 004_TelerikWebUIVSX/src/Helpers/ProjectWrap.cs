@@ -104,7 +104,7 @@ namespace Telerik.Web.UI.VSX.Helpers
                         }
                         else
                         {
-                            // Any other property value, including null, maps to Unknown.
+                            // Any other property value, including null, maps to Unsupported.
                             projectLanguage = ProjectLanguage.Unsupported;
                         }
                     }
