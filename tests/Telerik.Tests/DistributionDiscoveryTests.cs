@@ -28,7 +28,7 @@ namespace Telerik.Tests
             Assert.Equal("2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WebUIDistributionSearcher("10.0").GetDistributions()));
             Assert.Equal("2012.1.321.1040/Silverlight40/Release 2012.2.615.1050/Silverlight50/Release", Describe(new SLDistributionSearcher().GetDistributions()));
             Assert.Equal("2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WPFDistributionSearcher("10.0").GetDistributions()));
-            Assert.Equal("2012.2.615.20/Net20/Release 2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(new WFDistributionSearcher("10.0").GetDistributions()));
+            Assert.Equal("2012.1.321.40/Net40/Release 2012.2.615.20/Net20/Release 2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(new WFDistributionSearcher("10.0").GetDistributions()));
 
             // Visual Studio 2008 reaches .NET 3.5 at most: neither Bin40 nor the 4.0 builds.
             Assert.Equal("2012.2.615.35/Net35/Release", Describe(new WebUIDistributionSearcher("9.0").GetDistributions()));
@@ -48,7 +48,7 @@ namespace Telerik.Tests
         public void TargetFrameworkFiltersKeepTheSuitesThatSuitAProject()
         {
             Assert.Equal("2012.2.615.35/Net35/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WPFDistributionSearcher("10.0"), new WPFAssemblyFilterer(TargetFramework.Net35))));
-            Assert.Equal("2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WFDistributionSearcher("10.0"), new WFAssemblyFilterer(TargetFramework.Net45))));
+            Assert.Equal("2012.1.321.40/Net40/Release 2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WFDistributionSearcher("10.0"), new WFAssemblyFilterer(TargetFramework.Net45))));
             Assert.Equal("2012.2.615.1050/Silverlight50/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new SLDistributionSearcher(), new SLConvertDistributionFilter(TargetFramework.Silverlight50))));
             Assert.Equal("2012.2.615.40/Net40/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WebUIDistributionSearcher("10.0"), new TargetedUpdateCheckerDistributionFilter(TargetFramework.Net45))));
         }

@@ -33,8 +33,9 @@ namespace Telerik.VSX.ProjectConfiguration
                 MessageBox.Show(ex.ToString());
             }
 
-            // Any result other than Exception, including a non-Ok one, counts as success here.
-            return (collectDataResult != Telerik.WizardFramework.DataCollectionResult.Exception);
+            // Only a finished wizard counts as success: after a Cancel there are no page actions to
+            // run.
+            return (collectDataResult == Telerik.WizardFramework.DataCollectionResult.Finished);
         }
 
         protected abstract IProjectWrap GetProjectWrap(Project project);

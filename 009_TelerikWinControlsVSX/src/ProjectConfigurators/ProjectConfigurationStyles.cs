@@ -13,7 +13,6 @@ using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.Helpers;
 using Telerik.VSX.WizardFramework;
 using Telerik.VSX.Internal;
-using Telerik.VSX.WufManagement;
 
 namespace Telerik.WinControls.VSX.ProjectConfigurators
 {

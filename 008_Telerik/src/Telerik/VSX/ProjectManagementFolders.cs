@@ -1,18 +1,31 @@
 using System.IO;
+using Telerik.VSX.ConfigurationRelated;
 
 namespace Telerik.VSX
 {
     /// <summary>
-    /// The folders of a product's project management files. Only the web product's common
-    /// project template folder is here yet.
+    /// The folders of a product's project management files: one scenario folder for each project
+    /// wizard, and the web product's common project template folder.
     /// </summary>
     public class ProjectManagementFolders
     {
         public ProjectManagementFolders(string rootFolder)
         {
             this.CommonProjectTemplateFilesPath = Path.Combine(rootFolder, "CommonProjectTemplateFiles");
+            this.Configure = new ProjectManagementScenarioPath(rootFolder, "Configure");
+            this.Convert = new ProjectManagementScenarioPath(rootFolder, "Convert");
+            this.Upgrade = new ProjectManagementScenarioPath(rootFolder, "Upgrade");
+            this.NewProject = new ProjectManagementScenarioPath(rootFolder, "NewProject");
         }
 
         public string CommonProjectTemplateFilesPath { get; private set; }
+
+        public ProjectManagementScenarioPath Configure { get; private set; }
+
+        public ProjectManagementScenarioPath Convert { get; private set; }
+
+        public ProjectManagementScenarioPath Upgrade { get; private set; }
+
+        public ProjectManagementScenarioPath NewProject { get; private set; }
     }
 }

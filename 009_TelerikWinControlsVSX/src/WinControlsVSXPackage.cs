@@ -1,0 +1,50 @@
+using System;
+using Telerik.VSX.CommandStateResolving;
+using Telerik.WinControls.VSX.CommandStateResolving;
+using Telerik.WinControls.VSX.Helpers;
+using Telerik.WinControls.VSX.ProjectConfigurators;
+
+namespace Telerik.WinControls.VSX
+{
+	/// <summary>
+	/// The package Visual Studio loads for RadControls for WinForms: it registers the product's
+	/// commands, each shown as WinCommandStateResolver tells for the selected project.
+	/// </summary>
+	public sealed class WinControlsVSXPackage : ExtensionPackage
+	{
+		protected override void Initialize()
+		{
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConvertMain, CommandType.ConvertMain, () => Configuration().StartConvertWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConvertContext, CommandType.ConvertContext, () => Configuration().StartConvertWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureMain, CommandType.ConfigureMain, () => Configuration().StartConfigureWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureContext, CommandType.ConfigureContext, () => Configuration().StartConfigureWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeMain, CommandType.UpgradeMain, () => Configuration().StartUpgradeWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeContext, CommandType.UpgradeContext, () => Configuration().StartUpgradeWizard());
+		}
+
+		protected override CommandStateResolver CreateCommandStateResolver()
+		{
+			return new WinCommandStateResolver(ProjectWrapFactory.Instance.GetForFirstSelectedProject(ServiceProvider));
+		}
+
+		private StreamlinedProjectConfiguration Configuration()
+		{
+			return new StreamlinedProjectConfiguration(ServiceProvider);
+		}
+	}
+
+	/// <summary>
+	/// The package's command set and command ids.
+	/// </summary>
+	internal static class PkgCmdIDList
+	{
+		public static readonly Guid CommandSet = new Guid("3c7c5f4e-8a1b-4f0e-9d57-6f1c0b2a9e41");
+
+		public const int cmdidConvertMain = 0x0100;
+		public const int cmdidConvertContext = 0x0101;
+		public const int cmdidConfigureMain = 0x0102;
+		public const int cmdidConfigureContext = 0x0103;
+		public const int cmdidUpgradeMain = 0x0104;
+		public const int cmdidUpgradeContext = 0x0105;
+	}
+}
