@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using Telerik.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.Helpers;
@@ -20,11 +21,21 @@ namespace Telerik.WinControls.VSX
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureContext, CommandType.ConfigureContext, () => Configuration().StartConfigureWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeMain, CommandType.UpgradeMain, () => Configuration().StartUpgradeWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeContext, CommandType.UpgradeContext, () => Configuration().StartUpgradeWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureToolbox, null, () => new WFToolboxConfigurator(ServiceProvider).ConfigureToolbox());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidLaunchStyleBuilder, WinCommandType.LaunchStyleBuilder, LaunchStyleBuilder);
 		}
 
 		protected override CommandStateResolver CreateCommandStateResolver()
 		{
 			return new WinCommandStateResolver(ProjectWrapFactory.Instance.GetForFirstSelectedProject(ServiceProvider));
+		}
+
+		/// <summary>
+		/// Starts the Visual Style Builder of the distribution the selected project references.
+		/// </summary>
+		private void LaunchStyleBuilder()
+		{
+			Process.Start(ProjectWrapFactory.Instance.GetForFirstSelectedProject(ServiceProvider).StyleBuilderPath);
 		}
 
 		private StreamlinedProjectConfiguration Configuration()
@@ -46,5 +57,7 @@ namespace Telerik.WinControls.VSX
 		public const int cmdidConfigureContext = 0x0103;
 		public const int cmdidUpgradeMain = 0x0104;
 		public const int cmdidUpgradeContext = 0x0105;
+		public const int cmdidConfigureToolbox = 0x0106;
+		public const int cmdidLaunchStyleBuilder = 0x0109;
 	}
 }

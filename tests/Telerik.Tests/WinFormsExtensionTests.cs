@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using EnvDTE;
+using Microsoft.Win32;
 using Microsoft.VisualStudio.Shell.Interop;
 using Telerik.WinControls.VSX;
 using Telerik.WinControls.VSX.ProjectConfigurators;
@@ -34,9 +36,10 @@ namespace Telerik.Tests
             this.WriteProject("App", "v4.0", "WinExe");
             StandInMenuCommandService commands = this.LoadPackage("App");
 
-            this.Run(commands, PkgCmdIDList.cmdidConvertMain, Choose(Licensed40), Click("btnFinish"));
+            // The second page offers the version's assemblies, the main one checked.
+            this.Run(commands, PkgCmdIDList.cmdidConvertMain, Choose(Licensed40), Click("btnNext"), form => Check(form, "Telerik.WinControls.UI"), Click("btnFinish"));
 
-            Assert.Equal(new[] { "Telerik.WinControls, Version=2012.2.615.40" }, this.TelerikReferences("App"));
+            Assert.Equal(new[] { "Telerik.WinControls, Version=2012.2.615.40", "Telerik.WinControls.UI, Version=2012.2.615.40" }, this.TelerikReferences("App"));
         }
 
         [Fact]
@@ -79,7 +82,7 @@ namespace Telerik.Tests
             var dte = new StandInDte(this.folder);
             string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProjectTemplates", "CSharp", "WindowsApplication");
 
-            using (var driver = new WizardDriver(Choose(Licensed40), Click("btnFinish")))
+            using (var driver = new WizardDriver(Choose(Licensed40), Click("btnNext"), Click("btnFinish")))
             {
                 TemplateEngine.CreateProject(dte, template, "NewApp", new NewProjectWizard(), "4.0");
                 Assert.Null(driver.Error);
@@ -101,9 +104,71 @@ namespace Telerik.Tests
             this.WriteProject("Enabled", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"));
             this.WriteProject("Library", "v4.0", "Library");
 
-            Assert.Equal("ConvertMain ConvertContext", this.VisibleCommands("Plain"));
-            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext", this.VisibleCommands("Enabled"));
-            Assert.Equal(string.Empty, this.VisibleCommands("Library"));
+            this.WriteProject("Styled", "v4.0", "WinExe", Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40", "Telerik.WinControls.dll"));
+
+            Assert.Equal("ConvertMain ConvertContext Toolbox", this.VisibleCommands("Plain"));
+            // The Style Builder is offered only where it stands beside the referenced version.
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext Toolbox", this.VisibleCommands("Enabled"));
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext Toolbox StyleBuilder", this.VisibleCommands("Styled"));
+            Assert.Equal("Toolbox", this.VisibleCommands("Library"));
+        }
+
+        [Fact]
+        public void ToolboxInstallationRegistersTheChosenVersionInPlaceOfAnotherAndShowsItsTab()
+        {
+            // Visual Studio 11.0 lists the .NET 4 folders (Bin40); 2012.1.321 and 2012.2.615 stand in them.
+            const string Installer = @"SOFTWARE\Microsoft\VisualStudio\11.0\ToolboxControlsInstaller";
+            this.WriteProject("App", "v4.0", "WinExe");
+            StandInMenuCommandService commands = this.LoadPackage("App", "11.0");
+            try
+            {
+                this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose("v.2012.1.321.40"), Click("btnNext"));
+                this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose(Licensed40), Click("btnNext"));
+                bool alreadyPresentPageShown = false;
+                this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose(Licensed40), Click("btnNext"), form => alreadyPresentPageShown = true, Click("btnFinish"));
+
+                Assert.True(alreadyPresentPageShown);
+                using (RegistryKey installer = Registry.CurrentUser.OpenSubKey(Installer))
+                {
+                    Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" },
+                        installer.GetSubKeyNames().Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).OrderBy(name => name));
+                    using (RegistryKey categories = installer.OpenSubKey(installer.GetSubKeyNames().First(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols,")) + "\\ItemCategories"))
+                    {
+                        Assert.Equal("Buttons 2012 Q2", categories.GetValue("Telerik.WinControls.UI.RadButton"));
+                    }
+                }
+                var toolBox = (ToolBox)new StandInDte(this.folder, "11.0").Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object;
+                Assert.Equal(new[] { "Telerik.WinControls", "Telerik.WinControls.UI" },
+                    toolBox.ToolBoxTabs.Item("RadControls 2012 Q2").ToolBoxItems.Cast<ToolBoxItem>().Select(item => item.Name));
+            }
+            finally
+            {
+                using (RegistryKey installer = Registry.CurrentUser.OpenSubKey(Installer, true))
+                {
+                    foreach (string name in installer.GetSubKeyNames().Where(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols")))
+                    {
+                        installer.DeleteSubKeyTree(name);
+                    }
+                }
+                ((ToolBox)new StandInDte(this.folder, "11.0").Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").Delete();
+            }
+        }
+
+        [Fact]
+        public void StyleBuilderCommandStartsTheBuilderBesideTheReferencedVersion()
+        {
+            string bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40");
+            string log = Path.Combine(bin40, "VisualStyleBuilder.log");
+            File.Delete(log);
+            this.WriteProject("Styled", "v4.0", "WinExe", Path.Combine(bin40, "Telerik.WinControls.dll"));
+
+            this.LoadPackage("Styled").FindCommand(new CommandID(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidLaunchStyleBuilder)).Invoke();
+
+            for (int wait = 0; wait < 100 && !File.Exists(log); wait++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.True(File.Exists(log));
         }
 
         [Fact]
@@ -121,6 +186,12 @@ namespace Telerik.Tests
         private static Action<Form> Click(string button)
         {
             return form => WizardDriver.Click(form, button);
+        }
+
+        private static void Check(Form form, string item)
+        {
+            CheckedListBox list = WizardDriver.Find<CheckedListBox>(form);
+            list.SetItemChecked(list.Items.IndexOf(item), true);
         }
 
         private static Action<Form> Choose(string text)
@@ -141,9 +212,9 @@ namespace Telerik.Tests
             }
         }
 
-        private StandInMenuCommandService LoadPackage(string selectedProject)
+        private StandInMenuCommandService LoadPackage(string selectedProject, string version = "10.0")
         {
-            var dte = new StandInDte(this.folder);
+            var dte = new StandInDte(this.folder, version);
             var commands = new StandInMenuCommandService();
             dte.Services.Add(commands, typeof(IMenuCommandService));
             dte.Select(selectedProject);
@@ -157,7 +228,8 @@ namespace Telerik.Tests
             {
                 { PkgCmdIDList.cmdidConvertMain, "ConvertMain" }, { PkgCmdIDList.cmdidConvertContext, "ConvertContext" },
                 { PkgCmdIDList.cmdidConfigureMain, "ConfigureMain" }, { PkgCmdIDList.cmdidConfigureContext, "ConfigureContext" },
-                { PkgCmdIDList.cmdidUpgradeMain, "UpgradeMain" }, { PkgCmdIDList.cmdidUpgradeContext, "UpgradeContext" }
+                { PkgCmdIDList.cmdidUpgradeMain, "UpgradeMain" }, { PkgCmdIDList.cmdidUpgradeContext, "UpgradeContext" },
+                { PkgCmdIDList.cmdidConfigureToolbox, "Toolbox" }, { PkgCmdIDList.cmdidLaunchStyleBuilder, "StyleBuilder" }
             };
             return string.Join(" ", this.LoadPackage(selectedProject).Commands
                 .Where(command => command.OleStatus != 0 && command.Visible && command.Enabled)

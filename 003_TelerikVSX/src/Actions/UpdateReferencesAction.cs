@@ -14,11 +14,17 @@ namespace Telerik.VSX.Actions
     /// <summary>
     /// Moves the wizard's project to the chosen distribution: the product's references (named by
     /// the mask and signed with the product's key) are removed, and the chosen main assembly is
-    /// added with, beside it, each product assembly the project referenced before.
+    /// added with, beside it, each product assembly the project referenced before, and those the
+    /// user picked.
     /// </summary>
     public abstract class UpdateReferencesAction : ActionBase
     {
         public const string MainAssemblyLoadInformationKey = "MainAssemblyLoadInformation";
+
+        /// <summary>
+        /// Optional: more assemblies of the distribution the user picked.
+        /// </summary>
+        public const string SelectedAssemblyReferencesKey = "SelectedAssemblyReferences";
 
         protected abstract string ReferenceNameMask { get; }
 
@@ -34,6 +40,14 @@ namespace Telerik.VSX.Actions
             var projectWrap = (IProjectWrapUIComponents)wizardContext.Project;
             string mainAssemblyLoadInformation = this.GetPropertyValue<string>(MainAssemblyLoadInformationKey, arguments);
             IList<string> keys = this.GetAssemblyReferenceKeys(projectWrap, mainAssemblyLoadInformation);
+            IEnumerable<string> selected = this.GetPropertyValue<IEnumerable<string>>(SelectedAssemblyReferencesKey, arguments);
+            foreach (string loadInformation in selected ?? new string[0])
+            {
+                if (!keys.Contains(loadInformation))
+                {
+                    keys.Add(loadInformation);
+                }
+            }
             this.CreateReferenceManager(projectWrap, keys).UpdateReferences();
         }
 

@@ -18,7 +18,7 @@ namespace Telerik.VSX.Controls
     /// TargetFrameworks attribute names (comma-separated enum names), each with a check box, all
     /// checked at first. The checked projects are output as SelectedProjects.
     /// </summary>
-    public abstract class ProjectLister : WizardControl<ProjectListerModel, ProjectListerUI>
+    public abstract class ProjectLister : WizardControl<ProjectListerModel, CheckedListUI>
     {
         public const string SelectedProjectsPropertyName = "SelectedProjects";
 
@@ -51,7 +51,7 @@ namespace Telerik.VSX.Controls
 
         protected override IWizardControlUI CreateUI(string typeName)
         {
-            return new ProjectListerUI();
+            return new CheckedListUI();
         }
 
         protected override void InitModel(IPropertyDataDictionary allPropertyValues, WizardContext context)
@@ -68,7 +68,7 @@ namespace Telerik.VSX.Controls
 
         protected override void InitUI()
         {
-            this.UI.SetItems(this.Model.Title, this.Model.Projects.ConvertAll(project => project.ProjectName));
+            this.UI.SetItems(this.Model.Title, this.Model.Projects.ConvertAll(project => project.ProjectName), -1);
         }
     }
 
@@ -82,12 +82,15 @@ namespace Telerik.VSX.Controls
 
 namespace Telerik.VSX.Controls.UI
 {
-    public class ProjectListerUI : ScenarioWizardControl
+    /// <summary>
+    /// A titled list of check boxes.
+    /// </summary>
+    public class CheckedListUI : ScenarioWizardControl
     {
         private readonly Label label = new Label { Dock = DockStyle.Top, Height = 20 };
         private readonly CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
 
-        public ProjectListerUI()
+        public CheckedListUI()
         {
             this.Height = 140;
             this.Controls.Add(this.list);
@@ -105,13 +108,16 @@ namespace Telerik.VSX.Controls.UI
             }
         }
 
-        public void SetItems(string title, List<string> names)
+        /// <summary>
+        /// All items checked, or only the one at checkedIndex when it isn't -1.
+        /// </summary>
+        public void SetItems(string title, List<string> names, int checkedIndex)
         {
             this.label.Text = title;
             this.list.Items.Clear();
-            foreach (string name in names)
+            for (int index = 0; index < names.Count; index++)
             {
-                this.list.Items.Add(name, true);
+                this.list.Items.Add(names[index], checkedIndex == -1 || checkedIndex == index);
             }
         }
     }

@@ -30,28 +30,14 @@ namespace ToolboxItemFixer.Code.ActionSteps
 
             foreach (var assemblyInfo in assemblies)
             {
-                string toolboxItemRelativeName = CreateToolboxItemRelativeName(assemblyInfo.FullName, VSVersion);
-
-                RegistryKeysGenerator.GenerateKeyInCurrentUser(toolboxItemRelativeName);
+                var defaultItemsCategory = GetDefaultItemCategory(productName, categorySuffix, categoryAssemblyVersion);
+                // The extensions' toolbox installer writes the same registration.
+                string toolboxItemRelativeName = Telerik.VSX.Update.ToolboxInstaller.RegisterToolboxControl(VSVersion, assemblyInfo.FullName, defaultItemsCategory, targetFramework,
+                    title => FormatItemCategory(title, categorySuffix, categoryAssemblyVersion));
 
                 if (!String.IsNullOrEmpty(xamlControlsValue))
                 {
                     RegistryKeysGenerator.SetStringValueToKeyInCurrentUser(toolboxItemRelativeName, xamlControlsValue, "1");
-                }
-
-                RegistryKeysGenerator.SetStringValueToKeyInCurrentUser(toolboxItemRelativeName, "CodeBase", assemblyInfo.FullName);
-                RegistryKeysGenerator.SetStringValueToKeyInCurrentUser(toolboxItemRelativeName, "TargetFramework", targetFramework);
-
-                var defaultItemsCategory = GetDefaultItemCategory(productName, categorySuffix, categoryAssemblyVersion);
-                // An empty value name sets the key's default value.
-                RegistryKeysGenerator.SetStringValueToKeyInCurrentUser(toolboxItemRelativeName, "", defaultItemsCategory);
-
-                var itemCategories = (new Telerik.VSX.Update.ToolboxCategoriesLister())
-                    .ListItemCategories(assemblyInfo.FullName, true);
-                if (itemCategories.Count > 0)
-                {
-                    RegistryKeysGenerator.GenerateKeyInCurrentUser(toolboxItemRelativeName + @"\ItemCategories");
-                    FillItemCategories(itemCategories, toolboxItemRelativeName + @"\ItemCategories", categorySuffix, categoryAssemblyVersion);
                 }
             }
         }
@@ -71,40 +57,15 @@ namespace ToolboxItemFixer.Code.ActionSteps
             return targetFramework;
         }
 
-        private static void FillItemCategories(Dictionary<string, string> itemCategories, string keyRelativeName, string categorySuffix, Version assemblyVersion)
+        private static string FormatItemCategory(string categoryTitle, string categorySuffix, Version assemblyVersion)
         {
-            foreach (var category in itemCategories)
+            if (!String.IsNullOrEmpty(categorySuffix))
             {
-                string categoryName = null;
-                if (!String.IsNullOrEmpty(categorySuffix))
-                {
-                    // Version 2011.1 and suffix "Net40" give "Buttons 2011 Q1 Net40".
-                    categoryName = string.Format("{0} {1} Q{2} {3}", category.Value, assemblyVersion.Major, assemblyVersion.Minor, categorySuffix);
-                }
-                else
-                {
-                    categoryName = string.Format("{0} {1} Q{2}", category.Value, assemblyVersion.Major, assemblyVersion.Minor);
-                }
-                
-                RegistryKeysGenerator.SetStringValueToKeyInCurrentUser(keyRelativeName, category.Key, categoryName);
+                // Version 2011.1 and suffix "Net40" give "Buttons 2011 Q1 Net40".
+                return string.Format("{0} {1} Q{2} {3}", categoryTitle, assemblyVersion.Major, assemblyVersion.Minor, categorySuffix);
             }
-        }
 
-        private static string CreateToolboxItemRelativeName(string assemblyPath, string VSVersion)
-        {
-            string controlsInstaller;
-            if (VSVersion == "8.0")
-            {
-                controlsInstaller = @"SOFTWARE\Telerik\ToolboxInstaller";
-            }
-            else
-            {
-                controlsInstaller = string.Format(@"SOFTWARE\Microsoft\VisualStudio\{0}\ToolboxControlsInstaller", VSVersion);
-            }
-            string completeName = AssemblyName.GetAssemblyName(assemblyPath).FullName;
-            // The subkey is named after the assembly's full display name, the same form the
-            // cleaner matches.
-            return Path.Combine(controlsInstaller, completeName);
+            return string.Format("{0} {1} Q{2}", categoryTitle, assemblyVersion.Major, assemblyVersion.Minor);
         }
 
         private static FileInfo[] GetFiles(string pattern, string filesPath)

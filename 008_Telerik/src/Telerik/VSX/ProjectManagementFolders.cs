@@ -5,7 +5,7 @@ namespace Telerik.VSX
 {
     /// <summary>
     /// The folders of a product's project management files: one scenario folder for each project
-    /// wizard, and the web product's common project template folder.
+    /// wizard and the toolbox wizard, and the web product's common project template folder.
     /// </summary>
     public class ProjectManagementFolders
     {
@@ -16,6 +16,7 @@ namespace Telerik.VSX
             this.Convert = new ProjectManagementScenarioPath(rootFolder, "Convert");
             this.Upgrade = new ProjectManagementScenarioPath(rootFolder, "Upgrade");
             this.NewProject = new ProjectManagementScenarioPath(rootFolder, "NewProject");
+            this.ConfigureToolbox = new ProjectManagementScenarioPath(rootFolder, "ConfigureToolbox");
         }
 
         public string CommonProjectTemplateFilesPath { get; private set; }
@@ -27,5 +28,7 @@ namespace Telerik.VSX
         public ProjectManagementScenarioPath Upgrade { get; private set; }
 
         public ProjectManagementScenarioPath NewProject { get; private set; }
+
+        public ProjectManagementScenarioPath ConfigureToolbox { get; private set; }
     }
 }

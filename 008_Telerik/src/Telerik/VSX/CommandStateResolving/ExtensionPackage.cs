@@ -97,9 +97,13 @@ namespace Telerik.VSX.CommandStateResolving
             {
                 get
                 {
-                    CommandState state = this.package.CreateCommandStateResolver().GetCommandState(this.commandType);
-                    this.Visible = state.Visible;
-                    this.Enabled = state.Enabled;
+                    // A command of no type (such as the toolbox's) is always offered.
+                    if (this.commandType != null)
+                    {
+                        CommandState state = this.package.CreateCommandStateResolver().GetCommandState(this.commandType);
+                        this.Visible = state.Visible;
+                        this.Enabled = state.Enabled;
+                    }
                     return base.OleStatus;
                 }
             }

@@ -53,11 +53,30 @@ namespace Telerik.VSX.Helpers
         /// </summary>
         public static RegistryKey CheckVisualStudioToolboxItems(string version, string fullAssemblyName, RegistryKey hive)
         {
-            string installerKey = version == "8.0"
+            return hive.OpenSubKey(GetToolboxControlsInstallerKey(version) + "\\" + fullAssemblyName);
+        }
+
+        /// <summary>
+        /// Whether the assembly is registered as toolbox items, for the current user or the machine.
+        /// </summary>
+        public static bool CheckVisualStudioToolboxItems(string version, string fullAssemblyName)
+        {
+            using (RegistryKey currentUserKey = CheckVisualStudioToolboxItems(version, fullAssemblyName, Microsoft.Win32.Registry.CurrentUser))
+            using (RegistryKey localMachineKey = CheckVisualStudioToolboxItems(version, fullAssemblyName, Microsoft.Win32.Registry.LocalMachine))
+            {
+                return currentUserKey != null || localMachineKey != null;
+            }
+        }
+
+        /// <summary>
+        /// The key whose subkeys, one per assembly full name, Visual Studio's ToolboxControlsInstaller
+        /// reads; Visual Studio 2005 (8.0) reads SOFTWARE\Telerik\ToolboxInstaller.
+        /// </summary>
+        public static string GetToolboxControlsInstallerKey(string version)
+        {
+            return version == "8.0"
                 ? @"SOFTWARE\Telerik\ToolboxInstaller"
                 : string.Format(@"SOFTWARE\Microsoft\VisualStudio\{0}\ToolboxControlsInstaller", version);
-
-            return hive.OpenSubKey(installerKey + "\\" + fullAssemblyName);
         }
     }
 }
