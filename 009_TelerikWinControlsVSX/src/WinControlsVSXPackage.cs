@@ -1,5 +1,6 @@
 using System;
 using Telerik.VSX.CommandStateResolving;
+using Telerik.WinControls.VSX.AssemblyDiscovery;
 using Telerik.WinControls.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.Helpers;
 using Telerik.WinControls.VSX.ProjectConfigurators;
@@ -8,7 +9,9 @@ namespace Telerik.WinControls.VSX
 {
 	/// <summary>
 	/// The package Visual Studio loads for RadControls for WinForms: it registers the product's
-	/// commands, each shown as WinCommandStateResolver tells for the selected project.
+	/// commands, each shown as WinCommandStateResolver tells for the selected project, then checks
+	/// online for a newer version and offers the upgrade wizard when the open solution uses an
+	/// older suite than an installed one.
 	/// </summary>
 	public sealed class WinControlsVSXPackage : ExtensionPackage
 	{
@@ -20,11 +23,24 @@ namespace Telerik.WinControls.VSX
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureContext, CommandType.ConfigureContext, () => Configuration().StartConfigureWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeMain, CommandType.UpgradeMain, () => Configuration().StartUpgradeWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeContext, CommandType.UpgradeContext, () => Configuration().StartUpgradeWizard());
+
+			UpdateCheckLauncher.CheckForUpdates(ServiceProvider);
+			OfferUpgrade();
 		}
 
 		protected override CommandStateResolver CreateCommandStateResolver()
 		{
 			return new WinCommandStateResolver(ProjectWrapFactory.Instance.GetForFirstSelectedProject(ServiceProvider));
+		}
+
+		private void OfferUpgrade()
+		{
+			EnvDTE.DTE dte = (EnvDTE.DTE)ServiceProvider.GetService(typeof(EnvDTE.DTE));
+			UpgradeAvailabilityMonitor monitor = new UpgradeAvailabilityMonitor(new WFDistributionSearcher(dte.Version).GetDistributions(), ServiceProvider, GlobalConstants.RadControlsForWinFormsProductName, ConfigurationConstants.WinControlsAssemblyName);
+			if (monitor.OfferUpgrade(dte.Solution))
+			{
+				Configuration().StartUpgradeWizard();
+			}
 		}
 
 		private StreamlinedProjectConfiguration Configuration()

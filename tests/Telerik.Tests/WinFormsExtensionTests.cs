@@ -118,6 +118,35 @@ namespace Telerik.Tests
             Assert.Equal(before, File.ReadAllText(Path.Combine(this.folder, "App", "App.csproj")));
         }
 
+        [Fact]
+        public void LoadTellsOnceOfANewerVersionTheUpdateServiceKnows()
+        {
+            this.WriteProject("App", "v4.0", "WinExe");
+            var notices = new List<string>();
+
+            using (UpdateCheckTests.ServeLatestVersion(this.folder, "2012.3.1017"))
+            {
+                this.LoadPackage("App", WizardDriver.Answer("OK", notices));
+                // Loaded again within the day the settings wait between checks.
+                this.LoadPackage("App", WizardDriver.Answer("OK", notices));
+            }
+
+            Assert.Equal(new[] { "RadControls for WinForms: RadControls for WinForms 2012.3.1017 is available. The installed version is 2012.2.615." }, notices);
+        }
+
+        [Fact]
+        public void LoadOffersTheUpgradeWizardWhenTheSolutionUsesAnOlderSuiteThanAnInstalledOne()
+        {
+            this.WriteProject("App", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"));
+            var notices = new List<string>();
+            string opened = null;
+
+            this.LoadPackage("App", WizardDriver.Answer("Yes", notices), form => opened = form.Text, Click("btnCancel"));
+
+            Assert.Equal(new[] { "RadControls for WinForms: Projects of this solution use an older version of RadControls for WinForms than the installed 2012.2.615.\n\nDo you want to upgrade them with the Upgrade Wizard?" }, notices);
+            Assert.Equal("Solution Upgrade Wizard", opened);
+        }
+
         private static Action<Form> Click(string button)
         {
             return form => WizardDriver.Click(form, button);
@@ -141,13 +170,21 @@ namespace Telerik.Tests
             }
         }
 
-        private StandInMenuCommandService LoadPackage(string selectedProject)
+        /// <summary>
+        /// Loads the package as Visual Studio does, answering what it shows at load with the given
+        /// steps; by default it declines the upgrade notice a solution on an older suite brings.
+        /// </summary>
+        private StandInMenuCommandService LoadPackage(string selectedProject, params Action<Form>[] answers)
         {
             var dte = new StandInDte(this.folder);
             var commands = new StandInMenuCommandService();
             dte.Services.Add(commands, typeof(IMenuCommandService));
             dte.Select(selectedProject);
-            Assert.Equal(0, ((IVsPackage)new WinControlsVSXPackage()).SetSite(dte.Services));
+            using (var driver = new WizardDriver(answers.Length > 0 ? answers : new[] { WizardDriver.Answer("No") }))
+            {
+                Assert.Equal(0, ((IVsPackage)new WinControlsVSXPackage()).SetSite(dte.Services));
+                Assert.Null(driver.Error);
+            }
             return commands;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Telerik.Tests
@@ -46,6 +47,25 @@ namespace Telerik.Tests
             Button button = Find<Button>(form, b => b.Name == buttonName);
             Assert(button != null && button.Enabled, buttonName + " is not offered");
             button.PerformClick();
+        }
+
+        /// <summary>
+        /// Answers a message box with the button of the given text, noting "caption: message" in
+        /// the list when one is given (Mono's message box draws its message, which it keeps in a
+        /// field of its own).
+        /// </summary>
+        public static Action<Form> Answer(string buttonText, List<string> notices = null)
+        {
+            return form =>
+            {
+                if (notices != null)
+                {
+                    notices.Add(form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                }
+                Button button = Find<Button>(form, b => b.Text == buttonText);
+                Assert(button != null, buttonText + " is not offered");
+                button.PerformClick();
+            };
         }
 
         public static void Assert(bool condition, string message)

@@ -21,13 +21,13 @@ namespace Telerik.VSX.UserSettings
         /// <summary>
         /// The stored value, or the default when the id is not stored or holds another type.
         /// </summary>
-        protected T GetValue<T>(string id, T defaultValue)
+        protected internal T GetValue<T>(string id, T defaultValue)
         {
             UserSetting setting = UserSettingsRepository.GetInstance().LoadUserSettings().UserSettings.FirstOrDefault(s => s.Id == id);
             return setting != null && setting.Value is T ? (T)setting.Value : defaultValue;
         }
 
-        protected void SetValue(string id, object value)
+        protected internal void SetValue(string id, object value)
         {
             UserSettingsRepository repository = UserSettingsRepository.GetInstance();
             UserSettingCollection settings = repository.LoadUserSettings();

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Telerik.VSX.Helpers;
+using Telerik.WinControls.VSX.Helpers;
+using UpdateService.StandIn;
+using Xunit;
+using WinFormsUserSettings = Telerik.WinControls.VSX.UserSettings.UserSettings;
+
+namespace Telerik.Tests
+{
+    /// <summary>
+    /// The rules of the WinForms update check: whether the service's version is newer than the
+    /// installed one, and whether and when the user settings let a check run.
+    /// </summary>
+    public class UpdateCheckTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "UpdateCheckTests", Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(this.folder))
+            {
+                Directory.Delete(this.folder, true);
+            }
+        }
+
+        [Theory]
+        [InlineData("2012.3.1017", "2012.2.615.40", true)]
+        [InlineData("2012.2.615", "2012.2.615.40", false)]
+        [InlineData("2012.2.615.45", "2012.2.615.40", false)]
+        [InlineData("2012.1.321", "2012.2.615.20", false)]
+        public void OnlyANewerReleaseThanTheInstalledOneIsTold(string latest, string installed, bool told)
+        {
+            var notices = new List<string>();
+
+            using (ServeLatestVersion(this.folder, latest))
+            using (new WizardDriver(WizardDriver.Answer("OK", notices)))
+            {
+                new UpdateChecker(null, WFProductInfo.Get(), new Version(installed), new WinFormsUserSettings()).CheckForUpdate();
+            }
+
+            Assert.Equal(told ? 1 : 0, notices.Count);
+        }
+
+        [Theory]
+        [InlineData(true, 1, 25, true)]
+        [InlineData(true, 1, 23, false)]
+        [InlineData(true, 7, 24 * 6, false)]
+        [InlineData(false, 1, 25, false)]
+        public void ACheckRunsWhenTheUserAllowsItAndTheIntervalHasPassedSinceTheLastOne(bool allowed, int intervalDays, int hoursSinceLastCheck, bool runs)
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
+            var settings = new WinFormsUserSettings { ShouldCheckForOnlineUpdates = allowed, PerProductUpdateCheckInterval = intervalDays };
+            new OnlineUpdateSettings(settings, "RCWF").LastCheckTime = DateTime.Now.AddHours(-hoursSinceLastCheck);
+
+            Assert.Equal(runs, new OnlineUpdateSettings(new WinFormsUserSettings(), "RCWF").CheckShouldCheckForOnlineUpdates());
+        }
+
+        /// <summary>
+        /// Starts the update service stand-in with the given latest WinForms version and points the
+        /// update check at it, with checks allowed once a day and none made yet; disposing stops it.
+        /// </summary>
+        internal static IDisposable ServeLatestVersion(string folder, string version)
+        {
+            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
+            var settings = new WinFormsUserSettings { ShouldCheckForOnlineUpdates = true, PerProductUpdateCheckInterval = 1 };
+            new OnlineUpdateSettings(settings, "RCWF").LastCheckTime = DateTime.MinValue;
+
+            string data = Path.Combine(folder, "versions.txt");
+            File.WriteAllText(data, "RCWF " + version);
+            var server = new UpdateServer(data);
+            Environment.SetEnvironmentVariable(UpdateChecker.ServiceAddressVariable, server.Start(0));
+            return new Served(server);
+        }
+
+        private sealed class Served : IDisposable
+        {
+            private readonly UpdateServer server;
+
+            public Served(UpdateServer server)
+            {
+                this.server = server;
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable(UpdateChecker.ServiceAddressVariable, null);
+                this.server.Dispose();
+            }
+        }
+    }
+}
