@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using Telerik.VSX.CommandStateResolving;
+using Telerik.WinControls.VSX.AssemblyDiscovery;
 using Telerik.WinControls.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.Helpers;
 using Telerik.WinControls.VSX.ProjectConfigurators;
@@ -9,7 +10,9 @@ namespace Telerik.WinControls.VSX
 {
 	/// <summary>
 	/// The package Visual Studio loads for RadControls for WinForms: it registers the product's
-	/// commands, each shown as WinCommandStateResolver tells for the selected project.
+	/// commands, each shown as WinCommandStateResolver tells for the selected project, then checks
+	/// online for a newer version and offers the upgrade wizard when the open solution uses an
+	/// older suite than an installed one.
 	/// </summary>
 	public sealed class WinControlsVSXPackage : ExtensionPackage
 	{
@@ -23,6 +26,9 @@ namespace Telerik.WinControls.VSX
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeContext, CommandType.UpgradeContext, () => Configuration().StartUpgradeWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureToolbox, null, () => new WFToolboxConfigurator(ServiceProvider).ConfigureToolbox());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidLaunchStyleBuilder, WinCommandType.LaunchStyleBuilder, LaunchStyleBuilder);
+
+			UpdateCheckLauncher.CheckForUpdates(ServiceProvider);
+			OfferUpgrade();
 		}
 
 		protected override CommandStateResolver CreateCommandStateResolver()
@@ -36,6 +42,16 @@ namespace Telerik.WinControls.VSX
 		private void LaunchStyleBuilder()
 		{
 			Process.Start(ProjectWrapFactory.Instance.GetForFirstSelectedProject(ServiceProvider).StyleBuilderPath);
+		}
+
+		private void OfferUpgrade()
+		{
+			EnvDTE.DTE dte = (EnvDTE.DTE)ServiceProvider.GetService(typeof(EnvDTE.DTE));
+			UpgradeAvailabilityMonitor monitor = new UpgradeAvailabilityMonitor(new WFDistributionSearcher(dte.Version).GetDistributions(), ServiceProvider, GlobalConstants.RadControlsForWinFormsProductName, ConfigurationConstants.WinControlsAssemblyName);
+			if (monitor.OfferUpgrade(dte.Solution))
+			{
+				Configuration().StartUpgradeWizard();
+			}
 		}
 
 		private StreamlinedProjectConfiguration Configuration()
