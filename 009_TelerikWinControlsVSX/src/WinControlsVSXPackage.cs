@@ -3,6 +3,7 @@ using Telerik.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.Helpers;
 using Telerik.WinControls.VSX.ProjectConfigurators;
+using Telerik.WinControls.VSX.TemplateProcessing;
 
 namespace Telerik.WinControls.VSX
 {
@@ -20,6 +21,8 @@ namespace Telerik.WinControls.VSX
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureContext, CommandType.ConfigureContext, () => Configuration().StartConfigureWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeMain, CommandType.UpgradeMain, () => Configuration().StartUpgradeWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeContext, CommandType.UpgradeContext, () => Configuration().StartUpgradeWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidCreateScenarioMain, CommandType.CreateScenarioMain, () => WFScenarioManager.StartScenarioWizard(ServiceProvider));
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidCreateScenarioContext, CommandType.CreateScenarioContext, () => WFScenarioManager.StartScenarioWizard(ServiceProvider));
 		}
 
 		protected override CommandStateResolver CreateCommandStateResolver()
@@ -46,5 +49,7 @@ namespace Telerik.WinControls.VSX
 		public const int cmdidConfigureContext = 0x0103;
 		public const int cmdidUpgradeMain = 0x0104;
 		public const int cmdidUpgradeContext = 0x0105;
+		public const int cmdidCreateScenarioMain = 0x0107;
+		public const int cmdidCreateScenarioContext = 0x0108;
 	}
 }

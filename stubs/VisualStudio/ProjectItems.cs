@@ -162,7 +162,33 @@ namespace VisualStudio.StandIn
             }
         }
 
-        public ProjectItem AddFromFile(string FileName) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Adds a file below the project folder as Visual Studio does: the project file lists it by
+        /// its path there, as Compile for a code file, EmbeddedResource for a .resx and None for
+        /// any other; a file listed already is left as it is. A web site's and an SDK-style
+        /// project's items are the files on disk, so their files need no more. A file outside the
+        /// project (a link) is not done.
+        /// </summary>
+        public ProjectItem AddFromFile(string FileName)
+        {
+            string fullPath = Path.GetFullPath(FileName);
+            if (!fullPath.StartsWith(this.project.FolderPath, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new NotImplementedException("Linking a file from outside the project folder.");
+            }
+
+            string relativePath = fullPath.Substring(this.project.FolderPath.Length);
+            if (!this.project.IsWebSite && !this.project.File.IsSdkStyle && ForProject(this.project).Find(relativePath) == null)
+            {
+                string extension = Path.GetExtension(fullPath).ToLowerInvariant();
+                string itemType = extension == ".cs" || extension == ".vb" ? "Compile" : extension == ".resx" ? "EmbeddedResource" : "None";
+                this.project.File.AddItem(itemType, relativePath.Replace(Path.DirectorySeparatorChar, '\\'));
+                this.project.File.Save();
+            }
+
+            return ForProject(this.project).Find(relativePath);
+        }
+
         public ProjectItem AddFromTemplate(string FileName, string Name) { throw new NotImplementedException(); }
         public ProjectItem AddFromDirectory(string Directory) { throw new NotImplementedException(); }
         public ProjectItem AddFolder(string Name, string Kind) { throw new NotImplementedException(); }

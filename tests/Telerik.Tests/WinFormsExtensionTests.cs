@@ -95,6 +95,27 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void ScenarioAddsItsFilesWithTheChosenValuesToTheSelectedFolder()
+        {
+            this.WriteProject("App", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"));
+            string project = Path.Combine(this.folder, "App", "App.csproj");
+            File.WriteAllText(project, File.ReadAllText(project).Replace("</ItemGroup>", "<Folder Include=\"Forms\\\" /></ItemGroup>"));
+            string forms = Directory.CreateDirectory(Path.Combine(this.folder, "App", "Forms")).FullName;
+            StandInMenuCommandService commands = this.LoadPackage("App/Forms");
+
+            this.Run(commands, PkgCmdIDList.cmdidCreateScenarioContext, Click("btnNext"),
+                Type("Name", "OrdersForm"), Type("Title", "Orders"),
+                Click("btnFinish"));
+
+            XDocument file = XDocument.Load(project);
+            Assert.Equal(new[] { @"Forms\OrdersForm.cs", @"Forms\OrdersForm.Designer.cs" }, file.Descendants(file.Root.Name.Namespace + "Compile").Select(item => (string)item.Attribute("Include")));
+            string code = File.ReadAllText(Path.Combine(forms, "OrdersForm.cs"));
+            Assert.Contains("namespace App", code);
+            Assert.Contains("public partial class OrdersForm : Form", code);
+            Assert.Contains("this.Text = \"Orders\";", File.ReadAllText(Path.Combine(forms, "OrdersForm.Designer.cs")));
+        }
+
+        [Fact]
         public void CommandsAreOfferedByWhetherTheProjectIsSupportedAndUsesTheSuite()
         {
             this.WriteProject("Plain", "v4.0", "WinExe");
@@ -102,7 +123,7 @@ namespace Telerik.Tests
             this.WriteProject("Library", "v4.0", "Library");
 
             Assert.Equal("ConvertMain ConvertContext", this.VisibleCommands("Plain"));
-            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext", this.VisibleCommands("Enabled"));
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext", this.VisibleCommands("Enabled"));
             Assert.Equal(string.Empty, this.VisibleCommands("Library"));
         }
 
@@ -132,6 +153,14 @@ namespace Telerik.Tests
             };
         }
 
+        /// <summary>
+        /// Types into the text box whose field is labelled so.
+        /// </summary>
+        private static Action<Form> Type(string label, string text)
+        {
+            return form => WizardDriver.Find<TextBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text.StartsWith(label))).Text = text;
+        }
+
         private void Run(StandInMenuCommandService commands, int commandId, params Action<Form>[] steps)
         {
             using (var driver = new WizardDriver(steps))
@@ -157,7 +186,8 @@ namespace Telerik.Tests
             {
                 { PkgCmdIDList.cmdidConvertMain, "ConvertMain" }, { PkgCmdIDList.cmdidConvertContext, "ConvertContext" },
                 { PkgCmdIDList.cmdidConfigureMain, "ConfigureMain" }, { PkgCmdIDList.cmdidConfigureContext, "ConfigureContext" },
-                { PkgCmdIDList.cmdidUpgradeMain, "UpgradeMain" }, { PkgCmdIDList.cmdidUpgradeContext, "UpgradeContext" }
+                { PkgCmdIDList.cmdidUpgradeMain, "UpgradeMain" }, { PkgCmdIDList.cmdidUpgradeContext, "UpgradeContext" },
+                { PkgCmdIDList.cmdidCreateScenarioMain, "CreateScenarioMain" }, { PkgCmdIDList.cmdidCreateScenarioContext, "CreateScenarioContext" }
             };
             return string.Join(" ", this.LoadPackage(selectedProject).Commands
                 .Where(command => command.OleStatus != 0 && command.Visible && command.Enabled)
@@ -183,7 +213,7 @@ namespace Telerik.Tests
             Directory.CreateDirectory(Path.Combine(this.folder, name));
             File.WriteAllText(Path.Combine(this.folder, name, name + ".csproj"),
                 "<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><PropertyGroup><OutputType>" + outputType
-                + "</OutputType><AssemblyName>" + name + "</AssemblyName><TargetFrameworkVersion>" + framework
+                + "</OutputType><RootNamespace>" + name + "</RootNamespace><AssemblyName>" + name + "</AssemblyName><TargetFrameworkVersion>" + framework
                 + "</TargetFrameworkVersion></PropertyGroup><ItemGroup><Reference Include=\"System\" /><Reference Include=\"System.Windows.Forms\" />" + items
                 + "</ItemGroup></Project>");
         }

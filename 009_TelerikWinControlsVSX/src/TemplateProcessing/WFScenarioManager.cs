@@ -1,3 +1,4 @@
+using System;
 using EnvDTE;
 using Telerik.VSX.ConfigurationRelated;
 using Telerik.VSX.Helpers;
@@ -12,16 +13,61 @@ using Telerik.WizardFramework.UI;
 using Telerik.WizardFramework.ScenarioDriven;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.WinControls.VSX.AssemblyDiscovery;
+using Telerik.VSX.WizardEngine.ScenarioManagement;
+using Telerik.WizardFramework;
 
 namespace Telerik.WinControls.VSX.TemplateProcessing
 {
     /// <summary>
-    /// Helpers for the item-template scenario wizard.
+    /// Scenario manager for the item template wizard, driven by the WinForms wizard context: the
+    /// user picks a scenario of the control scenarios folder, fills its pages, and its actions
+    /// run on the selected project folder.
     /// </summary>
-    internal class WFScenarioManager
+    internal class WFScenarioManager : ScenarioManager
     {
         private const string ErrorMessageTitle = "Unable to launch item template wizard";
         private const string ProjectItemNotInProjectMessage = "Scenario wizard not available. The selected folder is not part of the project.";
+
+        private WFWizardContext wizardContext;
+
+        public WFScenarioManager(WFWizardContext context)
+        {
+            // Scenario types from this assembly resolve once the wizard starts.
+            WFControlResolverPopulator.PopulateControlResolver();
+            this.wizardContext = context;
+        }
+
+        protected override WizardContext WizardContext
+        {
+            get
+            {
+                return this.wizardContext;
+            }
+        }
+
+        /// <summary>
+        /// The scenario command's entry: starts the wizard for the first selected project, with
+        /// nothing preselected, its data seeded with the load information of the
+        /// Telerik.WinControls assembly the files are for.
+        /// </summary>
+        public static void StartScenarioWizard(IServiceProvider serviceProvider)
+        {
+            ProjectWrap project = ProjectWrapFactory.Instance.GetForFirstSelectedProject(serviceProvider);
+            WFScenarioManager scenarioManager = new WFScenarioManager(new WFWizardContext(project, serviceProvider));
+
+            IPropertyDataDictionary predefinedData = new PropertyDataDictionary();
+            predefinedData["MainAssemblyLoadInformation"] = PropertyData.Create<string>(GetMainAssemblyLoadInformation(project));
+
+            scenarioManager.Start(predefinedData, null);
+        }
+
+        /// <summary>
+        /// Builds the wizard form and reads scenarios from the configured control scenarios folder.
+        /// </summary>
+        protected override ScenarioWizardDataCollector CreateControlTemplateWizardDataCollector()
+        {
+            return new ScenarioWizardDataCollector(this.WizardContext, this.wizardContext.Configuration.ControlScenariosFolderPath, CreateWizardForm(this.WizardContext));
+        }
 
         private static IWizardUI CreateWizardForm(WizardContext context)
         {

@@ -26,7 +26,7 @@ namespace Telerik.VSX.WinControls.UI
 
         public new RadTreeNodeCollection Nodes
         {
-            get { return new RadTreeNodeCollection(base.Nodes); }
+            get { return new RadTreeNodeCollection(base.Nodes, null); }
         }
 
         public bool Expanded
@@ -85,10 +85,13 @@ namespace Telerik.VSX.WinControls.UI
     public class RadTreeNodeCollection : IEnumerable<RadTreeNode>
     {
         private readonly TreeNodeCollection nodes;
+        private readonly RadTreeView tree;
 
-        internal RadTreeNodeCollection(TreeNodeCollection nodes)
+        /// <param name="tree">The tree whose top nodes these are; null for a node's.</param>
+        internal RadTreeNodeCollection(TreeNodeCollection nodes, RadTreeView tree)
         {
             this.nodes = nodes;
+            this.tree = tree;
         }
 
         public int Count
@@ -104,11 +107,13 @@ namespace Telerik.VSX.WinControls.UI
         public void Add(RadTreeNode node)
         {
             this.nodes.Add(node);
+            this.SelectDefaultNode();
         }
 
         public void AddRange(RadTreeNode[] nodes)
         {
             this.nodes.AddRange(nodes);
+            this.SelectDefaultNode();
         }
 
         public void Clear()
@@ -127,6 +132,14 @@ namespace Telerik.VSX.WinControls.UI
         IEnumerator IEnumerable.GetEnumerator()
         {
             return this.GetEnumerator();
+        }
+
+        private void SelectDefaultNode()
+        {
+            if (this.tree != null)
+            {
+                this.tree.SelectDefaultNode();
+            }
         }
     }
 
@@ -150,6 +163,11 @@ namespace Telerik.VSX.WinControls.UI
     /// </summary>
     public class RadTreeView : TreeView, ISupportInitialize
     {
+        /// <summary>
+        /// The default node, selected before the tree had a window and already told of.
+        /// </summary>
+        private TreeNode defaultNodeRaised;
+
         public delegate void RadTreeViewCancelEventHandler(object sender, RadTreeViewCancelEventArgs e);
 
         public event EventHandler Selected;
@@ -158,11 +176,13 @@ namespace Telerik.VSX.WinControls.UI
 
         public new RadTreeNodeCollection Nodes
         {
-            get { return new RadTreeNodeCollection(base.Nodes); }
+            get { return new RadTreeNodeCollection(base.Nodes, this); }
         }
 
         /// <summary>
-        /// Held only: selection is the TreeView's own.
+        /// Whether the first node is selected as soon as the tree has nodes and none is selected;
+        /// Selected is raised then, also for a tree that has no window yet (a hidden one may never
+        /// get one).
         /// </summary>
         public bool UseDefaultSelection { get; set; }
 
@@ -223,9 +243,35 @@ namespace Telerik.VSX.WinControls.UI
         {
         }
 
+        internal void SelectDefaultNode()
+        {
+            if (!this.UseDefaultSelection || this.SelectedNode != null || base.Nodes.Count == 0)
+            {
+                return;
+            }
+
+            this.SelectedNode = base.Nodes[0];
+            if (!this.IsHandleCreated)
+            {
+                // The TreeView raises AfterSelect only once it has a window.
+                this.defaultNodeRaised = this.SelectedNode;
+                this.RaiseSelected();
+            }
+        }
+
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            bool raised = e.Node == this.defaultNodeRaised;
+            this.defaultNodeRaised = null;
+            if (!raised)
+            {
+                this.RaiseSelected();
+            }
+        }
+
+        private void RaiseSelected()
+        {
             EventHandler handler = this.Selected;
             if (handler != null)
             {

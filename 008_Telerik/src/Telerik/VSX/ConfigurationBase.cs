@@ -4,8 +4,8 @@ using Telerik.VSX.UserSettings;
 namespace Telerik.VSX
 {
     /// <summary>
-    /// A product's configuration. Only what installed-suite discovery needs is here yet: the
-    /// product's user settings and, for the web product, its project management folders.
+    /// A product's configuration: the product's user settings, its project management folders and
+    /// its item scenario library.
     /// </summary>
     public abstract class ConfigurationBase
     {
@@ -24,6 +24,16 @@ namespace Telerik.VSX
         public ProjectManagementFolders ProjectManagementFolders
         {
             get { return new ProjectManagementFolders(Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "ProjectManagement")); }
+        }
+
+        /// <summary>
+        /// The root of the item scenario library (one sub-folder a category, in it one folder a
+        /// scenario with its ScenarioDefinition.xml and template files), taken to be a
+        /// ControlScenarios folder beside the product's assembly.
+        /// </summary>
+        public string ControlScenariosFolderPath
+        {
+            get { return Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "ControlScenarios"); }
         }
 
         protected abstract GeneralUserSettings CreateUserSettings();
