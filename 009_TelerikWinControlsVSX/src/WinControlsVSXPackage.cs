@@ -5,6 +5,7 @@ using Telerik.WinControls.VSX.AssemblyDiscovery;
 using Telerik.WinControls.VSX.CommandStateResolving;
 using Telerik.WinControls.VSX.Helpers;
 using Telerik.WinControls.VSX.ProjectConfigurators;
+using Telerik.WinControls.VSX.TemplateProcessing;
 
 namespace Telerik.WinControls.VSX
 {
@@ -24,6 +25,8 @@ namespace Telerik.WinControls.VSX
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureContext, CommandType.ConfigureContext, () => Configuration().StartConfigureWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeMain, CommandType.UpgradeMain, () => Configuration().StartUpgradeWizard());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidUpgradeContext, CommandType.UpgradeContext, () => Configuration().StartUpgradeWizard());
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidCreateScenarioMain, CommandType.CreateScenarioMain, () => WFScenarioManager.StartScenarioWizard(ServiceProvider));
+			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidCreateScenarioContext, CommandType.CreateScenarioContext, () => WFScenarioManager.StartScenarioWizard(ServiceProvider));
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidConfigureToolbox, null, () => new WFToolboxConfigurator(ServiceProvider).ConfigureToolbox());
 			AddCommand(PkgCmdIDList.CommandSet, PkgCmdIDList.cmdidLaunchStyleBuilder, WinCommandType.LaunchStyleBuilder, LaunchStyleBuilder);
 
@@ -75,5 +78,7 @@ namespace Telerik.WinControls.VSX
 		public const int cmdidUpgradeContext = 0x0105;
 		public const int cmdidConfigureToolbox = 0x0106;
 		public const int cmdidLaunchStyleBuilder = 0x0109;
+		public const int cmdidCreateScenarioMain = 0x0107;
+		public const int cmdidCreateScenarioContext = 0x0108;
 	}
 }
