@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Telerik.VSX.Helpers;
+using Telerik.VSX.UserSettings;
 using Telerik.WinControls.VSX.Helpers;
 using UpdateService.StandIn;
 using Xunit;
@@ -58,18 +59,21 @@ namespace Telerik.Tests
         }
 
         /// <summary>
-        /// Starts the update service stand-in with the given latest WinForms version and points the
-        /// update check at it, with checks allowed once a day and none made yet; disposing stops it.
+        /// Starts the update service stand-in with the given latest version of a product (by
+        /// default WinForms) and points the update check at it, with checks allowed once a day and
+        /// none made yet; disposing stops it.
         /// </summary>
-        internal static IDisposable ServeLatestVersion(string folder, string version)
+        internal static IDisposable ServeLatestVersion(string folder, string version, GeneralUserSettings settings = null, string productCode = "RCWF")
         {
             Directory.CreateDirectory(folder);
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
-            var settings = new WinFormsUserSettings { ShouldCheckForOnlineUpdates = true, PerProductUpdateCheckInterval = 1 };
-            new OnlineUpdateSettings(settings, "RCWF").LastCheckTime = DateTime.MinValue;
+            settings = settings ?? new WinFormsUserSettings();
+            settings.ShouldCheckForOnlineUpdates = true;
+            settings.PerProductUpdateCheckInterval = 1;
+            new OnlineUpdateSettings(settings, productCode).LastCheckTime = DateTime.MinValue;
 
             string data = Path.Combine(folder, "versions.txt");
-            File.WriteAllText(data, "RCWF " + version);
+            File.WriteAllText(data, productCode + " " + version);
             var server = new UpdateServer(data);
             Environment.SetEnvironmentVariable(UpdateChecker.ServiceAddressVariable, server.Start(0));
             return new Served(server);

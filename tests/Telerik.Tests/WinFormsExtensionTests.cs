@@ -19,16 +19,19 @@ namespace Telerik.Tests
     /// The WinForms package as Visual Studio loads it, its commands run on project folders made
     /// for each test, the wizards driven as a user would.
     /// </summary>
-    public class WinFormsExtensionTests : IDisposable
+    public class WinFormsExtensionTests : ExtensionTests
     {
         private const string Licensed40 = "v.2012.2.615.40 (Release)";
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "WinFormsExtensionTests", Guid.NewGuid().ToString("N"));
-        private string visualStudioVersion = "10.0";
         private readonly string q1Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.1.321", "Bin40");
 
-        public void Dispose()
+        protected override IVsPackage CreatePackage()
         {
-            Directory.Delete(this.folder, true);
+            return new WinControlsVSXPackage();
+        }
+
+        protected override Type CommandIds
+        {
+            get { return typeof(PkgCmdIDList); }
         }
 
         [Fact]
@@ -81,7 +84,7 @@ namespace Telerik.Tests
         {
             Directory.CreateDirectory(this.folder);
             var dte = new StandInDte(this.folder);
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProjectTemplates", "CSharp", "WindowsApplication");
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.WinControls.VSX", "ProjectTemplates", "CSharp", "WindowsApplication");
 
             using (var driver = new WizardDriver(Choose(Licensed40), Click("btnNext"), Click("btnFinish")))
             {
@@ -128,11 +131,11 @@ namespace Telerik.Tests
 
             this.WriteProject("Styled", "v4.0", "WinExe", Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40", "Telerik.WinControls.dll"));
 
-            Assert.Equal("ConvertMain ConvertContext Toolbox", this.VisibleCommands("Plain"));
+            Assert.Equal("ConvertMain ConvertContext ConfigureToolbox", this.VisibleCommands("Plain"));
             // The Style Builder is offered only where it stands beside the referenced version.
-            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext Toolbox", this.VisibleCommands("Enabled"));
-            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext Toolbox StyleBuilder", this.VisibleCommands("Styled"));
-            Assert.Equal("Toolbox", this.VisibleCommands("Library"));
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext ConfigureToolbox", this.VisibleCommands("Enabled"));
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext ConfigureToolbox LaunchStyleBuilder", this.VisibleCommands("Styled"));
+            Assert.Equal("ConfigureToolbox", this.VisibleCommands("Library"));
         }
 
         [Fact]
@@ -233,100 +236,6 @@ namespace Telerik.Tests
 
             Assert.Equal(new[] { "RadControls for WinForms: Projects of this solution use an older version of RadControls for WinForms than the installed 2012.2.615.\n\nDo you want to upgrade them with the Upgrade Wizard?" }, notices);
             Assert.Equal("Solution Upgrade Wizard", opened);
-        }
-
-        private static Action<Form> Click(string button)
-        {
-            return form => WizardDriver.Click(form, button);
-        }
-
-        private static void Check(Form form, string item)
-        {
-            CheckedListBox list = WizardDriver.Find<CheckedListBox>(form);
-            list.SetItemChecked(list.Items.IndexOf(item), true);
-        }
-
-        private static Action<Form> Choose(string text)
-        {
-            return form =>
-            {
-                ComboBox combo = WizardDriver.Find<ComboBox>(form);
-                combo.SelectedItem = combo.Items.Cast<object>().Single(item => item.ToString().Contains(text));
-            };
-        }
-
-        /// <summary>
-        /// Types into the text box whose field is labelled so.
-        /// </summary>
-        private static Action<Form> Type(string label, string text)
-        {
-            return form => WizardDriver.Find<TextBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text.StartsWith(label))).Text = text;
-        }
-
-        private void Run(StandInMenuCommandService commands, int commandId, params Action<Form>[] steps)
-        {
-            using (var driver = new WizardDriver(steps))
-            {
-                commands.FindCommand(new CommandID(PkgCmdIDList.CommandSet, commandId)).Invoke();
-                Assert.Null(driver.Error);
-            }
-        }
-
-        /// <summary>
-        /// Loads the package as Visual Studio does, answering what it shows at load with the given
-        /// steps; by default it declines the upgrade notice a solution on an older suite brings.
-        /// </summary>
-        private StandInMenuCommandService LoadPackage(string selectedProject, params Action<Form>[] answers)
-        {
-            var dte = new StandInDte(this.folder, this.visualStudioVersion);
-            var commands = new StandInMenuCommandService();
-            dte.Services.Add(commands, typeof(IMenuCommandService));
-            dte.Select(selectedProject);
-            using (var driver = new WizardDriver(answers.Length > 0 ? answers : new[] { WizardDriver.Answer("No") }))
-            {
-                Assert.Equal(0, ((IVsPackage)new WinControlsVSXPackage()).SetSite(dte.Services));
-                Assert.Null(driver.Error);
-            }
-            return commands;
-        }
-
-        private string VisibleCommands(string selectedProject)
-        {
-            var names = new Dictionary<int, string>
-            {
-                { PkgCmdIDList.cmdidConvertMain, "ConvertMain" }, { PkgCmdIDList.cmdidConvertContext, "ConvertContext" },
-                { PkgCmdIDList.cmdidConfigureMain, "ConfigureMain" }, { PkgCmdIDList.cmdidConfigureContext, "ConfigureContext" },
-                { PkgCmdIDList.cmdidUpgradeMain, "UpgradeMain" }, { PkgCmdIDList.cmdidUpgradeContext, "UpgradeContext" },
-                { PkgCmdIDList.cmdidConfigureToolbox, "Toolbox" }, { PkgCmdIDList.cmdidLaunchStyleBuilder, "StyleBuilder" },
-                { PkgCmdIDList.cmdidCreateScenarioMain, "CreateScenarioMain" }, { PkgCmdIDList.cmdidCreateScenarioContext, "CreateScenarioContext" }
-            };
-            return string.Join(" ", this.LoadPackage(selectedProject).Commands
-                .Where(command => command.OleStatus != 0 && command.Visible && command.Enabled)
-                .Select(command => names[command.CommandID.ID]));
-        }
-
-        private IEnumerable<string> TelerikReferences(string project)
-        {
-            XDocument file = XDocument.Load(Path.Combine(this.folder, project, project + ".csproj"));
-            return file.Descendants(file.Root.Name.Namespace + "Reference")
-                .Select(reference => (string)reference.Attribute("Include"))
-                .Where(include => include.StartsWith("Telerik"))
-                .Select(include => string.Join(",", include.Split(',').Take(2)))
-                .OrderBy(include => include)
-                .ToArray();
-        }
-
-        private void WriteProject(string name, string framework, string outputType, params string[] references)
-        {
-            string items = string.Concat(references.Select(reference => File.Exists(reference)
-                ? "<Reference Include=\"" + Path.GetFileNameWithoutExtension(reference) + "\"><HintPath>" + reference + "</HintPath></Reference>"
-                : "<Reference Include=\"" + reference + "\" />"));
-            Directory.CreateDirectory(Path.Combine(this.folder, name));
-            File.WriteAllText(Path.Combine(this.folder, name, name + ".csproj"),
-                "<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><PropertyGroup><OutputType>" + outputType
-                + "</OutputType><RootNamespace>" + name + "</RootNamespace><AssemblyName>" + name + "</AssemblyName><TargetFrameworkVersion>" + framework
-                + "</TargetFrameworkVersion></PropertyGroup><ItemGroup><Reference Include=\"System\" /><Reference Include=\"System.Windows.Forms\" />" + items
-                + "</ItemGroup></Project>");
         }
     }
 }

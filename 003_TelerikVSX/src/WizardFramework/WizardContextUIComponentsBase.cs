@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Telerik.VSX.Helpers;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.WizardEngine;
+using Telerik.VSX.WizardEngine.Configuration;
 using Telerik.WizardFramework;
 using Telerik.WizardFramework.Navigation;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Telerik.VSX.ProjectConfigurators;
 using Telerik.VSX.ProjectConfiguration;
-using Telerik.VSX.Services;
 using Telerik.VSX.WizardEngine.Actions;
 using Telerik.VSX.WizardEngine;
 using Telerik.WizardFramework;

@@ -4,7 +4,6 @@ using EnvDTE;
 using Telerik.VSX.Actions;
 using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;
-using Telerik.VSX.Services;
 using Telerik.VSX.Update;
 using Telerik.VSX.WizardEngine;
 

@@ -153,6 +153,9 @@ namespace Telerik.Windows.WPF.VSX.ProjectConfigurators
 
 			AssemblyWrap mainAssemblyWrap = context.Project.GetAssemblyReference("Telerik.Windows.Controls").GetAssemblyReference();
 			preWizardData["MainAssemblyLoadInformation"] = Telerik.WizardFramework.PropertyData.Create(mainAssemblyWrap.LoadInformation);
+			// The configure scenario warns of a .NET 3.0 project through TargetFrameworkCondition, as
+			// conversion's data allows.
+			preWizardData[ConfigurationConstants.TargetFramework] = Telerik.WizardFramework.PropertyData.Create(context.Project.TargetFramework);
 			preWizardData["DteVersion"] = Telerik.WizardFramework.PropertyData.Create(context.DTE.Version);
 
 			return preWizardData;

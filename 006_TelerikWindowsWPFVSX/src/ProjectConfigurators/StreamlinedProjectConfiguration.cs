@@ -22,8 +22,9 @@ namespace Telerik.Windows.WPF.VSX.ProjectConfigurators {
 
         public void StartConfigureWizard() {
             ProjectConfigurationStyle options = ProjectConfigurationStyles.ProjectConfiguration(this.serviceProvider);
-            // Configuration uses the same .NET 3.5 gate as conversion.
-            LaunchWizard(options, this.PrepareWizard, () => CheckPrerequisitesMet(options));
+            // No .NET 3.5 gate here: the configure scenario warns of a .NET 3.0 project and moves
+            // it to .NET 3.5 (TargetFrameworkWarning, ChangeTargetFrameworkAction).
+            LaunchWizard(options, this.PrepareWizard);
         }
 
         public void StartUpgradeWizard(IPropertyDataDictionary preWizardData) {

@@ -1,4 +1,3 @@
-using System.Windows;
 using Telerik.WizardFramework;
 using Telerik.WizardFramework.ScenarioDriven;
 

@@ -19,21 +19,30 @@ namespace Telerik.VSX
 
         /// <summary>
         /// No file states where the scenario and template folders lie; they are taken to be in a
-        /// ProjectManagement folder beside the product's assembly.
+        /// ProjectManagement folder of the product's data folder.
         /// </summary>
         public ProjectManagementFolders ProjectManagementFolders
         {
-            get { return new ProjectManagementFolders(Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "ProjectManagement")); }
+            get { return new ProjectManagementFolders(Path.Combine(this.DataFolder, "ProjectManagement")); }
         }
 
         /// <summary>
         /// The root of the item scenario library (one sub-folder a category, in it one folder a
         /// scenario with its ScenarioDefinition.xml and template files), taken to be a
-        /// ControlScenarios folder beside the product's assembly.
+        /// ControlScenarios folder of the product's data folder.
         /// </summary>
         public string ControlScenariosFolderPath
         {
-            get { return Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "ControlScenarios"); }
+            get { return Path.Combine(this.DataFolder, "ControlScenarios"); }
+        }
+
+        /// <summary>
+        /// The folder named after the product's assembly, beside it: products installed side by
+        /// side keep their data apart.
+        /// </summary>
+        private string DataFolder
+        {
+            get { return Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), this.GetType().Assembly.GetName().Name); }
         }
 
         protected abstract GeneralUserSettings CreateUserSettings();

@@ -1,4 +1,6 @@
-namespace Telerik.WizardFramework.Navigation
+using Telerik.WizardFramework.Navigation;
+
+namespace Telerik.VSX.WizardEngine.Configuration
 {
     /// <summary>
     /// A condition set up from a scenario file, one named setting at a time.
