@@ -181,7 +181,7 @@ namespace VisualStudio.StandIn
             if (!this.project.IsWebSite && !this.project.File.IsSdkStyle && ForProject(this.project).Find(relativePath) == null)
             {
                 string extension = Path.GetExtension(fullPath).ToLowerInvariant();
-                string itemType = extension == ".cs" || extension == ".vb" ? "Compile" : extension == ".resx" ? "EmbeddedResource" : "None";
+                string itemType = extension == ".cs" || extension == ".vb" ? "Compile" : extension == ".resx" ? "EmbeddedResource" : extension == ".xaml" ? "Page" : "None";
                 this.project.File.AddItem(itemType, relativePath.Replace(Path.DirectorySeparatorChar, '\\'));
                 this.project.File.Save();
             }

@@ -4,20 +4,13 @@ using EnvDTE;
 using Microsoft.VisualStudio.Shell;
 using Telerik.VSX;
 using Telerik.VSX.Actions;
-using Telerik.VSX.CrashReporting;
 using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;
-using Telerik.VSX.Toolbox;
 using Telerik.VSX.Update;
-using Telerik.VSX.Update.Events;
-using Telerik.VSX.Utils;
-using Telerik.VSX.VisualStudio.Interfaces;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.WizardEngine.Configuration;
 using Telerik.VSX.WizardFramework;
-using FieldInfo = Telerik.WizardFramework.ScenarioDriven.FieldInfo;
-using Telerik.VSX.WizardEngine.ContentGeneration;
 using Telerik.Windows.Silverlight.VSX.Helpers;
 
 namespace Telerik.Windows.Silverlight.VSX.Actions

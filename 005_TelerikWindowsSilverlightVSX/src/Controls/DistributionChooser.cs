@@ -1,12 +1,8 @@
 using System.Windows.Forms;
-using Telerik.VSX.CommonInterfaces;
 using Telerik.VSX.Controls;
 using Telerik.VSX.Controls.Models;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.Internal;
-using Telerik.VSX.Model;
-using Telerik.VSX.Model.ToolboxModel;
-using Telerik.VSX.Toolbox;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Configuration;
 using Telerik.VSX.WizardEngine.Controls;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EnvDTE;
-using Telerik.VSX.CommonInterfaces;
 using Telerik.VSX.Controls;
 using Telerik.VSX.Controls.Models;
 using Telerik.VSX.Controls.UI;

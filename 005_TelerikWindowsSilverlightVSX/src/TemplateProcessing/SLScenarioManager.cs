@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using Telerik.WizardFramework.DriverScreens.Configure;
-using Telerik.WizardFramework.DriverScreens.PostCriteria;
-using Telerik.WizardFramework.DriverScreens.Replace;
 using System.IO;
-using Telerik.VSX.CommonInterfaces.TemplateProcessing;
 using System.Diagnostics.CodeAnalysis;
 using Telerik.VSX.WizardEngine.ScenarioManagement;
 using Telerik.Windows.Silverlight.VSX.Helpers;
@@ -11,7 +7,6 @@ using Telerik.VSX.Helpers;
 using Telerik.VSX.WizardEngine.Configuration;
 using Telerik.VSX.WizardEngine.UI;
 using Telerik.WizardFramework.UI;
-using Telerik.VSX.WizardEngine.ContentGeneration;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.Windows.Silverlight.VSX.AssemblyDiscovery;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
