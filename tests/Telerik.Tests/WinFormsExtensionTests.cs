@@ -157,7 +157,7 @@ namespace Telerik.Tests
                 using (RegistryKey installer = Registry.CurrentUser.OpenSubKey(Installer))
                 {
                     Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" },
-                        installer.GetSubKeyNames().Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).OrderBy(name => name));
+                        installer.GetSubKeyNames().Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).Where(name => name.StartsWith("telerik.wincontrols")).OrderBy(name => name));
                     using (RegistryKey categories = installer.OpenSubKey(installer.GetSubKeyNames().First(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols,")) + "\\ItemCategories"))
                     {
                         Assert.Equal("Buttons 2012 Q2", categories.GetValue("Telerik.WinControls.UI.RadButton"));

@@ -17,8 +17,7 @@ namespace Telerik.VSX.ProjectConfiguration
 
         public void RunStarted(object automationObject, Dictionary<string, string> replacementsDictionary, WizardRunKind runKind, object[] customParams)
         {
-            Version version = Version.Parse(replacementsDictionary["$targetframeworkversion$"]);
-            var targetFramework = (TargetFramework)(version.Major * 10 + version.Minor);
+            TargetFramework targetFramework = this.GetTargetFramework(Version.Parse(replacementsDictionary["$targetframeworkversion$"]));
             this.configurator = this.CreateConfigurator((IServiceProvider)automationObject, targetFramework);
             if (!this.configurator.TryCollectData())
             {
@@ -46,6 +45,14 @@ namespace Telerik.VSX.ProjectConfiguration
 
         public void RunFinished()
         {
+        }
+
+        /// <summary>
+        /// The template's target framework version as the enum counts it: the version times ten.
+        /// </summary>
+        protected virtual TargetFramework GetTargetFramework(Version version)
+        {
+            return (TargetFramework)(version.Major * 10 + version.Minor);
         }
 
         /// <summary>
