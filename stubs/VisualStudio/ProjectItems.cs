@@ -264,7 +264,8 @@ namespace VisualStudio.StandIn
 
         /// <summary>
         /// FullPath, FileName, Extension, LocalPath and URL; a web site's items also have
-        /// RelativeURL, and a Bin assembly copied from elsewhere its AutoRefreshPath.
+        /// RelativeURL, and a Bin assembly copied from elsewhere its AutoRefreshPath (the full path
+        /// of the file its .refresh file names relative to the site).
         /// </summary>
         public Properties Properties
         {
@@ -283,7 +284,7 @@ namespace VisualStudio.StandIn
                     properties.Add(new StandInProperty("RelativeURL", () => this.path.Substring(this.project.FolderPath.Length).Replace(Path.DirectorySeparatorChar, '/')));
                     if (System.IO.File.Exists(this.path + ".refresh"))
                     {
-                        properties.Add(new StandInProperty("AutoRefreshPath", () => System.IO.File.ReadAllText(this.path + ".refresh").Trim()));
+                        properties.Add(new StandInProperty("AutoRefreshPath", () => Path.GetFullPath(Path.Combine(this.project.FolderPath, System.IO.File.ReadAllText(this.path + ".refresh").Trim().Replace('\\', Path.DirectorySeparatorChar)))));
                     }
                 }
 

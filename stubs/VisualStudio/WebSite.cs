@@ -1,7 +1,7 @@
-// Stand-in for Visual Studio, which can't be had here. No package serves the VsWebSite interop
-// types, so this file declares the ones the code uses, and implements them over a web site folder:
-// its references are the Bin folder's assemblies, the web.config compilation assemblies and the
-// project references the solution file records for the site.
+// Stand-in for Visual Studio, which can't be had here. This file implements the VsWebSite types
+// (declared by the stand-in in stubs/VsWebSite) over a web site folder: its references are the Bin
+// folder's assemblies, the web.config compilation assemblies and the project references the
+// solution file records for the site; adding or removing one raises the site's reference events.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,70 +10,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using VisualStudio.StandIn;
-
-namespace VsWebSite
-{
-    public interface VSWebSite
-    {
-        AssemblyReferences References { get; }
-
-        EnvDTE.Project Project { get; }
-    }
-
-    public interface AssemblyReferences : IEnumerable
-    {
-        int Count { get; }
-
-        EnvDTE.Project ContainingProject { get; }
-
-        /// <summary>
-        /// By name or by 1-based position.
-        /// </summary>
-        AssemblyReference Item(object index);
-
-        AssemblyReference AddFromFile(string bstrPath);
-
-        AssemblyReference AddFromGAC(string bstrAssemblyName);
-
-        AssemblyReference AddFromProject(EnvDTE.Project pProj);
-    }
-
-    public interface AssemblyReference
-    {
-        string Name { get; }
-
-        string FullPath { get; }
-
-        string StrongName { get; }
-
-        AssemblyReferenceType ReferenceKind { get; }
-
-        EnvDTE.Project ContainingProject { get; }
-
-        /// <summary>
-        /// The project a client-project reference points to; null otherwise.
-        /// </summary>
-        EnvDTE.Project ReferencedProject { get; }
-
-        void Remove();
-    }
-
-    public enum AssemblyReferenceType
-    {
-        AssemblyReferenceBin,
-        AssemblyReferenceConfig,
-        AssemblyReferenceClientProject
-    }
-
-    /// <summary>
-    /// A web reference of a site; the stand-in's sites have none.
-    /// </summary>
-    public interface WebReference
-    {
-        string ServiceDefinitionUrl { get; }
-    }
-}
 
 namespace VisualStudio.StandIn
 {
@@ -82,6 +18,7 @@ namespace VisualStudio.StandIn
     sealed class StandInWebSite : VSWebSite
     {
         readonly StandInProject project;
+        readonly StandInWebSiteEvents events = new StandInWebSiteEvents();
 
         public StandInWebSite(StandInProject project)
         {
@@ -90,22 +27,83 @@ namespace VisualStudio.StandIn
 
         public AssemblyReferences References
         {
-            get { return new StandInAssemblyReferences(this.project); }
+            get { return new StandInAssemblyReferences(this.project, this.events); }
         }
 
         public EnvDTE.Project Project
         {
             get { return this.project; }
         }
+
+        public VSWebSiteEvents VSWebSiteEvents
+        {
+            get { return this.events; }
+        }
+    }
+
+    /// <summary>
+    /// A site's event sources; the stand-in's sites have no web references and no folder refresh,
+    /// so only the assembly reference events are raised.
+    /// </summary>
+    sealed class StandInWebSiteEvents : VSWebSiteEvents, AssemblyReferencesEvents, WebReferencesEvents, WebSiteMiscEvents
+    {
+        public event _dispAssemblyReferencesEvents_AssemblyReferenceAddedEventHandler AssemblyReferenceAdded;
+
+        public event _dispAssemblyReferencesEvents_AssemblyReferenceRemovedEventHandler AssemblyReferenceRemoved;
+
+        public event _dispWebReferencesEvents_WebReferenceAddedEventHandler WebReferenceAdded { add { } remove { } }
+
+        public event _dispWebReferencesEvents_WebReferenceChangedEventHandler WebReferenceChanged { add { } remove { } }
+
+        public event _dispWebReferencesEvents_WebReferenceRemovedEventHandler WebReferenceRemoved { add { } remove { } }
+
+        public event _dispWebSiteMiscEvents_OnAfterFolderRefreshEventHandler OnAfterFolderRefresh { add { } remove { } }
+
+        public AssemblyReferencesEvents AssemblyReferencesEvents
+        {
+            get { return this; }
+        }
+
+        public WebReferencesEvents WebReferencesEvents
+        {
+            get { return this; }
+        }
+
+        public WebSiteMiscEvents WebSiteMiscEvents
+        {
+            get { return this; }
+        }
+
+        public AssemblyReference Added(AssemblyReference reference)
+        {
+            var handler = this.AssemblyReferenceAdded;
+            if (handler != null)
+            {
+                handler(reference);
+            }
+
+            return reference;
+        }
+
+        public void Removed(AssemblyReference reference)
+        {
+            var handler = this.AssemblyReferenceRemoved;
+            if (handler != null)
+            {
+                handler(reference);
+            }
+        }
     }
 
     sealed class StandInAssemblyReferences : AssemblyReferences
     {
         readonly StandInProject site;
+        readonly StandInWebSiteEvents events;
 
-        public StandInAssemblyReferences(StandInProject site)
+        public StandInAssemblyReferences(StandInProject site, StandInWebSiteEvents events)
         {
             this.site = site;
+            this.events = events;
         }
 
         string BinFolder
@@ -188,7 +186,7 @@ namespace VisualStudio.StandIn
             File.Copy(bstrPath, target, true);
             var source = new Uri(this.site.FolderPath).MakeRelativeUri(new Uri(Path.GetFullPath(bstrPath)));
             File.WriteAllText(target + ".refresh", Uri.UnescapeDataString(source.ToString()).Replace('/', '\\'));
-            return this.BinReference(target);
+            return this.events.Added(this.BinReference(target));
         }
 
         /// <summary>
@@ -206,7 +204,7 @@ namespace VisualStudio.StandIn
                 WebConfig.Save(this.site.Folder, assemblies.Document);
             }
 
-            return this.ConfigReference(add);
+            return this.events.Added(this.ConfigReference(add));
         }
 
         /// <summary>
@@ -220,7 +218,7 @@ namespace VisualStudio.StandIn
             string assemblyFile = (project.File.GetProperty("AssemblyName") ?? project.Name) + ".dll";
             references[project.ProjectGuid] = assemblyFile;
             solution.SetWebSiteProjectReferences(this.site, references);
-            return this.ProjectReference(project.ProjectGuid, assemblyFile);
+            return this.events.Added(this.ProjectReference(project.ProjectGuid, assemblyFile));
         }
 
         AssemblyReference BinReference(string path)
@@ -240,7 +238,7 @@ namespace VisualStudio.StandIn
                 File.Delete(path);
                 File.Delete(path + ".refresh");
             };
-            return new StandInAssemblyReference(this.site, AssemblyReferenceType.AssemblyReferenceBin, Path.GetFileNameWithoutExtension(path), path, strongName, null, remove);
+            return new StandInAssemblyReference(this.site, AssemblyReferenceType.AssemblyReferenceBin, Path.GetFileNameWithoutExtension(path), path, strongName, null, remove, this.events);
         }
 
         AssemblyReference ConfigReference(XElement add)
@@ -266,7 +264,7 @@ namespace VisualStudio.StandIn
                 add.Remove();
                 WebConfig.Save(this.site.Folder, document);
             };
-            return new StandInAssemblyReference(this.site, AssemblyReferenceType.AssemblyReferenceConfig, name, path, strongName, null, remove);
+            return new StandInAssemblyReference(this.site, AssemblyReferenceType.AssemblyReferenceConfig, name, path, strongName, null, remove, this.events);
         }
 
         AssemblyReference ProjectReference(string projectGuid, string assemblyFile)
@@ -280,16 +278,18 @@ namespace VisualStudio.StandIn
                 solution.SetWebSiteProjectReferences(this.site, references);
             };
             string name = Path.GetFileNameWithoutExtension(assemblyFile);
-            return new StandInAssemblyReference(this.site, AssemblyReferenceType.AssemblyReferenceClientProject, name, Path.Combine(this.BinFolder, assemblyFile), name, project, remove);
+            return new StandInAssemblyReference(this.site, AssemblyReferenceType.AssemblyReferenceClientProject, name, Path.Combine(this.BinFolder, assemblyFile), name, project, remove, this.events);
         }
     }
 
     sealed class StandInAssemblyReference : AssemblyReference
     {
         readonly Action remove;
+        readonly StandInWebSiteEvents events;
 
-        public StandInAssemblyReference(EnvDTE.Project site, AssemblyReferenceType kind, string name, string fullPath, string strongName, EnvDTE.Project referencedProject, Action remove)
+        public StandInAssemblyReference(EnvDTE.Project site, AssemblyReferenceType kind, string name, string fullPath, string strongName, EnvDTE.Project referencedProject, Action remove, StandInWebSiteEvents events)
         {
+            this.events = events;
             this.ContainingProject = site;
             this.ReferenceKind = kind;
             this.Name = name;
@@ -314,6 +314,7 @@ namespace VisualStudio.StandIn
         public void Remove()
         {
             this.remove();
+            this.events.Removed(this);
         }
     }
 

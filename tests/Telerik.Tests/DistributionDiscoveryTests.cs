@@ -25,13 +25,13 @@ namespace Telerik.Tests
         [Fact]
         public void EachSearcherFindsItsProductsSuitesWithTheirTargetFrameworks()
         {
-            Assert.Equal("2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WebUIDistributionSearcher("10.0").GetDistributions()));
+            Assert.Equal("2012.1.321.35/Net35/Release 2012.1.321.40/Net40/Release 2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WebUIDistributionSearcher("10.0").GetDistributions()));
             Assert.Equal("2012.1.321.1040/Silverlight40/Release 2012.2.615.1050/Silverlight50/Release", Describe(new SLDistributionSearcher().GetDistributions()));
             Assert.Equal("2012.2.615.35/Net35/Release 2012.2.615.40/Net40/Release", Describe(new WPFDistributionSearcher("10.0").GetDistributions()));
             Assert.Equal("2012.1.321.40/Net40/Release 2012.2.615.20/Net20/Release 2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(new WFDistributionSearcher("10.0").GetDistributions()));
 
             // Visual Studio 2008 reaches .NET 3.5 at most: neither Bin40 nor the 4.0 builds.
-            Assert.Equal("2012.2.615.35/Net35/Release", Describe(new WebUIDistributionSearcher("9.0").GetDistributions()));
+            Assert.Equal("2012.1.321.35/Net35/Release 2012.2.615.35/Net35/Release", Describe(new WebUIDistributionSearcher("9.0").GetDistributions()));
             Assert.Equal("2012.2.615.35/Net35/Release", Describe(new WPFDistributionSearcher("9.0").GetDistributions()));
             Assert.Equal("2012.2.615.20/Net20/Release", Describe(new WFDistributionSearcher("9.0").GetDistributions()));
 

@@ -62,7 +62,7 @@ namespace Telerik.Tests
                     suiteList.SelectedIndex = index;
                     return distributionList.Items.Count;
                 }).ToArray();
-                Assert.Equal(new[] { 2, 4, 2, 2 }, distributionCounts);
+                Assert.Equal(new[] { 4, 4, 2, 2 }, distributionCounts);
             }
         }
     }

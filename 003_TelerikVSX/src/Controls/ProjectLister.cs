@@ -32,7 +32,7 @@ namespace Telerik.VSX.Controls
         {
             if (propertyName == SelectedProjectsPropertyName)
             {
-                var selected = new List<IProjectWrap>();
+                var selected = new List<IProjectWrapUIComponents>();
                 foreach (int index in this.UI.CheckedIndices)
                 {
                     selected.Add(this.Model.Projects[index]);

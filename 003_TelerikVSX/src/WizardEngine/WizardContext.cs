@@ -82,6 +82,15 @@ namespace Telerik.VSX.WizardEngine
         }
 
         /// <summary>
+        /// What the product's distributions hold besides their main assembly; null, so that a
+        /// distribution is found from its main assembly's name alone.
+        /// </summary>
+        public virtual Telerik.VSX.DistributionListing.Serialization.DistributionInfo DistributionInfo
+        {
+            get { return null; }
+        }
+
+        /// <summary>
         /// Returns null for a reference type when the provider has no such service.
         /// </summary>
         public TService GetService<TService>()

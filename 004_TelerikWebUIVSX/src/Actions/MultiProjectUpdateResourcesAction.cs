@@ -1,8 +1,6 @@
 using EnvDTE;
 using Telerik.VSX.Actions;
-using Telerik.VSX.Compatibility;
 using Telerik.VSX.Internal.ProjectManagement;
-using Telerik.VSX.ProjectModel;
 using Telerik.VSX.WizardEngine;
 
 namespace Telerik.Web.UI.VSX.Actions

@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Telerik.WizardFramework;
-using Telerik.WizardFramework.ProjectVisitor;
-using Telerik.VSX.Drivers;
 using System.IO;
-using Telerik.VSX.ObjectProxies.ProjectProxies;
 using Telerik.VSX.Helpers;
-using Telerik.VSX.TemplateProcessing;
 using Telerik.VSX.WizardEngine.Actions;
 using Telerik.VSX.WizardEngine;
-using Telerik.VSX.Helpers.Update;
 using EnvDTE;
 using Telerik.VSX;
 using System.Reflection;
-using Telerik.VSX.Commands;
 using Telerik.VSX.Internal;
 using Telerik.VSX.TextTemplating.Configuration;
 using Telerik.Web.UI.VSX.Helpers;
@@ -25,12 +19,9 @@ using EnvDTE80;
 using System.Collections;
 using Telerik.VSX.Update;
 using VsWebSite;
-using Telerik.VSX.Configuration;
-using Telerik.VSX.Components;
 using Telerik.VSX.DistributionListing;
 using System.Xml.XPath;
 using Telerik.VSX.Internal.ProjectManagement;
-using Telerik.VSX.ProjectAssemblyReferenceProviders;
 
 namespace Telerik.Web.UI.VSX.Actions
 {

@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Telerik.WebData;
 using System.IO;
-using Telerik.Web.UI.VSX.Common;
 using Telerik.Web.UI.VSX.Helpers;
-using Telerik.Windows.Tools.Web.Serialization.XmlSerialization;
 using Telerik.WizardFramework;
-using Telerik.Web.UI.VSX.ScenarioCreation.Pages;
 using Telerik.VSX.WizardEngine;
-using Telerik.Web.UI.VSX.ScenarioCreation;
 using Telerik.VSX.Internal.ProjectManagement;
-using Telerik.VSX.ProjectManagement;
-using Telerik.WebData.CodeGeneration.WizardFramework;
 using Telerik.Web.UI.VSX.Properties;
-using Telerik.Web.UI.VSX.Scenarios.Common;
 
 namespace Telerik.Web.UI.VSX.Actions
 {

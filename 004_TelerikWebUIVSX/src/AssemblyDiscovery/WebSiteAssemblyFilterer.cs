@@ -1,8 +1,6 @@
-using Telerik.VSX.AssemblyDiscovery;
 using Telerik.Web.UI.VSX.Helpers;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
-using Telerik.VSX.DistributionListing.AssemblyMapping;
 
 namespace Telerik.Web.UI.VSX.AssemblyDiscovery
 {

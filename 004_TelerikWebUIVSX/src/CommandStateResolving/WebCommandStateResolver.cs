@@ -15,6 +15,16 @@ namespace Telerik.Web.UI.VSX.CommandStateResolving
     /// </summary>
     internal class WebCommandStateResolver : CommandStateResolver
     {
+        public WebCommandStateResolver(IProjectWrapUIComponents project) : base(project)
+        {
+            this.solutionExplorer = new SolutionExplorerWrap(project.DteProject.DTE);
+            this.projectReferenceMonitor = CreateProjectReferenceMonitor();
+            if (this.projectReferenceMonitor != null)
+            {
+                this.projectReferenceMonitor.ReferencesChanged += ProjectReferenceMonitor_ReferencesChanged;
+            }
+        }
+
         protected override bool IsSupportedProject
         {
             get

@@ -7,7 +7,6 @@ using Telerik.VSX;
 using Telerik.VSX.Controls;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Configuration;
-using Telerik.WizardFramework.Configuration;
 
 namespace Telerik.Web.UI.VSX.Controls
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Telerik.Web.UI.VSX.Controls.Models;
 using Telerik.Web.UI.VSX.Helpers;
 using Telerik.WizardFramework;
-using Telerik.WizardFramework.Configuration;
 using Telerik.WizardFramework.ScenarioDriven;
 using Telerik.VSX;
 using Telerik.VSX.Controls;

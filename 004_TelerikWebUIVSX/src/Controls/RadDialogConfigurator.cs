@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Telerik.WizardFramework.ScenarioDriven;
-using Telerik.VSX.Dialogs;
 using Telerik.WizardFramework;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Controls;

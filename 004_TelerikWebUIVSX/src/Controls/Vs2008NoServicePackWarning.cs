@@ -53,6 +53,11 @@ namespace Telerik.Web.UI.VSX.Controls
 
         #region Methods
 
+        public override object GetPropertyValue(string propertyName)
+        {
+            return null;
+        }
+
         protected override IWizardControlModel CreateModel()
         {
             return new Vs2008NoServicePackWarningModel();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Telerik.VSX.AssemblyDiscovery;
 using Telerik.VSX.Controls;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.WizardEngine;

@@ -4,7 +4,6 @@ using Telerik.VSX;
 using Telerik.VSX.Internal;
 using Telerik.VSX.ProjectConfiguration;
 using System.IO;
-using Telerik.VSX.ProjectManagement;
 
 namespace Telerik.Web.UI.VSX.Helpers
 {

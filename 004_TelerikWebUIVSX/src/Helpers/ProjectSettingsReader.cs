@@ -2,9 +2,7 @@ using System.Web.Configuration;
 using System.Xml;
 using Telerik.VSX.Helpers;
 using Telerik.VSX.ProjectConfiguration;
-using Telerik.VSX.Internal.ProjectManagement.MsBuildProjectManagement;
 using Telerik.VSX.Web.Helpers;
-using Telerik.VSX.ProjectConfiguration.Web;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX;
 

@@ -9,7 +9,6 @@ using Telerik.VSX.DistributionListing.Serialization;
 using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.WizardFramework;
-using Telerik.WizardFramework.UIComponents;
 
 namespace Telerik.Web.UI.VSX.Helpers
 {

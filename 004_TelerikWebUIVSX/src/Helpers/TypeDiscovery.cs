@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using System.Reflection;
 using EnvDTE;
 using Microsoft.VisualStudio.Shell;
-using Microsoft.VisualStudio.Shell.Design;
 using Microsoft.VisualStudio.Shell.Interop;
 using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;

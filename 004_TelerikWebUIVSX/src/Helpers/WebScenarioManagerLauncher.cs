@@ -1,9 +1,6 @@
 using System;
 using EnvDTE;
-using Microsoft.VisualStudio.TextTemplating.VSHost;
-using Microsoft.VSDesigner.VSDesignerPackage;
 using System.Collections.Generic;
-using Telerik.VSX.Designers;
 using Telerik.WizardFramework;
 using System.Windows.Forms;
 using Telerik.Web.UI.VSX.Helpers.WebConfigMerger;
@@ -13,6 +10,7 @@ using Telerik.VSX;
 using Telerik.VSX.ProjectConfiguration;
 using Telerik.Web.UI.VSX.ProjectConfigurators;
 using Telerik.Web.UI.VSX.AssemblyDiscovery;
+using Telerik.Web.UI.VSX.TemplateProcessing;
 using Telerik.VSX.Helpers;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.DistributionListing;
@@ -97,6 +95,24 @@ namespace Telerik.Web.UI.VSX.Helpers
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// The scenario command's entry: for a project not yet Telerik enabled, once the user
+        /// agrees to its enabling at the end of the wizard, starts the scenario wizard of the
+        /// first selected project with the data prepared for it.
+        /// </summary>
+        public static void Start(IServiceProvider serviceProvider)
+        {
+            WebScenarioManagerLauncher launcher = new WebScenarioManagerLauncher(serviceProvider);
+            bool converting = !launcher.IsProjectTelerikEnabled();
+            if ((converting && !launcher.AskUserForTelerikEnabling()) || !launcher.TryPrepareData(converting))
+            {
+                return;
+            }
+
+            DTE dte = (DTE)serviceProvider.GetService(typeof(DTE));
+            WebScenarioManager.GetForProject(serviceProvider, ProjectRetriever.GetFirstSelectedProject(dte), converting).Start(launcher.PredefinedData, null);
         }
 
         private bool IsProjectTelerikEnabled()

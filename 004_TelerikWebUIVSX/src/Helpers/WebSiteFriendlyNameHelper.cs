@@ -1,5 +1,4 @@
 using System;
-using Telerik.Web.UI.VSX.Forms;
 namespace Telerik.Web.UI.VSX.Helpers
 {
     internal class WebSiteFriendlyNameHelper

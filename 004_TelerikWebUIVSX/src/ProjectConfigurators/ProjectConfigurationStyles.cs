@@ -5,6 +5,7 @@ using System.IO;
 using Telerik.VSX.Controls.Wizard.ProjectManagement;
 using Telerik.VSX.ConfigurationRelated;
 using Telerik.VSX.Helpers;
+using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.ProjectConfiguration;
 using Telerik.VSX.WizardEngine;
@@ -109,7 +110,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
 		/// for the context's target framework, so relative paths in the scenario resolve against
 		/// framework-specific templates.
 		/// </summary>
-		private static IScenarioDef DeserializeProjectScenario(ProjectManagementScenarioPath path, WizardContext context)
+		private static IScenarioDef DeserializeProjectScenario(ProjectManagementScenarioPath path, WebUIWizardContext context)
 		{
 			var scenarioDef = Telerik.VSX.WizardEngine.Configuration.ScenarioDefinition.Deserialize(path.ScenarioDescriptionFile);
 			var config = (WebConfiguration)context.Configuration;
@@ -174,7 +175,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
 			return preData;
 		}
 
-		private static IPropertyDataDictionary GetProjectUpgradePreWizardData(IScenarioDef template, WizardContext context)
+		private static IPropertyDataDictionary GetProjectUpgradePreWizardData(IScenarioDef template, WebUIWizardContext context)
 		{
 			var preData = new PropertyDataDictionary();
 

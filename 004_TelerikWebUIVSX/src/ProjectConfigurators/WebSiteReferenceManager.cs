@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.ProjectConfiguration;
-using Telerik.VSX.TemplateProcessing.ProjectReference;
 using Telerik.VSX.WizardEngine;
 using VsWebSite;
 namespace Telerik.Web.UI.VSX.ProjectConfigurators

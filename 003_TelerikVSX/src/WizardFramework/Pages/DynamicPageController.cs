@@ -82,13 +82,15 @@ namespace Telerik.VSX.WizardFramework.Pages
             {
                 IWizardControl control = CreateControl(field);
                 control.CreateChildren();
-                control.Init(this.GetControlInput(field, this.allGatheredData), this.WizardContext);
-                control.ValidStateChanged += this.Control_StateChanged;
-                control.BusyStateChanged += this.Control_StateChanged;
+                // A field that asks for a sync as it initialises (e.g. AssemblyInformationBlock)
+                // has the fields before it given their input again.
                 if (control is ISyncInitiator)
                 {
                     ((ISyncInitiator)control).SyncNeeded += this.Control_SyncNeeded;
                 }
+                control.Init(this.GetControlInput(field, this.allGatheredData), this.WizardContext);
+                control.ValidStateChanged += this.Control_StateChanged;
+                control.BusyStateChanged += this.Control_StateChanged;
                 this.controls.Add(new KeyValuePair<FieldInfo, IWizardControl>(field, control));
             }
 

@@ -6,7 +6,6 @@ namespace Telerik.Web.UI.VSX.Controls.UI
     using global::System.IO;
     using global::System.Text;
     using global::System.Windows.Forms;
-    using global::Telerik.VSX.ProjectManagement;
     using global::Telerik.VSX.WinControls;
     using global::Telerik.VSX.WinControls.UI;
 

@@ -1,7 +1,5 @@
 using System.Xml;
 using Telerik.VSX.Web.WebConfigMerger;
-using Telerik.VSX.Helpers.VSXmlHelpers;
-using Telerik.VSX.Designers;
 
 namespace Telerik.Web.UI.VSX.Helpers.WebConfigMerger
 {

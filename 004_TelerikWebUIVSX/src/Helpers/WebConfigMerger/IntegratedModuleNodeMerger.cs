@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Telerik.VSX.Internal.ClassCommands;
 using Telerik.VSX.Web.WebConfigMerger;
 
 namespace Telerik.Web.UI.VSX.Helpers.WebConfigMerger

@@ -1,6 +1,4 @@
 using System.Xml;
-using Telerik.VSX.ExceptionHandling;
-using Telerik.VSX.ExceptionHandling.ErrorHandlingPolicies;
 using Telerik.VSX.Web.WebConfigMerger;
 
 namespace Telerik.Web.UI.VSX.Helpers.WebConfigMerger

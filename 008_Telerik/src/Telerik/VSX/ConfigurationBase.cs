@@ -1,4 +1,5 @@
 using System.IO;
+using Telerik.VSX.ConfigurationRelated;
 using Telerik.VSX.UserSettings;
 
 namespace Telerik.VSX
@@ -18,22 +19,43 @@ namespace Telerik.VSX
         }
 
         /// <summary>
+        /// The product's user settings.
+        /// </summary>
+        public GeneralUserSettings UserSettings
+        {
+            get { return this.CreateUserSettings(); }
+        }
+
+        /// <summary>
         /// No file states where the scenario and template folders lie; they are taken to be in a
-        /// ProjectManagement folder beside the product's assembly.
+        /// ProjectManagement folder of the product's data folder.
         /// </summary>
         public ProjectManagementFolders ProjectManagementFolders
         {
-            get { return new ProjectManagementFolders(Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "ProjectManagement")); }
+            get { return new ProjectManagementFolders(Path.Combine(this.DataFolderPath, "ProjectManagement")); }
         }
 
         /// <summary>
         /// The root of the item scenario library (one sub-folder a category, in it one folder a
         /// scenario with its ScenarioDefinition.xml and template files), taken to be a
-        /// ControlScenarios folder beside the product's assembly.
+        /// ControlScenarios folder of the product's data folder.
         /// </summary>
         public string ControlScenariosFolderPath
         {
-            get { return Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "ControlScenarios"); }
+            get { return Path.Combine(this.DataFolderPath, "ControlScenarios"); }
+        }
+
+        /// <summary>
+        /// The folder beside the product's assembly named after it (e.g. Telerik.Web.UI.VSX), so
+        /// that the products' data stay apart where their assemblies stand in one folder.
+        /// </summary>
+        private string DataFolderPath
+        {
+            get
+            {
+                System.Reflection.Assembly assembly = this.GetType().Assembly;
+                return Path.Combine(Path.GetDirectoryName(assembly.Location), assembly.GetName().Name);
+            }
         }
 
         protected abstract GeneralUserSettings CreateUserSettings();

@@ -1,7 +1,6 @@
 using System.IO;
-using Telerik.VSX.ConfigurationRelated;
 
-namespace Telerik.VSX
+namespace Telerik.VSX.ConfigurationRelated
 {
     /// <summary>
     /// The folders of a product's project management files: one scenario folder for each project
