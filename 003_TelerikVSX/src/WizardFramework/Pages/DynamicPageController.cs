@@ -88,7 +88,7 @@ namespace Telerik.VSX.WizardFramework.Pages
                 {
                     ((ISyncInitiator)control).SyncNeeded += this.Control_SyncNeeded;
                 }
-                control.Init(this.GetControlInput(field, this.allGatheredData), this.WizardContext);
+                control.Init(this.GetControlInput(field, this.GetCurrentData()), this.WizardContext);
                 control.ValidStateChanged += this.Control_StateChanged;
                 control.BusyStateChanged += this.Control_StateChanged;
                 this.controls.Add(new KeyValuePair<FieldInfo, IWizardControl>(field, control));
@@ -137,9 +137,7 @@ namespace Telerik.VSX.WizardFramework.Pages
         /// </summary>
         private void ReInitControls(IWizardControl initiator)
         {
-            IPropertyDataDictionary data = new PropertyDataDictionary();
-            Dispatcher.MergePropertyData(data, this.allGatheredData);
-            Dispatcher.MergePropertyData(data, this.GetData());
+            IPropertyDataDictionary data = this.GetCurrentData();
             foreach (KeyValuePair<FieldInfo, IWizardControl> control in this.controls)
             {
                 if (control.Value != initiator)
@@ -147,6 +145,17 @@ namespace Telerik.VSX.WizardFramework.Pages
                     control.Value.ReInit(this.GetControlInput(control.Key, data), this.WizardContext);
                 }
             }
+        }
+
+        /// <summary>
+        /// The gathered data with the values of this page's fields made so far over it.
+        /// </summary>
+        private IPropertyDataDictionary GetCurrentData()
+        {
+            IPropertyDataDictionary data = new PropertyDataDictionary();
+            Dispatcher.MergePropertyData(data, this.allGatheredData);
+            Dispatcher.MergePropertyData(data, this.GetData());
+            return data;
         }
 
         private void UpdateState()

@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+using EnvDTE;
+using Microsoft.VisualStudio.Shell.Interop;
+using Microsoft.Win32;
+using Telerik.Web.UI.VSX;
+using Telerik.Web.UI.VSX.Helpers;
+using Telerik.Web.UI.VSX.Helpers.WebConfigMerger;
+using Telerik.Web.UI.VSX.ProjectConfigurators;
+using VisualStudio.StandIn;
+using Xunit;
+
+namespace Telerik.Tests
+{
+    /// <summary>
+    /// The web package as Visual Studio loads it, its commands run on a web application (a project
+    /// file) and a web site (a folder with web.config) made for each test, the wizards driven as a
+    /// user would; then the web.config merge, the references and the command states.
+    /// </summary>
+    public class WebExtensionTests : IDisposable
+    {
+        private const string WebApplicationKind = "{349C5851-65DF-11DA-9384-00065B846F21};{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}";
+        private const string Latest40 = "v.2012.2.615.40";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "WebExtensionTests", Guid.NewGuid().ToString("N"));
+        private readonly string q1Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin40");
+        private readonly string q2Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.2.615", "Bin40");
+        private string visualStudioVersion = "10.0";
+
+        public void Dispose()
+        {
+            if (Directory.Exists(this.folder))
+            {
+                Directory.Delete(this.folder, true);
+            }
+        }
+
+        [Fact]
+        public void ConfigureAppliesTheChosenVersionSkinAndOptionsToWebConfigReferencesAndGlobals()
+        {
+            this.WriteApplication("App", "v4.0", "<appSettings><add key=\"Telerik.Skin\" value=\"Black\" /></appSettings><system.web><httpModules><add name=\"RadCompression\" type=\"Telerik.Web.UI.RadCompression\" /></httpModules></system.web>",
+                Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            string preselected = null;
+
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConfigureMain, form => preselected = WizardDriver.Find<ComboBox>(form).Text, Choose(Latest40), Click("btnNext"),
+                form => WizardDriver.Find<CheckBox>(form, box => box.Text.StartsWith("Telerik.Web.UI.Skins")).Checked = true, Choose("Vista"), Click("btnNext"),
+                Tick("Load the scripts from the CDN", true), Tick("Compress the responses (RadCompression)", false), Tick("Use jQuery in the item templates", true), Click("btnFinish"));
+
+            Assert.Contains("v.2012.1.321.40", preselected);
+            XDocument webConfig = this.WebConfig("App");
+            Assert.Equal(new[] { "Telerik.Skin=Vista", "Telerik.ScriptManager.TelerikCdn=Enabled" }, AppSettings(webConfig));
+            Assert.Equal(new[] { "remove RadUploadModule", "remove RadCompression" }, Entries(webConfig, "system.web", "httpModules"));
+            Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40", "Telerik.Web.UI.Skins, Version=2012.2.615.40" }, this.TelerikReferences("App"));
+            Assert.Equal("True", this.ProjectFile("App").Descendants().Single(e => e.Name.LocalName == "UserProperties").Attribute("UseJQuerySupport").Value);
+        }
+
+        [Fact]
+        public void ConvertWebSiteCopiesTheSuiteIntoBinAndConvertWebApplicationReferencesIt()
+        {
+            this.WriteSite("Site", "4.0");
+            this.WriteApplication("App", "v4.0", string.Empty);
+            StandInMenuCommandService commands = this.LoadPackage("Site");
+
+            this.Run(commands, PkgCmdIDList.cmdidConvertSiteContext, Choose(Latest40), Click("btnNext"), Choose("Default"), Click("btnNext"), Click("btnFinish"));
+            this.dte.Select("App");
+            this.Run(commands, PkgCmdIDList.cmdidConvertAppMain, Choose(Latest40), Click("btnNext"), Click("btnNext"), Click("btnFinish"));
+
+            Assert.Equal(new[] { "Telerik.Web.UI.Skins.dll", "Telerik.Web.UI.Skins.dll.refresh", "Telerik.Web.UI.dll", "Telerik.Web.UI.dll.refresh" },
+                Directory.GetFiles(Path.Combine(this.folder, "Site", "Bin")).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
+            XDocument site = this.WebConfig("Site");
+            Assert.Equal(new[] { "Telerik.Skin=Default" }, AppSettings(site));
+            Assert.Equal("Telerik.Web.UI", site.Descendants("controls").Single().Element("add").Attribute("assembly").Value);
+            Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40", "Telerik.Web.UI.Skins, Version=2012.2.615.40" }, this.TelerikReferences("App"));
+            Assert.Contains("add Telerik.RadUploadProgressHandler.ashx", Entries(this.WebConfig("App"), "system.web", "httpHandlers"));
+        }
+
+        [Fact]
+        public void UpgradeMovesTheWebProjectsOnAnOlderSuiteAndLeavesSitefinityProjectsOut()
+        {
+            this.WriteApplication("App", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            this.WriteApplication("Cms", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"), "Telerik.Sitefinity");
+            this.WriteSite("Site", "4.0", Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            var listed = new List<string>();
+
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidUpgradeMain, form => listed.AddRange(WizardDriver.Find<CheckedListBox>(form).Items.Cast<string>()), Choose(Latest40), Click("btnFinish"));
+
+            Assert.Equal(new[] { "App", "Site" }, listed.Select(name => name.TrimEnd('\\', '/').Split('\\', '/').Last()));
+            Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40" }, this.TelerikReferences("App"));
+            Assert.Equal(new[] { "Telerik.Sitefinity", "Telerik.Web.UI" }, this.TelerikReferences("Cms"));
+            Assert.Equal("2012.2.615.40", System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll")).Version.ToString());
+            Assert.Contains("add Telerik.Web.UI.WebResource.axd", Entries(this.WebConfig("Site"), "system.webServer", "handlers"));
+        }
+
+        [Fact]
+        public void NewProjectFromTheTemplateIsAWebApplicationOnTheChosenSuite()
+        {
+            Directory.CreateDirectory(this.folder);
+            var standIn = new StandInDte(this.folder);
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProjectTemplates", "CSharp", "WebApplication");
+
+            using (var driver = new WizardDriver(Choose(Latest40), Click("btnNext"), Click("btnFinish")))
+            {
+                TemplateEngine.CreateProject(standIn, template, "NewSite", new NewProjectWizard(), "4.0");
+                Assert.Null(driver.Error);
+            }
+
+            Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40", "Telerik.Web.UI.Skins, Version=2012.2.615.40" }, this.TelerikReferences("NewSite"));
+            XDocument webConfig = this.WebConfig("NewSite");
+            Assert.Equal("4.0", webConfig.Descendants("compilation").Single().Attribute("targetFramework").Value);
+            Assert.Equal(new[] { "add RadUploadModule", "add RadCompression" }, Entries(webConfig, "system.webServer", "modules"));
+        }
+
+        [Fact]
+        public void ToolboxInstallationRegistersTheChosenVersionsControls()
+        {
+            const string Installer = @"SOFTWARE\Microsoft\VisualStudio\11.0\ToolboxControlsInstaller";
+            this.WriteApplication("App", "v4.0", string.Empty);
+            this.visualStudioVersion = "11.0";
+            try
+            {
+                this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConfigureToolbox, Choose(Latest40), Click("btnFinish"));
+
+                using (RegistryKey installer = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Installer))
+                using (RegistryKey categories = installer.OpenSubKey(installer.GetSubKeyNames().Single(name => name.StartsWith("Telerik.Web.UI, Version=2012.2.615.40", StringComparison.OrdinalIgnoreCase)) + "\\ItemCategories"))
+                {
+                    Assert.Equal("Buttons 2012 Q2 NET 40", categories.GetValue("Telerik.Web.UI.RadButton"));
+                }
+            }
+            finally
+            {
+                using (RegistryKey installer = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Installer, true))
+                {
+                    foreach (string name in installer.GetSubKeyNames().Where(name => name.StartsWith("Telerik.Web.UI", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        installer.DeleteSubKeyTree(name);
+                    }
+                }
+                ((ToolBox)new StandInDte(this.folder, "11.0").Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls for ASP.NET AJAX 2012 Q2 NET 40").Delete();
+            }
+        }
+
+        [Fact]
+        public void LoadInVisualStudio2005WithoutAspNetAjaxTellsWhereToGetIt()
+        {
+            this.WriteApplication("App", "v2.0", string.Empty);
+            this.visualStudioVersion = "8.0";
+            string shown = null;
+
+            this.LoadPackage("App", form => { shown = WizardDriver.Find<Label>(form, label => !(label is LinkLabel)).Text; form.Close(); });
+
+            Assert.StartsWith("No ASP.NET AJAX Extensions 1.0 detected", shown);
+        }
+
+        [Theory]
+        [InlineData("appSettings", "<appSettings><add key=\"Telerik.Skin\" value=\"Black\" /><add key=\"Mine\" value=\"1\" /><add key=\"Telerik.ScriptManager.TelerikCdn\" value=\"Enabled\" /></appSettings>",
+            "<appSettings><add key=\"Telerik.Skin\" value=\"Vista\" /><add key=\"Telerik.ScriptManager.TelerikCdn\" value=\"Disabled\" /></appSettings>",
+            "<appSettings><add key=\"Mine\" value=\"1\" /><add key=\"Telerik.Skin\" value=\"Vista\" /></appSettings>")]
+        [InlineData("tag prefix", "<system.web><pages><controls><add tagPrefix=\"asp\" namespace=\"Mine\" /><add tagPrefix=\"telerik\" namespace=\"Telerik.Web.UI\" assembly=\"Telerik.Web.UI, Version=2011.1.1.40\" /></controls></pages></system.web>",
+            "<system.web><pages><controls><add tagPrefix=\"telerik\" namespace=\"Telerik.Web.UI\" assembly=\"Telerik.Web.UI\" /></controls></pages></system.web>",
+            "<system.web><pages><controls><add tagPrefix=\"asp\" namespace=\"Mine\" /><add tagPrefix=\"telerik\" namespace=\"Telerik.Web.UI\" assembly=\"Telerik.Web.UI\" /></controls></pages></system.web>")]
+        [InlineData("compilation", "<system.web><compilation debug=\"false\" targetFramework=\"4.5\"><assemblies><add assembly=\"Telerik.Web.UI, Version=2011.1.1.40\" /><add assembly=\"System.Core\" /></assemblies></compilation></system.web>",
+            "<system.web><compilation debug=\"true\" targetFramework=\"4.0\" /></system.web>",
+            "<system.web><compilation debug=\"false\" targetFramework=\"4.5\"><assemblies><add assembly=\"System.Core\" /></assemblies></compilation></system.web>")]
+        [InlineData("httpRuntime", "<system.web><httpRuntime requestValidationMode=\"2.0\" maxRequestLength=\"100\" /></system.web>",
+            "<system.web><httpRuntime maxRequestLength=\"8192\" executionTimeout=\"110\" /></system.web>",
+            "<system.web><httpRuntime requestValidationMode=\"2.0\" maxRequestLength=\"8192\" executionTimeout=\"110\" /></system.web>")]
+        [InlineData("modules", "<system.webServer><modules><add name=\"Mine\" type=\"Mine.Module\" /><add name=\"Compression\" type=\"Telerik.Web.UI.RadCompression, Telerik.Web.UI, Version=2011.1.1.40\" /><add name=\"RadUploadModule\" type=\"Old.Upload\" /></modules></system.webServer>",
+            "<system.webServer><modules><add name=\"RadUploadModule\" type=\"Telerik.Web.UI.RadUploadHttpModule\" /></modules></system.webServer>",
+            "<system.webServer><modules><add name=\"Mine\" type=\"Mine.Module\" /><add name=\"RadUploadModule\" type=\"Telerik.Web.UI.RadUploadHttpModule\" /></modules></system.webServer>")]
+        [InlineData("handlers", "<system.web><httpHandlers><add path=\"Mine.axd\" verb=\"*\" type=\"Mine.Handler\" /><add path=\"ChartImage.axd\" verb=\"*\" type=\"Telerik.Web.UI.ChartHttpHandler, Telerik.Web.UI, Version=2011.1.1.40\" /><add path=\"Telerik.RadUploadProgressHandler.ashx\" verb=\"*\" type=\"Telerik.Web.UI.RadUploadProgressHandler\" /></httpHandlers></system.web>",
+            "<system.web><httpHandlers><add path=\"ChartImage.axd\" verb=\"*\" type=\"Telerik.Web.UI.ChartHttpHandler\" /><add path=\"Other.axd\" verb=\"*\" type=\"Other.Handler\" /></httpHandlers></system.web>",
+            "<system.web><httpHandlers><add path=\"Mine.axd\" verb=\"*\" type=\"Mine.Handler\" /><add path=\"ChartImage.axd\" verb=\"*\" type=\"Telerik.Web.UI.ChartHttpHandler\" /></httpHandlers></system.web>")]
+        [InlineData("kept sections", "<runtime><assemblyBinding /></runtime><system.web><authentication mode=\"Windows\" /></system.web>",
+            "<runtime><legacy /></runtime><system.codedom><compilers /></system.codedom><system.web><authentication mode=\"Forms\" /></system.web>",
+            "<runtime><assemblyBinding /></runtime><system.web><authentication mode=\"Windows\" /></system.web>")]
+        [InlineData("request limits", "<system.webServer><security><requestFiltering><requestLimits maxAllowedContentLength=\"100\" maxUrl=\"10\" /></requestFiltering></security></system.webServer>",
+            "<system.webServer><security><requestFiltering><requestLimits maxAllowedContentLength=\"8388608\" /></requestFiltering></security></system.webServer>",
+            "<system.webServer><security><requestFiltering><requestLimits maxAllowedContentLength=\"8388608\" maxUrl=\"10\" /></requestFiltering></security></system.webServer>")]
+        public void WebConfigMergeAddsReplacesKeepsAndRemovesTheProductsEntries(string section, string project, string template, string merged)
+        {
+            XmlDocument target = Configuration(project);
+
+            new WebUIMergerManager().Merge(Configuration(template), target);
+
+            Assert.True(XNode.DeepEquals(XElement.Parse(Configuration(merged).OuterXml), XElement.Parse(target.OuterXml)), section + ": " + target.OuterXml);
+        }
+
+        [Fact]
+        public void ReferencesGoToTheSitesBinOrWebConfigAndToTheApplicationsProjectFile()
+        {
+            this.WriteSite("Site", "4.0", Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            this.WriteApplication("App", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            const string Gac = "System.Web.Extensions, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35";
+            this.LoadPackage("Site");
+
+            foreach (string project in new[] { "Site", "App" })
+            {
+                this.dte.Select(project);
+                var context = new WebUIWizardContext(ProjectWrapFactory.Instance.GetForFirstSelectedProject((DTE)this.dte), this.dte);
+                WebProjectReferenceManager.Create(context, context.Project, new[] { Path.Combine(this.q2Bin40, "Telerik.Web.UI.dll"), Gac }, reference => reference.Name.StartsWith("Telerik.Web")).UpdateReferences();
+            }
+
+            // A site's file reference is its Bin copy with a .refresh file, its GAC one a web.config assembly.
+            Assert.Equal("2012.2.615.40", System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll")).Version.ToString());
+            Assert.EndsWith(Path.Combine("2012.2.615", "Bin40", "Telerik.Web.UI.dll"), File.ReadAllText(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll.refresh")).Replace('\\', Path.DirectorySeparatorChar));
+            Assert.Equal(new[] { Gac }, this.WebConfig("Site").Descendants("assemblies").Single().Elements("add").Select(add => add.Attribute("assembly").Value));
+            // An application's are references of its project file.
+            Assert.Equal(new[] { "System.Web.Extensions, Version=4.0.0.0", "Telerik.Web.UI, Version=2012.2.615.40" }, this.TelerikReferences("App", "System.Web.Extensions", "Telerik"));
+            Assert.False(Directory.Exists(Path.Combine(this.folder, "App", "Bin")));
+        }
+
+        [Fact]
+        public void CommandsAreOfferedByTheWebProjectsKindAndWhetherItUsesTheSuite()
+        {
+            this.WriteApplication("App", "v4.0", string.Empty);
+            this.WriteSite("Site", "4.0");
+            this.WriteApplication("Enabled", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            this.WriteApplication("Cms", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"), "Telerik.Sitefinity");
+            this.WriteApplication("Library", "v4.0", null);
+
+            Assert.Equal("ConvertAppMain ConvertAppContext Toolbox", this.OfferedCommands("App"));
+            Assert.Equal("ConvertSiteMain ConvertSiteContext Toolbox", this.OfferedCommands("Site"));
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext Toolbox", this.OfferedCommands("Enabled"));
+            // A Sitefinity project is shown the upgrade, disabled.
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain(disabled) UpgradeContext(disabled) CreateScenarioMain CreateScenarioContext Toolbox", this.OfferedCommands("Cms"));
+            Assert.Equal("Toolbox", this.OfferedCommands("Library"));
+        }
+
+        private StandInDte dte;
+
+        private static Action<Form> Click(string button)
+        {
+            return form => WizardDriver.Click(form, button);
+        }
+
+        private static Action<Form> Choose(string text)
+        {
+            return form =>
+            {
+                ComboBox combo = WizardDriver.Find<ComboBox>(form);
+                combo.SelectedItem = combo.Items.Cast<object>().First(item => item.ToString().Contains(text));
+            };
+        }
+
+        /// <summary>
+        /// Sets the check box whose field is labelled so.
+        /// </summary>
+        private static Action<Form> Tick(string label, bool value)
+        {
+            return form => WizardDriver.Find<CheckBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text == label)).Checked = value;
+        }
+
+        private static XmlDocument Configuration(string sections)
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<configuration>" + sections + "</configuration>");
+            return document;
+        }
+
+        private static IEnumerable<string> AppSettings(XDocument webConfig)
+        {
+            return webConfig.Root.Element("appSettings").Elements("add").Select(add => add.Attribute("key").Value + "=" + add.Attribute("value").Value);
+        }
+
+        /// <summary>
+        /// The section's entries as "add|remove name-or-path".
+        /// </summary>
+        private static IEnumerable<string> Entries(XDocument webConfig, string group, string section)
+        {
+            return webConfig.Root.Element(group).Element(section).Elements()
+                .Select(entry => entry.Name.LocalName + " " + ((string)entry.Attribute("path") ?? (string)entry.Attribute("name"))).ToList();
+        }
+
+        private void Run(StandInMenuCommandService commands, int commandId, params Action<Form>[] steps)
+        {
+            using (var driver = new WizardDriver(steps))
+            {
+                commands.FindCommand(new CommandID(PkgCmdIDList.CommandSet, commandId)).Invoke();
+                Assert.Null(driver.Error);
+            }
+        }
+
+        /// <summary>
+        /// Loads the package as Visual Studio does, answering what it shows at load with the given
+        /// steps; by default it declines the upgrade notice a solution on an older suite brings.
+        /// </summary>
+        private StandInMenuCommandService LoadPackage(string selectedProject, params Action<Form>[] answers)
+        {
+            this.dte = new StandInDte(this.folder, this.visualStudioVersion);
+            var commands = new StandInMenuCommandService();
+            this.dte.Services.Add(commands, typeof(IMenuCommandService));
+            this.dte.Select(selectedProject);
+            using (var driver = new WizardDriver(answers.Length > 0 ? answers : new[] { WizardDriver.Answer("No") }))
+            {
+                Assert.Equal(0, ((IVsPackage)new WebUIVSXPackage()).SetSite(this.dte.Services));
+                Assert.Null(driver.Error);
+            }
+            return commands;
+        }
+
+        private string OfferedCommands(string selectedProject)
+        {
+            var names = typeof(PkgCmdIDList).GetFields().Where(field => field.IsLiteral).ToDictionary(field => (int)field.GetValue(null), field => field.Name.Substring("cmdid".Length));
+            names[PkgCmdIDList.cmdidConfigureToolbox] = "Toolbox";
+            return string.Join(" ", this.LoadPackage(selectedProject).Commands
+                .Where(command => command.OleStatus != 0 && command.Visible)
+                .Select(command => names[command.CommandID.ID] + (command.Enabled ? string.Empty : "(disabled)")));
+        }
+
+        private XDocument ProjectFile(string project)
+        {
+            return XDocument.Load(Path.Combine(this.folder, project, project + ".csproj"));
+        }
+
+        private XDocument WebConfig(string project)
+        {
+            return XDocument.Load(Path.Combine(this.folder, project, "web.config"));
+        }
+
+        private IEnumerable<string> TelerikReferences(string project, params string[] prefixes)
+        {
+            return this.ProjectFile(project).Descendants().Where(element => element.Name.LocalName == "Reference")
+                .Select(reference => (string)reference.Attribute("Include"))
+                .Where(include => (prefixes.Length == 0 ? new[] { "Telerik" } : prefixes).Any(include.StartsWith))
+                .Select(include => string.Join(",", include.Split(',').Take(2)))
+                .OrderBy(include => include)
+                .ToArray();
+        }
+
+        /// <summary>
+        /// A web application (a class library when the web.config sections are null) with its
+        /// references: a file's path, or an assembly name.
+        /// </summary>
+        private void WriteApplication(string name, string framework, string webConfigSections, params string[] references)
+        {
+            string items = string.Concat(references.Select(reference => File.Exists(reference)
+                ? "<Reference Include=\"" + Path.GetFileNameWithoutExtension(reference) + "\"><HintPath>" + reference + "</HintPath></Reference>"
+                : "<Reference Include=\"" + reference + "\" />"));
+            Directory.CreateDirectory(Path.Combine(this.folder, name));
+            File.WriteAllText(Path.Combine(this.folder, name, name + ".csproj"),
+                "<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><PropertyGroup>"
+                + (webConfigSections == null ? string.Empty : "<ProjectTypeGuids>" + WebApplicationKind + "</ProjectTypeGuids>")
+                + "<OutputType>Library</OutputType><RootNamespace>" + name + "</RootNamespace><AssemblyName>" + name + "</AssemblyName><TargetFrameworkVersion>" + framework
+                + "</TargetFrameworkVersion><OutputPath>bin\\</OutputPath></PropertyGroup><ItemGroup><Reference Include=\"System\" />" + items + "</ItemGroup></Project>");
+            if (webConfigSections != null)
+            {
+                File.WriteAllText(Path.Combine(this.folder, name, "web.config"), "<configuration>" + webConfigSections + "</configuration>");
+            }
+        }
+
+        /// <summary>
+        /// A web site on the framework, with the given assemblies in its Bin folder as Visual Studio
+        /// puts a file reference there.
+        /// </summary>
+        private void WriteSite(string name, string framework, params string[] binAssemblies)
+        {
+            string site = Directory.CreateDirectory(Path.Combine(this.folder, name)).FullName;
+            File.WriteAllText(Path.Combine(site, "web.config"), "<configuration><system.web><compilation targetFramework=\"" + framework + "\" /></system.web></configuration>");
+            foreach (string assembly in binAssemblies)
+            {
+                string bin = Directory.CreateDirectory(Path.Combine(site, "Bin")).FullName;
+                File.Copy(assembly, Path.Combine(bin, Path.GetFileName(assembly)));
+                File.WriteAllText(Path.Combine(bin, Path.GetFileName(assembly) + ".refresh"), assembly);
+            }
+        }
+    }
+}
