@@ -45,13 +45,15 @@ namespace Telerik.Tests
         {
             this.WriteApplication("App", "v4.0", "<appSettings><add key=\"Telerik.Skin\" value=\"Black\" /></appSettings><system.web><httpModules><add name=\"RadCompression\" type=\"Telerik.Web.UI.RadCompression\" /></httpModules></system.web>",
                 Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
-            string preselected = null;
+            string preselected = null, skin = null;
 
             this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConfigureMain, form => preselected = WizardDriver.Find<ComboBox>(form).Text, Choose(Latest40), Click("btnNext"),
-                form => WizardDriver.Find<CheckBox>(form, box => box.Text.StartsWith("Telerik.Web.UI.Skins")).Checked = true, Choose("Vista"), Click("btnNext"),
+                form => skin = WizardDriver.Find<ComboBox>(form).Text, form => WizardDriver.Find<CheckBox>(form, box => box.Text.StartsWith("Telerik.Web.UI.Skins")).Checked = true, Choose("Vista"), Click("btnNext"),
                 Tick("Load the scripts from the CDN", true), Tick("Compress the responses (RadCompression)", false), Tick("Use jQuery in the item templates", true), Click("btnFinish"));
 
+            // The wizard opens on the version and the skin the project uses.
             Assert.Contains("v.2012.1.321.40", preselected);
+            Assert.Equal("Black", skin);
             XDocument webConfig = this.WebConfig("App");
             Assert.Equal(new[] { "Telerik.Skin=Vista", "Telerik.ScriptManager.TelerikCdn=Enabled" }, AppSettings(webConfig));
             Assert.Equal(new[] { "remove RadUploadModule", "remove RadCompression" }, Entries(webConfig, "system.web", "httpModules"));
@@ -80,20 +82,23 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void UpgradeMovesTheWebProjectsOnAnOlderSuiteAndLeavesSitefinityProjectsOut()
+        public void UpgradeMovesTheWebProjectsOfEachFrameworkOnAnOlderSuiteAndLeavesSitefinityProjectsOut()
         {
+            string q1Bin35 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin35");
+            this.WriteSite("Site", "3.5", Path.Combine(q1Bin35, "Telerik.Web.UI.dll"));
             this.WriteApplication("App", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
             this.WriteApplication("Cms", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"), "Telerik.Sitefinity");
-            this.WriteSite("Site", "4.0", Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
             var listed = new List<string>();
+            Action<Form> readList = form => listed.AddRange(WizardDriver.Find<CheckedListBox>(form).Items.Cast<string>().Select(name => name.TrimEnd('\\', '/').Split('\\', '/').Last()));
 
-            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidUpgradeMain, form => listed.AddRange(WizardDriver.Find<CheckedListBox>(form).Items.Cast<string>()), Choose(Latest40), Click("btnFinish"));
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidUpgradeMain, readList, Choose("v.2012.2.615.35"), Click("btnNext"), readList, Choose(Latest40), Click("btnFinish"));
 
-            Assert.Equal(new[] { "App", "Site" }, listed.Select(name => name.TrimEnd('\\', '/').Split('\\', '/').Last()));
+            // The .NET 3.5 page lists the site, the .NET 4.0 page the application.
+            Assert.Equal(new[] { "Site", "App" }, listed);
+            Assert.Equal("2012.2.615.35", System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll")).Version.ToString());
+            Assert.Contains("add Telerik.Web.UI.WebResource.axd", Entries(this.WebConfig("Site"), "system.webServer", "handlers"));
             Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40" }, this.TelerikReferences("App"));
             Assert.Equal(new[] { "Telerik.Sitefinity", "Telerik.Web.UI" }, this.TelerikReferences("Cms"));
-            Assert.Equal("2012.2.615.40", System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll")).Version.ToString());
-            Assert.Contains("add Telerik.Web.UI.WebResource.axd", Entries(this.WebConfig("Site"), "system.webServer", "handlers"));
         }
 
         [Fact]
