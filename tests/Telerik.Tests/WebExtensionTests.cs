@@ -45,6 +45,10 @@ namespace Telerik.Tests
         {
             this.WriteApplication("App", "v4.0", "<appSettings><add key=\"Telerik.Skin\" value=\"Black\" /></appSettings><system.web><httpModules><add name=\"RadCompression\" type=\"Telerik.Web.UI.RadCompression\" /></httpModules></system.web>",
                 Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            string app = Path.Combine(this.folder, "App");
+            Directory.CreateDirectory(Path.Combine(app, "Skins", "Default"));
+            File.WriteAllText(Path.Combine(app, "Skins", "Ajax.css"), string.Empty);
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(app, "App_GlobalResources")).FullName, "RadGrid.Main.resx"), string.Empty);
             string preselected = null, skin = null;
 
             this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConfigureMain, form => preselected = WizardDriver.Find<ComboBox>(form).Text, Choose(Latest40), Click("btnNext"),
@@ -59,6 +63,10 @@ namespace Telerik.Tests
             Assert.Equal(new[] { "remove RadUploadModule", "remove RadCompression" }, Entries(webConfig, "system.web", "httpModules"));
             Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40", "Telerik.Web.UI.Skins, Version=2012.2.615.40" }, this.TelerikReferences("App"));
             Assert.Equal("True", this.ProjectFile("App").Descendants().Single(e => e.Name.LocalName == "UserProperties").Attribute("UseJQuerySupport").Value);
+            // The suite's skins the project has folders of, its resource files and dictionaries are copied in.
+            Assert.Equal(new[] { "Button.Default.css" }, Directory.GetFiles(Path.Combine(app, "Skins"), "*.css", SearchOption.AllDirectories).Select(Path.GetFileName).Where(name => name != "Ajax.css"));
+            Assert.Contains("Next page", File.ReadAllText(Path.Combine(app, "App_GlobalResources", "RadGrid.Main.resx")));
+            Assert.True(File.Exists(Path.Combine(app, "App_Data", "RadSpell", "en-US.tdf")));
         }
 
         [Fact]
