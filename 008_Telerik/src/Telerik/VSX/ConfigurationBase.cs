@@ -1,4 +1,5 @@
 using System.IO;
+using Telerik.VSX.ConfigurationRelated;
 using Telerik.VSX.UserSettings;
 
 namespace Telerik.VSX
@@ -15,6 +16,14 @@ namespace Telerik.VSX
         public string LastSelectedMiscAssembly
         {
             get { return this.CreateUserSettings().LastSelectedMiscAssembly; }
+        }
+
+        /// <summary>
+        /// The product's user settings.
+        /// </summary>
+        public GeneralUserSettings UserSettings
+        {
+            get { return this.CreateUserSettings(); }
         }
 
         /// <summary>
