@@ -164,10 +164,10 @@ namespace VisualStudio.StandIn
 
         /// <summary>
         /// Adds a file below the project folder as Visual Studio does: the project file lists it by
-        /// its path there, as Compile for a code file, EmbeddedResource for a .resx and None for
-        /// any other; a file listed already is left as it is. A web site's and an SDK-style
-        /// project's items are the files on disk, so their files need no more. A file outside the
-        /// project (a link) is not done.
+        /// its path there, as Compile for a code file, EmbeddedResource for a .resx, Content for a
+        /// web form (.aspx) and None for any other; a file listed already is left as it is. A web
+        /// site's and an SDK-style project's items are the files on disk, so their files need no
+        /// more. A file outside the project (a link) is not done.
         /// </summary>
         public ProjectItem AddFromFile(string FileName)
         {
@@ -181,7 +181,7 @@ namespace VisualStudio.StandIn
             if (!this.project.IsWebSite && !this.project.File.IsSdkStyle && ForProject(this.project).Find(relativePath) == null)
             {
                 string extension = Path.GetExtension(fullPath).ToLowerInvariant();
-                string itemType = extension == ".cs" || extension == ".vb" ? "Compile" : extension == ".resx" ? "EmbeddedResource" : extension == ".xaml" ? "Page" : "None";
+                string itemType = extension == ".cs" || extension == ".vb" ? "Compile" : extension == ".resx" ? "EmbeddedResource" : extension == ".xaml" ? "Page" : extension == ".aspx" ? "Content" : "None";
                 this.project.File.AddItem(itemType, relativePath.Replace(Path.DirectorySeparatorChar, '\\'));
                 this.project.File.Save();
             }
