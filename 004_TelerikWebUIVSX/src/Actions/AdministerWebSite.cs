@@ -55,6 +55,10 @@ namespace Telerik.Web.UI.VSX.Actions
         {
             string res = string.Empty;
             EnvDTE.ProjectItem file = dte.SelectedItems.Item(1).ProjectItem;
+            if (file == null)
+            {
+                return loginRadWindowAspx;
+            }
             if (project.ProjectKind == WebProjectKind.WebSite)
             {
                 res = (string)file.Properties.Item("RelativeURL").Value;

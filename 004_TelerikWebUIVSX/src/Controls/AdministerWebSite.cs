@@ -2,7 +2,6 @@ using System;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Configuration;
 using Telerik.VSX.WizardEngine.Controls;
-using Telerik.Web.UI.VSX.AccessControlConfiguration;
 using Telerik.Web.UI.VSX.Controls.Models;
 using Telerik.Web.UI.VSX.Controls.UI;
 using Telerik.WizardFramework;

@@ -33,7 +33,7 @@ namespace Telerik.Web.UI.VSX.Forms
             if (this.wizardControlContext.Project.ProjectKind == WebProjectKind.WebSite)
             {
                 this.cassiniProcessForWebSite = new CassiniProcess();
-                this.cassiniProcessForWebSite.Start(projectFolderPath, projectName);
+                this.cassiniProcessForWebSite.Start(projectFolderPath, projectName, string.Empty);
             }
 
             this.webBrowser1.Navigate(this.cassiniProcess.Url);
