@@ -31,6 +31,7 @@ namespace VisualStudio.StandIn
             this.services.Add(this, typeof(DTE), typeof(_DTE), typeof(SDTE));
             this.solution = new StandInSolution(this, solutionFolder);
             this.services.Add(new StandInVsSolution(this.solution), typeof(IVsSolution), typeof(SVsSolution));
+            DataServices.Add(this.services);
             this.windows = new StandInWindows(this);
             this.statusBar = new StandInStatusBar(this);
             if (this.solution.StandInProjects.Count > 0)

@@ -409,6 +409,11 @@ namespace VisualStudio.StandIn
             this.project = project;
         }
 
+        internal StandInProject Project
+        {
+            get { return this.project; }
+        }
+
         public int GetAggregateProjectTypeGuids(out string pbstrProjTypeGuids)
         {
             pbstrProjTypeGuids = this.project.ProjectTypeGuids;

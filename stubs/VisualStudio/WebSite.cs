@@ -350,6 +350,14 @@ namespace VisualStudio.StandIn
         /// </summary>
         public static XElement GetAssemblies(string folder, bool create)
         {
+            return GetSection(folder, create, "system.web", "compilation", "assemblies");
+        }
+
+        /// <summary>
+        /// The element at the path below configuration; created, with the file, when asked to.
+        /// </summary>
+        public static XElement GetSection(string folder, bool create, params string[] path)
+        {
             var document = Load(folder);
             if (document == null)
             {
@@ -362,7 +370,7 @@ namespace VisualStudio.StandIn
             }
 
             XElement element = document.Root;
-            foreach (string name in new[] { "system.web", "compilation", "assemblies" })
+            foreach (string name in path)
             {
                 var child = element.Element(name);
                 if (child == null)

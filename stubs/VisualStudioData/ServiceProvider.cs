@@ -1,6 +1,6 @@
 // Stand-in for Visual Studio, which can't be had here. No package serves Microsoft.VisualStudio.Data,
-// so this file declares the one type the code uses from it: a managed service provider over an OLE
-// one (such as the DTE), which asks for each service by its type's GUID.
+// so this file declares one of the types the code uses from it: a managed service provider over an
+// OLE one (such as the DTE), which asks for each service by its type's GUID.
 using System;
 using System.Runtime.InteropServices;
 

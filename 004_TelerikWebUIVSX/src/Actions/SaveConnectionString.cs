@@ -1,5 +1,4 @@
 using Microsoft.VSDesigner.VSDesignerPackage;
-using Telerik.Examples.VSWizards.Helpers;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Actions;
 using Telerik.WizardFramework;

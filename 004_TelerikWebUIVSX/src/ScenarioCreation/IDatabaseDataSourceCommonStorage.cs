@@ -2,8 +2,6 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation
 {
     using System.Runtime.CompilerServices;
     using Microsoft.VSDesigner.VSDesignerPackage;
-    using Microsoft.VSDesigner.VSDesignerPackage.SystemData;
-    using Telerik.VSX.Internal.Elements;
     using Telerik.VSX.WizardEngine;
 
     /// <summary>

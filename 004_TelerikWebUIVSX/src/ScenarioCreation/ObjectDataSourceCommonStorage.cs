@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Configuration;
-using Telerik.Web.UI.VSX.Common;
-using Telerik.WebData.CodeGeneration;
 
 
 namespace Telerik.Web.UI.VSX.ScenarioCreation

@@ -2,11 +2,8 @@ using System;
 
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Configuration;
-using Telerik.Windows.Tools.Web.Serialization.XmlSerialization;
 using Telerik.WizardFramework;
 using Telerik.Web.UI.VSX.ScenarioCreation.Pages;
-using Telerik.WebData.CodeGeneration.WizardFramework.SqlDataSourceWizard;
-using Telerik.Web.UI.VSX.Common;
 using Telerik.Web.UI.VSX.Helpers;
 using Telerik.WizardFramework.Navigation;
 

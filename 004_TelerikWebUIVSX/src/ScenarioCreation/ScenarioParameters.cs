@@ -1,6 +1,5 @@
 namespace Telerik.Web.UI.VSX.ScenarioCreation
 {
-    using Microsoft.VSDesigner.VSDesignerPackage.SystemData;
 
     /// <summary>
     /// Kind of data command a scenario parameter belongs to; Unknown is the first value.
@@ -15,11 +14,13 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation
     }
 
     /// <summary>
-    /// Source a parameter value is read from; None is the first value.
+    /// Source a parameter value is read from; None is the first value. A parameter of no source is
+    /// a static one: Static is None, declared first so that the value's name stays None.
     /// </summary>
     internal enum ParameterType
     {
-        None, 
+        Static,
+        None = Static, 
         Cookie, 
         Form, 
         Profile, 

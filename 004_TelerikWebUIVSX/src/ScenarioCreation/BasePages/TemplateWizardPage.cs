@@ -110,6 +110,14 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.BasePages
         }
 
         /// <summary>
+        /// A page that hands on no data of its own gives an empty dictionary.
+        /// </summary>
+        public virtual IPropertyDataDictionary GetData()
+        {
+            return new PropertyDataDictionary();
+        }
+
+        /// <summary>
         /// Controls added here go into the auto-scrolling content panel below the title.
         /// </summary>
         protected void AddToPanel(Control control)

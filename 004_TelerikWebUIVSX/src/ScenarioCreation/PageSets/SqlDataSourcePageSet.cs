@@ -1,6 +1,5 @@
 using System.Web.UI.WebControls;
 using Telerik.VSX.WizardEngine;
-using Telerik.Web.UI.VSX.ScenarioCreation.Examples;
 using Telerik.Web.UI.VSX.ScenarioCreation.Pages;
 using Telerik.WizardFramework.Navigation;
 

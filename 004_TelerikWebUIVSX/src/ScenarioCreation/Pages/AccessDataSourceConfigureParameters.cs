@@ -2,13 +2,8 @@ using System;
 using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
 using Telerik.VSX.WizardEngine;
-using Telerik.WebData.CodeGeneration.WizardFramework.SqlDataSourceWizard;
 using Telerik.WizardFramework;
 using Telerik.WizardFramework.UI;
-using Telerik.WizardFramework.UI.Components;
-using Telerik.WizardFramework.UI.Client;
-using Telerik.WizardFramework.UI.Controls;
-using Telerik.Web.UI.VSX.Common;
 
 namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 {

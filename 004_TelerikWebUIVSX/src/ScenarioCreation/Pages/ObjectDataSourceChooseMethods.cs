@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Telerik.VSX.WinControls.UI;
 using Telerik.Web.UI.VSX.ScenarioCreation.BasePages;
 using System.Reflection;
-using Telerik.Web.UI.VSX.ScenarioCreation.Controls;
 using Telerik.WizardFramework;
 using System.ComponentModel;
 using System.Web.UI.WebControls;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.Shell;
-using Telerik.VSX.ProjectModel;
 using Telerik.VSX.WinControls.UI;
 using Telerik.VSX.WizardEngine;
 using Telerik.Web.UI.VSX.ScenarioCreation.BasePages;

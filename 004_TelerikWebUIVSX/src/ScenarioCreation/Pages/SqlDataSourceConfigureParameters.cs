@@ -9,9 +9,7 @@ using System.Windows.Forms;
 using Telerik.VSX.WinControls.UI;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.UI;
-using Telerik.VSX.Data;
-using Telerik.VSX.Internal.Templates;
-using Telerik.VSX.Web.Design;
+using Telerik.WizardFramework;
 using Telerik.Web.UI.VSX.ScenarioCreation.BasePages;
 using EnvDTE;
 

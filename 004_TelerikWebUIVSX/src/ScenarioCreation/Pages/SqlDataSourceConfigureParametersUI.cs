@@ -1,8 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Telerik.Web.UI.VSX.DataLayer.RadControls;
-using Telerik.Web.UI.VSX.ScenarioCreation.Common;
 using Telerik.VSX.WizardEngine;
 using Telerik.WizardFramework.UI;
 using Microsoft.VSDesigner.VSDesignerPackage;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Telerik.VSX.ProjectManagement;
 using Telerik.VSX.WinControls;
 using Telerik.VSX.WizardEngine;
 using Telerik.WizardFramework;

@@ -8,15 +8,27 @@ namespace Telerik.WizardFramework.ScenarioDriven
     public class ScenarioDispatcher : Dispatcher
     {
         private readonly IScenarioDef scenario;
+        private IList<IWizardItemDef> items;
 
         public ScenarioDispatcher(IScenarioDef scenario)
         {
             this.scenario = scenario;
         }
 
+        /// <summary>
+        /// Taken once: a scenario makes its page sets anew each time it is asked for its pages,
+        /// and a run keeps the same pages and their data.
+        /// </summary>
         public override IList<IWizardItemDef> Items
         {
-            get { return this.scenario.Wizard.Pages; }
+            get
+            {
+                if (this.items == null)
+                {
+                    this.items = this.scenario.Wizard.Pages;
+                }
+                return this.items;
+            }
         }
 
         protected override void AddDefinedData(IPropertyDataDictionary data)

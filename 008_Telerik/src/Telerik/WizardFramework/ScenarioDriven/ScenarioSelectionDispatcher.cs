@@ -8,6 +8,7 @@ namespace Telerik.WizardFramework.ScenarioDriven
     public class ScenarioSelectionDispatcher : Dispatcher
     {
         private readonly ScenarioSelectorPageDef selectorPage;
+        private IList<IWizardItemDef> scenarioPages;
 
         public ScenarioSelectionDispatcher(IScenarioFolder scenarioFolder, SelectedScenario preselectedScenario, ScenarioSelectorPageDef selectorPage)
         {
@@ -33,7 +34,12 @@ namespace Telerik.WizardFramework.ScenarioDriven
                 items.Add(this.selectorPage);
                 if (this.Scenario != null && this.Scenario.Wizard != null)
                 {
-                    items.AddRange(this.Scenario.Wizard.Pages);
+                    // Taken once per chosen scenario, which makes its page sets anew each time.
+                    if (this.scenarioPages == null)
+                    {
+                        this.scenarioPages = this.Scenario.Wizard.Pages;
+                    }
+                    items.AddRange(this.scenarioPages);
                 }
                 return items;
             }
@@ -41,6 +47,10 @@ namespace Telerik.WizardFramework.ScenarioDriven
 
         public void ChooseScenario(IScenarioDef scenario)
         {
+            if (scenario != this.Scenario)
+            {
+                this.scenarioPages = null;
+            }
             this.Scenario = scenario;
             if (scenario == null)
             {
