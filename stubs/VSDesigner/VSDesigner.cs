@@ -5,6 +5,7 @@
 // tables or columns.
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Microsoft.VSDesigner.VSDesignerPackage
@@ -44,8 +45,10 @@ namespace Microsoft.VSDesigner.VSDesignerPackage
     }
 
     /// <summary>
-    /// The connections a project keeps in its application configuration.
+    /// The connections a project keeps in its application configuration. A service is asked for
+    /// by its GUID.
     /// </summary>
+    [Guid("dcca4156-683f-4afa-930e-0f86a793a9cf")]
     public interface IGlobalConnectionService
     {
         void RefreshApplicationSettings(IServiceProvider serviceProvider, EnvDTE.Project project);

@@ -42,6 +42,7 @@ namespace Telerik.VSX.WinControls.UI
     public class RadComboBox : ComboBox, ISupportInitialize
     {
         private ControlRootElement rootElement;
+        private bool refreshing;
 
         public ControlRootElement RootElement
         {
@@ -99,11 +100,22 @@ namespace Telerik.VSX.WinControls.UI
         }
 
         /// <summary>
-        /// Items added before the designer set their Text are shown again with it.
+        /// Items added before the designer set their Text are shown again with it; the text the
+        /// box shows is not changed by that, so no TextChanged is raised for it.
         /// </summary>
         public void EndInit()
         {
+            this.refreshing = true;
             this.RefreshItems();
+            this.refreshing = false;
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            if (!this.refreshing)
+            {
+                base.OnTextChanged(e);
+            }
         }
     }
 
