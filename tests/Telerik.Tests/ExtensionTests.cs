@@ -52,6 +52,18 @@ namespace Telerik.Tests
             list.SetItemChecked(list.Items.IndexOf(item), true);
         }
 
+        /// <summary>
+        /// Picks the item scenario library's category.
+        /// </summary>
+        protected static Action<Form> Scenario(string category)
+        {
+            return form =>
+            {
+                TreeView tree = WizardDriver.Find<TreeView>(form);
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text == category);
+            };
+        }
+
         protected static Action<Form> Choose(string text)
         {
             return form =>

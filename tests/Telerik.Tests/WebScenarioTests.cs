@@ -121,15 +121,6 @@ namespace Telerik.Tests
         /// <summary>
         /// Opens the scenario category in the selector's tree; its one scenario is then selected.
         /// </summary>
-        private static Action<Form> Scenario(string category)
-        {
-            return form =>
-            {
-                TreeView tree = WizardDriver.Find<TreeView>(form);
-                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text == category);
-            };
-        }
-
         private static ComboBox Combo(Form form, string label)
         {
             return WizardDriver.Find<ComboBox>(form, combo => combo.Parent.Controls.Cast<Control>().Any(control => control.Text == label));
