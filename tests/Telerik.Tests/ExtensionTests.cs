@@ -21,9 +21,17 @@ namespace Telerik.Tests
         protected readonly string folder = Path.Combine(Path.GetTempPath(), "ExtensionTests", Guid.NewGuid().ToString("N"));
         protected string visualStudioVersion = "10.0";
 
+        /// <summary>
+        /// The host the package was last loaded in.
+        /// </summary>
+        protected StandInDte dte;
+
         public void Dispose()
         {
-            Directory.Delete(this.folder, true);
+            if (Directory.Exists(this.folder))
+            {
+                Directory.Delete(this.folder, true);
+            }
         }
 
         protected abstract IVsPackage CreatePackage();
@@ -96,13 +104,13 @@ namespace Telerik.Tests
         /// </summary>
         protected StandInMenuCommandService LoadPackage(string selectedProject, params Action<Form>[] answers)
         {
-            var dte = new StandInDte(this.folder, this.visualStudioVersion);
+            this.dte = new StandInDte(this.folder, this.visualStudioVersion);
             var commands = new StandInMenuCommandService();
-            dte.Services.Add(commands, typeof(IMenuCommandService));
-            dte.Select(selectedProject);
+            this.dte.Services.Add(commands, typeof(IMenuCommandService));
+            this.dte.Select(selectedProject);
             using (var driver = new WizardDriver(answers.Length > 0 ? answers : new[] { WizardDriver.Answer("No") }))
             {
-                Assert.Equal(0, this.CreatePackage().SetSite(dte.Services));
+                Assert.Equal(0, this.CreatePackage().SetSite(this.dte.Services));
                 Assert.Null(driver.Error);
             }
             return commands;

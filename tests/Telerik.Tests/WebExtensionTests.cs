@@ -23,21 +23,21 @@ namespace Telerik.Tests
     /// file) and a web site (a folder with web.config) made for each test, the wizards driven as a
     /// user would; then the web.config merge, the references and the command states.
     /// </summary>
-    public class WebExtensionTests : IDisposable
+    public class WebExtensionTests : ExtensionTests
     {
         private const string WebApplicationKind = "{349C5851-65DF-11DA-9384-00065B846F21};{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}";
         private const string Latest40 = "v.2012.2.615.40";
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "WebExtensionTests", Guid.NewGuid().ToString("N"));
         private readonly string q1Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin40");
         private readonly string q2Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.2.615", "Bin40");
-        private string visualStudioVersion = "10.0";
 
-        public void Dispose()
+        protected override IVsPackage CreatePackage()
         {
-            if (Directory.Exists(this.folder))
-            {
-                Directory.Delete(this.folder, true);
-            }
+            return new WebUIVSXPackage();
+        }
+
+        protected override Type CommandIds
+        {
+            get { return typeof(PkgCmdIDList); }
         }
 
         [Fact]
@@ -244,22 +244,6 @@ namespace Telerik.Tests
             Assert.Equal("Toolbox", this.OfferedCommands("Library"));
         }
 
-        private StandInDte dte;
-
-        private static Action<Form> Click(string button)
-        {
-            return form => WizardDriver.Click(form, button);
-        }
-
-        private static Action<Form> Choose(string text)
-        {
-            return form =>
-            {
-                ComboBox combo = WizardDriver.Find<ComboBox>(form);
-                combo.SelectedItem = combo.Items.Cast<object>().First(item => item.ToString().Contains(text));
-            };
-        }
-
         /// <summary>
         /// Sets the check box whose field is labelled so.
         /// </summary>
@@ -289,32 +273,7 @@ namespace Telerik.Tests
                 .Select(entry => entry.Name.LocalName + " " + ((string)entry.Attribute("path") ?? (string)entry.Attribute("name"))).ToList();
         }
 
-        private void Run(StandInMenuCommandService commands, int commandId, params Action<Form>[] steps)
-        {
-            using (var driver = new WizardDriver(steps))
-            {
-                commands.FindCommand(new CommandID(PkgCmdIDList.CommandSet, commandId)).Invoke();
-                Assert.Null(driver.Error);
-            }
-        }
 
-        /// <summary>
-        /// Loads the package as Visual Studio does, answering what it shows at load with the given
-        /// steps; by default it declines the upgrade notice a solution on an older suite brings.
-        /// </summary>
-        private StandInMenuCommandService LoadPackage(string selectedProject, params Action<Form>[] answers)
-        {
-            this.dte = new StandInDte(this.folder, this.visualStudioVersion);
-            var commands = new StandInMenuCommandService();
-            this.dte.Services.Add(commands, typeof(IMenuCommandService));
-            this.dte.Select(selectedProject);
-            using (var driver = new WizardDriver(answers.Length > 0 ? answers : new[] { WizardDriver.Answer("No") }))
-            {
-                Assert.Equal(0, ((IVsPackage)new WebUIVSXPackage()).SetSite(this.dte.Services));
-                Assert.Null(driver.Error);
-            }
-            return commands;
-        }
 
         private string OfferedCommands(string selectedProject)
         {
