@@ -1,7 +1,7 @@
 // Stand-in for Visual Studio, which can't be had here. This file holds the VSLangProj project object
-// of a .csproj/.vbproj: its references are the project file's Reference items, and adding, removing
-// or changing one saves the file. The core receives these objects through LocalInterop. Members
-// nothing calls throw NotImplementedException.
+// of a .csproj/.vbproj: its references are the project file's Reference items, and adding (a project
+// as a ProjectReference item), removing or changing one saves the file. The core receives these
+// objects through LocalInterop. Members nothing calls throw NotImplementedException.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -136,6 +136,21 @@ namespace VisualStudio.StandIn
             return new StandInReference(this.project, this, element);
         }
 
+        /// <summary>
+        /// Adds a ProjectReference to the project's file, by its path relative to this project, its
+        /// GUID and name, as Visual Studio writes one, and saves the file. Returns null: the
+        /// references this stand-in lists are the Reference items.
+        /// </summary>
+        public Reference AddProject(Project pProject)
+        {
+            var referenced = (StandInProject)pProject;
+            var file = this.project.File;
+            var element = file.AddItem("ProjectReference", MakeRelative(this.project.FolderPath, referenced.FileName));
+            element.Add(new XElement(file.ElementName("Project"), referenced.ProjectGuid), new XElement(file.ElementName("Name"), referenced.Name));
+            file.Save();
+            return null;
+        }
+
         static string MakeRelative(string folder, string path)
         {
             var relative = new Uri(folder).MakeRelativeUri(new Uri(System.IO.Path.GetFullPath(path)));
@@ -143,7 +158,6 @@ namespace VisualStudio.StandIn
         }
 
         public Reference AddActiveX(string bstrTypeLibGuid, int lMajorVer, int lMinorVer, int lLocaleId, string bstrWrapperTool) { throw new NotImplementedException(); }
-        public Reference AddProject(Project pProject) { throw new NotImplementedException(); }
     }
 
     /// <summary>

@@ -140,6 +140,16 @@ namespace VisualStudio.StandIn
             return project;
         }
 
+        /// <summary>
+        /// Creates the project ProjectName in the Destination folder from the files beside the
+        /// template's .vstemplate, as TemplateEngine does, and adds it to the solution file.
+        /// </summary>
+        public Project AddFromTemplate(string FileName, string Destination, string ProjectName, bool Exclusive)
+        {
+            var replacements = TemplateEngine.Replacements(this, Destination, ProjectName);
+            return this.AddFromFile(TemplateEngine.CopyFiles(Path.GetDirectoryName(FileName), Destination, ProjectName, replacements, null), Exclusive);
+        }
+
         internal StandInProject FindByGuid(string projectGuid)
         {
             return this.projects.Find(p => string.Equals(p.ProjectGuid, projectGuid, StringComparison.OrdinalIgnoreCase));
@@ -259,7 +269,6 @@ namespace VisualStudio.StandIn
         }
 
         public void SaveAs(string FileName) { throw new NotImplementedException(); }
-        public Project AddFromTemplate(string FileName, string Destination, string ProjectName, bool Exclusive) { throw new NotImplementedException(); }
         public void Open(string FileName) { throw new NotImplementedException(); }
         public void Close(bool SaveFirst) { throw new NotImplementedException(); }
         public void Remove(Project proj) { throw new NotImplementedException(); }

@@ -30,24 +30,8 @@ namespace VisualStudio.StandIn
                 throw new IOException("The folder " + destination + " already exists.");
             }
 
-            var replacements = new Dictionary<string, string>
-            {
-                { "$projectname$", name },
-                { "$safeprojectname$", new string(name.Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray()) },
-                { "$solutiondirectory$", solution.Folder },
-                { "$destinationdirectory$", destination },
-                { "$targetframeworkversion$", targetFrameworkVersion },
-                { "$year$", DateTime.Now.Year.ToString() },
-                { "$time$", DateTime.Now.ToString() },
-                { "$username$", Environment.UserName },
-                { "$machinename$", Environment.MachineName },
-                { "$registeredorganization$", string.Empty },
-                { "$clrversion$", Environment.Version.ToString() }
-            };
-            for (int i = 1; i <= 10; i++)
-            {
-                replacements["$guid" + i + "$"] = Guid.NewGuid().ToString("D");
-            }
+            var replacements = Replacements(solution, destination, name);
+            replacements["$targetframeworkversion$"] = targetFrameworkVersion;
 
             try
             {
@@ -80,7 +64,34 @@ namespace VisualStudio.StandIn
             }
         }
 
-        static string CopyFiles(string templateFolder, string destination, string name, Dictionary<string, string> replacements, IWizard wizard)
+        /// <summary>
+        /// The template parameters of a new project but its target framework, which the New Project
+        /// dialog gives.
+        /// </summary>
+        internal static Dictionary<string, string> Replacements(StandInSolution solution, string destination, string name)
+        {
+            var replacements = new Dictionary<string, string>
+            {
+                { "$projectname$", name },
+                { "$safeprojectname$", new string(name.Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray()) },
+                { "$solutiondirectory$", solution.Folder },
+                { "$destinationdirectory$", destination },
+                { "$year$", DateTime.Now.Year.ToString() },
+                { "$time$", DateTime.Now.ToString() },
+                { "$username$", Environment.UserName },
+                { "$machinename$", Environment.MachineName },
+                { "$registeredorganization$", string.Empty },
+                { "$clrversion$", Environment.Version.ToString() }
+            };
+            for (int i = 1; i <= 10; i++)
+            {
+                replacements["$guid" + i + "$"] = Guid.NewGuid().ToString("D");
+            }
+
+            return replacements;
+        }
+
+        internal static string CopyFiles(string templateFolder, string destination, string name, Dictionary<string, string> replacements, IWizard wizard)
         {
             string projectFile = null;
             foreach (string source in Directory.GetFiles(templateFolder, "*", SearchOption.AllDirectories))

@@ -116,16 +116,36 @@ namespace Telerik.Tests
             var standIn = new StandInDte(this.folder);
             string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.Web.UI.VSX", "ProjectTemplates", "CSharp", "WebApplication");
 
-            using (var driver = new WizardDriver(Choose(Latest40), Click("btnNext"), Click("btnFinish")))
+            using (var driver = new WizardDriver(Choose(Latest40), Click("btnNext"), Click("btnNext"), Click("btnFinish")))
             {
                 TemplateEngine.CreateProject(standIn, template, "NewSite", new NewProjectWizard(), "4.0");
                 Assert.Null(driver.Error);
             }
 
+            // The ORM page's box left unticked, no data project is added.
+            Assert.Single(Directory.GetDirectories(this.folder));
+
             Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40", "Telerik.Web.UI.Skins, Version=2012.2.615.40" }, this.TelerikReferences("NewSite"));
             XDocument webConfig = this.WebConfig("NewSite");
             Assert.Equal("4.0", webConfig.Descendants("compilation").Single().Attribute("targetFramework").Value);
             Assert.Equal(new[] { "add RadUploadModule", "add RadCompression" }, Entries(webConfig, "system.webServer", "modules"));
+        }
+
+        [Fact]
+        public void NewProjectWithTheOrmBoxTickedAddsTheDataProjectItReferences()
+        {
+            Directory.CreateDirectory(this.folder);
+            var standIn = new StandInDte(this.folder);
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.Web.UI.VSX", "ProjectTemplates", "CSharp", "WebApplication");
+
+            using (var driver = new WizardDriver(Choose(Latest40), Click("btnNext"), Click("btnNext"), Tick("Add a data project for the ORM", true), Click("btnFinish")))
+            {
+                TemplateEngine.CreateProject(standIn, template, "NewWeb", new NewProjectWizard(), "4.0");
+                Assert.Null(driver.Error);
+            }
+
+            Assert.Equal(new[] { "NewWeb", "NewWeb.Data" }, standIn.Solution.Cast<Project>().Select(project => project.Name));
+            Assert.Equal(@"..\NewWeb.Data\NewWeb.Data.csproj", (string)this.ProjectFile("NewWeb").Descendants().Single(e => e.Name.LocalName == "ProjectReference").Attribute("Include"));
         }
 
         [Fact]

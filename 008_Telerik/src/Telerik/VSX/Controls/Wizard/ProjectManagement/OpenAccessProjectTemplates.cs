@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using EnvDTE;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.WizardFramework;
@@ -16,6 +18,7 @@ namespace Telerik.VSX.Controls.Wizard.ProjectManagement
         /// </summary>
         private const string ProductKeyName = "OpenAccessORM";
         private const string ShouldShowOpenAccessPagesKey = "ShouldShowOpenAccessPages";
+        private const string ProjectTemplatePathKey = "OpenAccessProjectTemplatePath";
 
         private readonly TargetFramework targetFramework;
 
@@ -28,15 +31,22 @@ namespace Telerik.VSX.Controls.Wizard.ProjectManagement
         /// <summary>
         /// What the ORM pages start from: ShouldShowOpenAccessPages, "True" when a release of the
         /// ORM is installed and the new project targets .NET 3.5 or later (the ORM builds on LINQ),
-        /// else "False" (a string, as the wizards' flags are).
+        /// else "False" (a string, as the wizards' flags are); when "True", also
+        /// OpenAccessProjectTemplatePath, the class library template of the first release registered
+        /// (no file states where a release keeps it; taken to be ProjectTemplates\CSharp\ClassLibrary).
         /// </summary>
         public IPropertyDataDictionary GetOAPreWizardData()
         {
+            List<string> installDirs = Telerik.VSX.Helpers.Registry.GetInstallDirsForKey(ProductKeyName);
             bool available = this.targetFramework >= TargetFramework.Net35 && this.targetFramework <= TargetFramework.Net45
-                && Telerik.VSX.Helpers.Registry.GetInstallDirsForKey(ProductKeyName).Count > 0;
+                && installDirs.Count > 0;
 
             PropertyDataDictionary data = new PropertyDataDictionary();
             data[ShouldShowOpenAccessPagesKey] = PropertyData.Create(available.ToString());
+            if (available)
+            {
+                data[ProjectTemplatePathKey] = PropertyData.Create(Path.Combine(installDirs[0], "ProjectTemplates", "CSharp", "ClassLibrary", "ClassLibrary.vstemplate"));
+            }
             return data;
         }
     }
