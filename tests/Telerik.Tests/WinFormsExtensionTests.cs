@@ -80,6 +80,34 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void UpgradePutsTheChosenVersionInTheToolboxOnlyForASolutionOfOneFrameworkGroup()
+        {
+            const string Installer = @"SOFTWARE\Microsoft\VisualStudio\10.0\ToolboxControlsInstaller";
+            Func<IEnumerable<string>> keys = () => Registry.CurrentUser.CreateSubKey(Installer).GetSubKeyNames()
+                .Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).Where(name => name.StartsWith("telerik.wincontrols")).OrderBy(name => name);
+            this.WriteProject("Legacy", "v2.0", "WinExe", "Telerik.WinControls, Version=2011.3.1115.20, Culture=neutral, PublicKeyToken=5bb2a467cbec794e");
+            this.WriteProject("Current", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"));
+            try
+            {
+                this.Run(this.LoadPackage("Current"), PkgCmdIDList.cmdidUpgradeMain, Click("btnNext"), Choose(Licensed40), Click("btnFinish"));
+                Assert.Empty(keys());
+
+                Directory.Delete(Path.Combine(this.folder, "Legacy"), true);
+                this.Run(this.LoadPackage("Current"), PkgCmdIDList.cmdidUpgradeMain, Choose(Licensed40), Click("btnFinish"));
+                Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" }, keys());
+                Assert.NotEmpty(((ToolBox)this.dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").ToolBoxItems);
+            }
+            finally
+            {
+                foreach (string name in Registry.CurrentUser.CreateSubKey(Installer).GetSubKeyNames().Where(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols")))
+                {
+                    Registry.CurrentUser.DeleteSubKeyTree(Installer + "\\" + name);
+                }
+                ((ToolBox)this.dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").Delete();
+            }
+        }
+
+        [Fact]
         public void NewProjectFromTheTemplateReferencesTheChosenSuiteAndACancelledOneIsNotCreated()
         {
             Directory.CreateDirectory(this.folder);
