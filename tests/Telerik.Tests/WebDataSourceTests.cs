@@ -81,6 +81,17 @@ namespace App {
         }
 
         [Fact]
+        public void AccessDataFileTypedThenEmptiedLeavesThePageInvalid()
+        {
+            bool offered = true;
+
+            this.RunScenario("AccessDataSource", Set<TextBox>("txtMdb", box => box.Text = "a"), Set<TextBox>("txtMdb", box => box.Text = string.Empty),
+                form => offered = WizardDriver.Find<Button>(form, button => button.Name == "btnNext").Enabled, Click("btnCancel"));
+
+            Assert.False(offered);
+        }
+
+        [Fact]
         public void SqlDataSourceSavesANewConnectionUnderAFreeNameOnce()
         {
             // The connection of the same database the configuration keeps stays as it is.
@@ -91,6 +102,18 @@ namespace App {
 
             Assert.Equal("<asp:SqlDataSource SelectCommand=\"SELECT * FROM Products\" ConnectionString=\"<%$ ConnectionStrings:ShopConnectionString1 %>\" ProviderName=\"System.Data.SqlClient\" ID=\"DataSource1\" runat=\"server\" ></asp:SqlDataSource>", this.Markup());
             Assert.Equal(new[] { "ShopConnectionString=" + Shop, "ShopConnectionString1=" + Shop + ";Connect Timeout=2" }, this.ConnectionStrings());
+        }
+
+        [Fact]
+        public void SqlConnectionOfAnUntestedProviderLeavesThePageValidAfterAFailedTest()
+        {
+            this.RunScenario("SqlDataSource",
+                Pick("comboConnection", "New connection"), Set<TextBox>("txtConnectionString", box => box.Text = "Data Source=localhost;Connect Timeout=1"), Click("btnNext"), Click("btnNext"),
+                Open("btnSelect"), WizardDriver.Answer("OK"), Click("btnBack"), Click("btnBack"), Pick("comboProvider", "System.Data.Odbc"), Click("btnNext"), Click("btnNext"),
+                Open("btnSelect"), form => WizardDriver.Find<TextBox>(form).Text = "SELECT * FROM Products", Click("btnOK"));
+
+            Assert.StartsWith("<asp:SqlDataSource SelectCommand=\"SELECT * FROM Products\"", this.Markup());
+            Assert.Contains("ProviderName=\"System.Data.Odbc\"", this.Markup());
         }
 
         [Fact]

@@ -70,6 +70,19 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void SkinsPageOffersNoneAfterAPackIsTickedAndKeepsTheChosenSkinOverBackAndNext()
+        {
+            this.WriteApplication("App", "v4.0", "<appSettings><add key=\"Telerik.Skin\" value=\"Black\" /></appSettings>", Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            string skin = null;
+
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConfigureMain, Choose(Latest40), Click("btnNext"),
+                form => WizardDriver.Find<CheckBox>(form, box => box.Text.StartsWith("Telerik.Web.UI.Skins")).Checked = true, Choose("None"),
+                Click("btnBack"), Click("btnNext"), form => skin = WizardDriver.Find<ComboBox>(form).Text, Click("btnCancel"));
+
+            Assert.Equal("None", skin);
+        }
+
+        [Fact]
         public void ConvertWebSiteCopiesTheSuiteIntoBinAndConvertWebApplicationReferencesIt()
         {
             this.WriteSite("Site", "4.0");

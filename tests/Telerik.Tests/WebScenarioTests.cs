@@ -102,6 +102,18 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void SiteLoginWithItsFieldsEmptiedAgainLeavesTheAuthenticationAsItIs()
+        {
+            this.WriteApplication("App", "<system.web><authentication mode=\"Windows\" /></system.web>", Path.Combine(this.bin40, "Telerik.Web.UI.dll"));
+
+            this.Run(this.LoadPackage("App/Pages"), PkgCmdIDList.cmdidCreateScenarioContext, Scenario("Security"), Click("btnNext"),
+                Enter("txtUsername", "a"), Enter("txtUsername", string.Empty), Click("btnFinish"));
+
+            Assert.Equal("<authentication mode=\"Windows\" />", Authentication("App"));
+            Assert.True(File.Exists(Path.Combine(this.folder, "App", "Pages", "LoginRadWindow.aspx")));
+        }
+
+        [Fact]
         public void ProjectNotYetEnabledIsEnabledFirst()
         {
             this.WriteSite("Site", false);

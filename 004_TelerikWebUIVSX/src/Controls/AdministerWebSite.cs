@@ -80,14 +80,9 @@ namespace Telerik.Web.UI.VSX.Controls
 
         void UI_TextChanged(object sender, EventArgs e)
 		{
-			// The model is copied only when some field has text. Clearing every field leaves the
-			// previous values in the model, and validation below then checks those values.
-			if (!string.IsNullOrEmpty(UI.UserName) || !string.IsNullOrEmpty(UI.Password) || !string.IsNullOrEmpty(UI.ConfirmPassword))
-			{
-				Model.UserName = UI.UserName;
-				Model.Password = UI.Password;
-				Model.ConfirmPassword = UI.ConfirmPassword;
-			}
+			Model.UserName = UI.UserName;
+			Model.Password = UI.Password;
+			Model.ConfirmPassword = UI.ConfirmPassword;
 
 			if (!string.IsNullOrEmpty(Model.UserName) &&
 				 !string.IsNullOrEmpty(Model.Password) &&

@@ -67,6 +67,8 @@ namespace Telerik.Web.UI.VSX.Controls
         { 
             // The selected skin is stored, the skin packs are recreated and the model is updated with the new packs
             string selectedModelValue = Model.SelectedDefaultSkin;
+            // Only the first fill takes the preselected skin; later ones keep the user's choice.
+            string preselectedSkinName = Model.SkinPacks.Count == 0 ? ExtractPreselectedSkin(allPropertyValues) : null;
             // The precheck flag chooses a lister that also receives the project.
             SkinPackLister lister = CreateSkinLister(allPropertyValues, context.Project, context.DistributionInfo);
             
@@ -82,7 +84,6 @@ namespace Telerik.Web.UI.VSX.Controls
             // Keeps the previous choice if any pack still has it; otherwise falls back to "None".
             TrySetSelectedModelValue(selectedModelValue);
 
-            string preselectedSkinName = ExtractPreselectedSkin(allPropertyValues);
             // A preselected skin that no pack contains resets the selection to "None", discarding
             // the one just restored.
             if (!string.IsNullOrEmpty(preselectedSkinName))
@@ -196,8 +197,12 @@ namespace Telerik.Web.UI.VSX.Controls
 
         private void RefreshSuggestedDefaultSkins()
         {
-            // Unlike ReInitModel, "None" is not prepended to the suggestions here.
+            // As in ReInitModel, "None" is prepended when some skin exists.
             Model.SuggestedDefaultSkins = SkinAggregator.GetAvailableSkins(Model.SkinPacks);
+            if (Model.SuggestedDefaultSkins.Count > 0)
+            {
+                Model.SuggestedDefaultSkins.Insert(0, Model.EmptyItemText);
+            }
             
             if (!Model.SuggestedDefaultSkins.Contains(Model.SelectedDefaultSkin))
             {

@@ -17,8 +17,8 @@ using EnvDTE;
 namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 {
     /// <summary>
-    /// Wizard page where the user picks an Access .mdb file; each non-empty entry updates the
-    /// shared storage with both the app-relative path and a Jet OLE DB connection.
+    /// Wizard page where the user picks an Access .mdb file; each entry updates the shared
+    /// storage with both the app-relative path and a Jet OLE DB connection.
     /// </summary>
     internal class AccessDataSourceChooseDataFile : TemplateWizardPage, IPredefinedPage<AccessDataSourceCommonStorage>
     {
@@ -94,16 +94,11 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 
         private void TxtMdb_TextChanged(object sender, EventArgs e)
         {
-            // Clearing the box leaves the storage and the valid state as they were; only a
-            // non-empty text updates them.
-            if (this.txtMdb.Text != string.Empty)
-            {
-                // The connection is rebuilt before the relative location is stored, so both always
-                // come from the same text.
-                SetDataConnection();
-                this.DataStorage.DataFileRelativeLocation = this.txtMdb.Text;
-                this.SetValidState(true);
-            }
+            // The connection is rebuilt before the relative location is stored, so both always
+            // come from the same text.
+            SetDataConnection();
+            this.DataStorage.DataFileRelativeLocation = this.txtMdb.Text;
+            this.SetValidState(this.txtMdb.Text != string.Empty);
         }
 
         private void SetDataConnection()

@@ -150,7 +150,7 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
         bool ValidateConnection()
         {
             // Only OleDb and SqlClient connections are opened for testing. Any other provider name
-            // passes without a check.
+            // passes without a check, and the page is valid.
             switch( DataStorage.DataConnection.ProviderName )
             {
                 case "System.Data.OleDb":
@@ -197,6 +197,7 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
                     }
                     break;
             }
+            SetValidState(true);
             return true;
         }
 
