@@ -11,7 +11,7 @@ using Telerik.Web.UI.VSX.ProjectConfigurators;
 namespace Telerik.Web.UI.VSX
 {
     /// <summary>
-    /// The package Visual Studio loads for RadControls for ASP.NET AJAX: it registers the product's
+    /// The package Visual Studio loads for the web suite: it registers the product's
     /// commands, each shown as WebCommandStateResolver tells for the selected web project, then
     /// offers the upgrade wizard when the open solution uses an older suite than an installed one,
     /// supplies the active project's Telerik.Web.UI to the designers of a Visual Studio 2008

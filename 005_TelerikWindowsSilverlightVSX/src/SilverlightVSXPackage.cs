@@ -8,7 +8,7 @@ using Telerik.WizardFramework;
 namespace Telerik.Windows.Silverlight.VSX
 {
 	/// <summary>
-	/// The package Visual Studio loads for RadControls for Silverlight: it registers the product's
+	/// The package Visual Studio loads for the Silverlight suite: it registers the product's
 	/// commands, each shown as the shared CommandStateResolver tells for the selected project, then
 	/// checks online for a newer version.
 	/// </summary>

@@ -8,7 +8,7 @@ using Telerik.Windows.WPF.VSX.TemplateProcessing;
 namespace Telerik.Windows.WPF.VSX
 {
     /// <summary>
-    /// The package Visual Studio loads for RadControls for WPF: it registers the product's
+    /// The package Visual Studio loads for the WPF suite: it registers the product's
     /// commands, each shown as the command-state resolver tells for the selected project, and
     /// checks online for a newer version.
     /// </summary>

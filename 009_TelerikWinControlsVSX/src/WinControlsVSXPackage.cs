@@ -10,7 +10,7 @@ using Telerik.WinControls.VSX.TemplateProcessing;
 namespace Telerik.WinControls.VSX
 {
     /// <summary>
-    /// The package Visual Studio loads for RadControls for WinForms: it registers the product's
+    /// The package Visual Studio loads for the WinForms suite: it registers the product's
     /// commands, each shown as WinCommandStateResolver tells for the selected project, then checks
     /// online for a newer version and offers the upgrade wizard when the open solution uses an
     /// older suite than an installed one.
@@ -40,7 +40,7 @@ namespace Telerik.WinControls.VSX
         }
 
         /// <summary>
-        /// Starts the Visual Style Builder of the distribution the selected project references.
+        /// Starts the style builder of the distribution the selected project references.
         /// </summary>
         private void LaunchStyleBuilder()
         {

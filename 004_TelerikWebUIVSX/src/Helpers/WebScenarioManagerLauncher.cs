@@ -98,7 +98,7 @@ namespace Telerik.Web.UI.VSX.Helpers
         }
 
         /// <summary>
-        /// The scenario command's entry: for a project not yet Telerik enabled, once the user
+        /// The scenario command's entry: for a project not yet enabled for the suite, once the user
         /// agrees to its enabling at the end of the wizard, starts the scenario wizard of the
         /// first selected project with the data prepared for it.
         /// </summary>

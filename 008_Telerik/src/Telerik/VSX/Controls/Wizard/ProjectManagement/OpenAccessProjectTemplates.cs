@@ -5,7 +5,7 @@ using Telerik.WizardFramework;
 namespace Telerik.VSX.Controls.Wizard.ProjectManagement
 {
     /// <summary>
-    /// The project templates of the vendor's ORM (OpenAccess), which a new-project wizard offers
+    /// The project templates of the ORM, which a new-project wizard offers
     /// on pages of its own when they can serve the new project.
     /// </summary>
     public class OpenAccessProjectTemplates
