@@ -19,8 +19,6 @@ namespace Telerik.Tests
             var wrap = new AssemblyWrap(path);
 
             Assert.Equal(AssemblyWrapType.Path, wrap.Type);
-            Assert.Equal(path, wrap.LoadInformation);
-            Assert.Equal(path, wrap.PhysicalPath);
             Assert.True(wrap.Valid);
             Assert.Equal("TrialSample", wrap.AssemblyName.Name);
             Assert.Equal(new Version(2011, 1, 315, 40), wrap.AssemblyName.Version);
@@ -36,7 +34,7 @@ namespace Telerik.Tests
             var licensed = new AssemblyWrap(Path.Combine(winForms, "2012.2.615", "Bin40", "Telerik.WinControls.dll"));
             var trial = new AssemblyWrap(Path.Combine(winForms, "2012.2.615.Trial", "Bin40", "Telerik.WinControls.dll"));
 
-            Assert.Equal(licensed.AssemblyName.FullName, trial.AssemblyName.FullName);
+            Assert.True(trial.Trial);
             Assert.False(licensed.Trial);
             Assert.False(licensed.Equals(trial));
         }

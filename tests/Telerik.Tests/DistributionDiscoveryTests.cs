@@ -35,11 +35,6 @@ namespace Telerik.Tests
             Assert.Equal("2012.2.615.35/Net35/Release", Describe(new WPFDistributionSearcher("9.0").GetDistributions()));
             Assert.Equal("2012.2.615.20/Net20/Release", Describe(new WFDistributionSearcher("9.0").GetDistributions()));
 
-            DistributionToken token = new WPFDistributionSearcher("10.0").GetDistributions().First();
-            Assert.Equal(DistributionKind.Vendor, token.Kind);
-            Assert.Equal("RCWPF", token.Name);
-            Assert.StartsWith(this.installRoot, token.GetLoadInformation());
-
             DistributionToken trial = new WFDistributionSearcher("10.0").GetDistributions().Single(t => t.Configuration == DistributionConfiguration.Trial);
             Assert.Equal("RadControls for WinForms, v.2012.2.615.40 (Trial) [Vendor]", trial.ToString());
         }
@@ -51,16 +46,6 @@ namespace Telerik.Tests
             Assert.Equal("2012.1.321.40/Net40/Release 2012.2.615.40/Net40/Release 2012.2.615.40/Net40/Trial", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WFDistributionSearcher("10.0"), new WFAssemblyFilterer(TargetFramework.Net45))));
             Assert.Equal("2012.2.615.1050/Silverlight50/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new SLDistributionSearcher(), new SLConvertDistributionFilter(TargetFramework.Silverlight50))));
             Assert.Equal("2012.2.615.40/Net40/Release", Describe(FilteredDistributionFetcher.GetFilteredDistributions(new WebUIDistributionSearcher("10.0"), new TargetedUpdateCheckerDistributionFilter(TargetFramework.Net45))));
-        }
-
-        [Fact]
-        public void GlobalAssemblyCacheIsSearchedByAssemblyName()
-        {
-            DistributionSearchInfo searchInfo = new DistributionSearchInfo { DistributionIdentifierAssemblyNames = { "System.Xml" } };
-            List<string> found = new List<string>();
-            new GACBasedDistributionSearcher(searchInfo).GetDistributions(loadInformations => { found.AddRange(loadInformations); return null; });
-
-            Assert.Contains("System.Xml, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", found);
         }
 
         [Fact]

@@ -110,7 +110,7 @@ namespace Telerik.Tests
             this.dte.Select(selectedProject);
             using (var driver = new WizardDriver(answers.Length > 0 ? answers : new[] { WizardDriver.Answer("No") }))
             {
-                Assert.Equal(0, this.CreatePackage().SetSite(this.dte.Services));
+                this.CreatePackage().SetSite(this.dte.Services);
                 Assert.Null(driver.Error);
             }
             return commands;

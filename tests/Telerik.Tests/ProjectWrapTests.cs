@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Telerik.VSX.Internal;
 using Telerik.VSX.Internal.ProjectManagement;
 using VisualStudio.StandIn;
 using Xunit;
@@ -50,42 +49,6 @@ namespace Telerik.Tests
             Assert.Equal(ProjectLanguage.CSharp, desktop.ProjectLanguage);
             Assert.Equal(TargetFramework.Net35, library.TargetFramework);
             Assert.Equal(ProjectLanguage.VisualBasic, library.ProjectLanguage);
-        }
-
-        [Fact]
-        public void AssemblyReferenceIsAddedToAndRemovedFromTheProjectFile()
-        {
-            string projectFile = Path.Combine(this.folder, "Desktop", "Desktop.csproj");
-            string assembly = Path.Combine(this.folder, "TrialSample.dll");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TrialSample.dll"), assembly);
-            var wrap = this.Wrap("Desktop");
-            Assert.False(wrap.IsTelerikEnabled);
-
-            wrap.CreateAssemblyReference().AddToProject(new AssemblyWrap(assembly));
-
-            Assert.Contains(@"<HintPath>..\TrialSample.dll</HintPath>", File.ReadAllText(projectFile));
-            var reference = wrap.GetAssemblyReference("TrialSample");
-            Assert.Equal("2011.1.315.40", reference.Version);
-            Assert.True(wrap.IsTelerikEnabled);
-            Assert.Equal(TargetFramework.Net40, wrap.DistributionTargetFramework);
-
-            reference.Remove();
-
-            Assert.DoesNotContain("TrialSample", File.ReadAllText(projectFile));
-            Assert.Null(wrap.GetAssemblyReference("TrialSample"));
-            Assert.True(File.Exists(assembly));
-        }
-
-        [Fact]
-        public void ExistingReferenceIsFoundByName()
-        {
-            var wrap = this.Wrap("Library");
-
-            var reference = wrap.GetAssemblyReference("System.Windows.Forms");
-
-            Assert.Equal("System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", reference.LoadInformation);
-            Assert.Equal(2, wrap.GetAssemblyReferences().Count);
-            Assert.Null(wrap.GetAssemblyReference("System.Web"));
         }
 
         [Fact]

@@ -105,10 +105,10 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void ToolboxInstallationRegistersTheChosenVersionWithTheSilverlightMarker()
+        public void ToolboxInstallationRegistersTheChosenVersionWithTheSilverlightMarkerAndItsFolder()
         {
             const string Installer = @"SOFTWARE\Microsoft\VisualStudio\10.0\ToolboxControlsInstaller";
-            const string Tab = "RadControls for Silverlight 2012 Q2";
+            const string Folders = @"SOFTWARE\Microsoft\Microsoft SDKs\Silverlight\v5.0\AssemblyFoldersEx\RadControls for Silverlight";
             this.WriteProject("App", "v5.0", "Library");
             try
             {
@@ -119,10 +119,8 @@ namespace Telerik.Tests
                     string[] names = installer.GetSubKeyNames().Where(name => "1".Equals(installer.OpenSubKey(name).GetValue("SilverlightControls"))).ToArray();
                     Assert.Equal(new[] { "telerik.windows.controls, version=2012.2.615.1050", "telerik.windows.controls.input, version=2012.2.615.1050" },
                         names.Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).OrderBy(name => name));
-                    Assert.Equal("Telerik Buttons 2012 Q2", installer.OpenSubKey(names[0] + "\\ItemCategories").GetValue("Telerik.Windows.Controls.RadButton"));
                 }
-                var toolBox = (ToolBox)new StandInDte(this.folder).Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object;
-                Assert.Equal(new[] { "Telerik.Windows.Controls", "Telerik.Windows.Controls.Input" }, toolBox.ToolBoxTabs.Item(Tab).ToolBoxItems.Cast<ToolBoxItem>().Select(item => item.Name).OrderBy(name => name));
+                Assert.Equal(Path.Combine(InstalledSuites.InstallRoot, "RadControlsForSilverlight", "2012.2.615", "Binaries", "Silverlight"), Registry.CurrentUser.OpenSubKey(Folders).GetValue(string.Empty));
             }
             finally
             {
@@ -133,8 +131,8 @@ namespace Telerik.Tests
                         installer.DeleteSubKeyTree(name);
                     }
                 }
-                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Microsoft SDKs\Silverlight\v5.0\AssemblyFoldersEx\RadControls for Silverlight", false);
-                ((ToolBox)new StandInDte(this.folder).Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item(Tab).Delete();
+                Registry.CurrentUser.DeleteSubKeyTree(Folders, false);
+                ((ToolBox)new StandInDte(this.folder).Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls for Silverlight 2012 Q2").Delete();
             }
         }
 

@@ -1,7 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using ToolboxItemFixer;
 using ToolboxItemFixer.Code.ActionSteps;
 using Xunit;
@@ -10,40 +12,35 @@ namespace Telerik.Tests
 {
     public class ToolboxItemFixerTests
     {
-        // A Visual Studio version of the tests' own, so no real toolbox keys are touched.
-        private const string IdeVersion = "99.0";
-        private const string InstallerKey = @"Software\Microsoft\VisualStudio\" + IdeVersion + @"\ToolboxControlsInstaller";
-        private const string AssemblyKey = "Telerik.WinControls, Version=2012.2.615.40, Culture=neutral, PublicKeyToken=null";
-
         [Fact]
-        public void RegisteringWritesTheToolboxKeysAndCleaningRemovesThem()
+        public void FixRegistersThePickedDistributionsControlsAndListsEachStep()
         {
-            string distributionPath = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40");
+            string bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40");
+            string[] steps = null;
             try
             {
-                ToolboxRegister.RegisterToolboxItems(distributionPath, "RadControls for WinForms", "*.dll", "*.Design.dll", IdeVersion, "Net40", "Net40", null);
-
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(InstallerKey + @"\" + AssemblyKey))
+                using (var form = new ToolboxItemFixerForm())
+                using (var driver = new WizardDriver(
+                    f => WizardDriver.Find<ComboBox>(f).SelectedItem = "RadControls for WinForms",
+                    f => WizardDriver.Find<ListBox>(f).SelectedItem = WizardDriver.Find<ListBox>(f).Items.Cast<DistributionToken>().Single(token => token.GetLoadInformation().StartsWith(bin40)),
+                    f => WizardDriver.Find<Button>(f).PerformClick(),
+                    f => { steps = f.Controls.OfType<ListBox>().Last().Items.Cast<string>().ToArray(); f.Close(); }))
                 {
-                    Assert.Equal(Path.Combine(distributionPath, "Telerik.WinControls.dll"), key.GetValue("CodeBase"));
-                    Assert.Equal("Net40", key.GetValue("TargetFramework"));
-                    Assert.Equal("RadControls for WinForms 2012 Q2 Net40", key.GetValue(""));
-                    using (RegistryKey categories = key.OpenSubKey("ItemCategories"))
-                    {
-                        Assert.Equal("Buttons 2012 Q2 Net40", categories.GetValue("Telerik.WinControls.UI.RadButton"));
-                    }
+                    form.ShowDialog();
+                    Assert.Null(driver.Error);
                 }
 
-                ToolboxItemsCleaner.RemoveCurrentTbxItems(IdeVersion, distributionPath);
-
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(InstallerKey))
-                {
-                    Assert.Empty(key.GetSubKeyNames());
-                }
+                Assert.Equal(new[] { "Remove the old toolbox items: done", "Remove the old toolbox items cache: done", "Register the toolbox items: done", "Add the binding path: done", "Increment the toolbox counter: done" }, steps.Take(5));
+                // The program's Visual Studio version is 10.0.
+                Assert.Equal(Path.Combine(bin40, "Telerik.WinControls.dll"), Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\VisualStudio\10.0\ToolboxControlsInstaller\Telerik.WinControls, Version=2012.2.615.40, Culture=neutral, PublicKeyToken=null", "CodeBase", null));
             }
             finally
             {
-                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\VisualStudio\" + IdeVersion, false);
+                ToolboxItemsCleaner.RemoveCurrentTbxItems("10.0", bin40);
+                using (RegistryKey paths = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\VisualStudio\10.0\BindingPaths", true))
+                {
+                    Array.ForEach(paths.GetSubKeyNames().Where(name => paths.OpenSubKey(name).GetValue(bin40) != null).ToArray(), paths.DeleteSubKeyTree);
+                }
             }
         }
 

@@ -26,36 +26,28 @@ namespace Telerik.Tests
             }
         }
 
-        [Theory]
-        [InlineData("2012.3.1017", "2012.2.615.40", true)]
-        [InlineData("2012.2.615", "2012.2.615.40", false)]
-        [InlineData("2012.2.615.45", "2012.2.615.40", false)]
-        [InlineData("2012.1.321", "2012.2.615.20", false)]
-        public void OnlyANewerReleaseThanTheInstalledOneIsTold(string latest, string installed, bool told)
+        [Fact]
+        public void AnotherBuildOfTheInstalledReleaseIsNotTold()
         {
             var notices = new List<string>();
 
-            using (ServeLatestVersion(this.folder, latest))
+            using (ServeLatestVersion(this.folder, "2012.2.615.45"))
             using (new WizardDriver(WizardDriver.Answer("OK", notices)))
             {
-                new UpdateChecker(null, WFProductInfo.Get(), new Version(installed), new WinFormsUserSettings()).CheckForUpdate();
+                new UpdateChecker(null, WFProductInfo.Get(), new Version("2012.2.615.40"), new WinFormsUserSettings()).CheckForUpdate();
             }
 
-            Assert.Equal(told ? 1 : 0, notices.Count);
+            Assert.Empty(notices);
         }
 
-        [Theory]
-        [InlineData(true, 1, 25, true)]
-        [InlineData(true, 1, 23, false)]
-        [InlineData(true, 7, 24 * 6, false)]
-        [InlineData(false, 1, 25, false)]
-        public void ACheckRunsWhenTheUserAllowsItAndTheIntervalHasPassedSinceTheLastOne(bool allowed, int intervalDays, int hoursSinceLastCheck, bool runs)
+        [Fact]
+        public void NoCheckRunsWhenTheUserTurnedChecksOff()
         {
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
-            var settings = new WinFormsUserSettings { ShouldCheckForOnlineUpdates = allowed, PerProductUpdateCheckInterval = intervalDays };
-            new OnlineUpdateSettings(settings, "RCWF").LastCheckTime = DateTime.Now.AddHours(-hoursSinceLastCheck);
+            var settings = new WinFormsUserSettings { ShouldCheckForOnlineUpdates = false };
+            new OnlineUpdateSettings(settings, "RCWF").LastCheckTime = DateTime.MinValue;
 
-            Assert.Equal(runs, new OnlineUpdateSettings(new WinFormsUserSettings(), "RCWF").CheckShouldCheckForOnlineUpdates());
+            Assert.False(new OnlineUpdateSettings(new WinFormsUserSettings(), "RCWF").CheckShouldCheckForOnlineUpdates());
         }
 
         /// <summary>

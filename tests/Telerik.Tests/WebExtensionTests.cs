@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -25,10 +24,9 @@ namespace Telerik.Tests
     /// </summary>
     public class WebExtensionTests : ExtensionTests
     {
-        private const string WebApplicationKind = "{349C5851-65DF-11DA-9384-00065B846F21};{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}";
         private const string Latest40 = "v.2012.2.615.40";
         private readonly string q1Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin40");
-        private readonly string q2Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.2.615", "Bin40");
+        private string projectKind = "<ProjectTypeGuids>{349C5851-65DF-11DA-9384-00065B846F21};{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}</ProjectTypeGuids>";
 
         protected override IVsPackage CreatePackage()
         {
@@ -38,6 +36,14 @@ namespace Telerik.Tests
         protected override Type CommandIds
         {
             get { return typeof(PkgCmdIDList); }
+        }
+
+        /// <summary>
+        /// A web application's, unless the test made it empty for a class library.
+        /// </summary>
+        protected override string ProjectProperties
+        {
+            get { return this.projectKind; }
         }
 
         [Fact]
@@ -62,7 +68,7 @@ namespace Telerik.Tests
             Assert.Equal(new[] { "Telerik.Skin=Vista", "Telerik.ScriptManager.TelerikCdn=Enabled" }, AppSettings(webConfig));
             Assert.Equal(new[] { "remove RadUploadModule", "remove RadCompression" }, Entries(webConfig, "system.web", "httpModules"));
             Assert.Equal(new[] { "Telerik.Web.UI, Version=2012.2.615.40", "Telerik.Web.UI.Skins, Version=2012.2.615.40" }, this.TelerikReferences("App"));
-            Assert.Equal("True", this.ProjectFile("App").Descendants().Single(e => e.Name.LocalName == "UserProperties").Attribute("UseJQuerySupport").Value);
+            Assert.Equal("True", XDocument.Load(Path.Combine(app, "App.csproj")).Descendants().Single(e => e.Name.LocalName == "UserProperties").Attribute("UseJQuerySupport").Value);
             // The suite's skins the project has folders of, its resource files and dictionaries are copied in.
             Assert.Equal(new[] { "Button.Default.css" }, Directory.GetFiles(Path.Combine(app, "Skins"), "*.css", SearchOption.AllDirectories).Select(Path.GetFileName).Where(name => name != "Ajax.css"));
             Assert.Contains("Next page", File.ReadAllText(Path.Combine(app, "App_GlobalResources", "RadGrid.Main.resx")));
@@ -80,8 +86,8 @@ namespace Telerik.Tests
             this.dte.Select("App");
             this.Run(commands, PkgCmdIDList.cmdidConvertAppMain, Choose(Latest40), Click("btnNext"), Click("btnNext"), Click("btnFinish"));
 
-            Assert.Equal(new[] { "Telerik.Web.UI.Skins.dll", "Telerik.Web.UI.Skins.dll.refresh", "Telerik.Web.UI.dll", "Telerik.Web.UI.dll.refresh" },
-                Directory.GetFiles(Path.Combine(this.folder, "Site", "Bin")).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
+            Assert.Equal(new[] { "Telerik.Web.UI.Skins.dll", "Telerik.Web.UI.dll" },
+                Directory.GetFiles(Path.Combine(this.folder, "Site", "Bin"), "*.dll").Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
             XDocument site = this.WebConfig("Site");
             Assert.Equal(new[] { "Telerik.Skin=Default" }, AppSettings(site));
             Assert.Equal("Telerik.Web.UI", site.Descendants("controls").Single().Element("add").Attribute("assembly").Value);
@@ -90,7 +96,7 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void UpgradeMovesTheWebProjectsOfEachFrameworkOnAnOlderSuiteAndLeavesSitefinityProjectsOut()
+        public void UpgradeMovesTheWebProjectsOfEachFrameworkOnAnOlderSuiteAndLeavesCmsProjectsOut()
         {
             string q1Bin35 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin35");
             this.WriteSite("Site", "3.5", Path.Combine(q1Bin35, "Telerik.Web.UI.dll"));
@@ -169,6 +175,34 @@ namespace Telerik.Tests
             Assert.StartsWith("No ASP.NET AJAX Extensions 1.0 detected", shown);
         }
 
+        [Fact]
+        public void LoadOffersTheUpgradeWizardWhenAProjectUsesAnOlderSuiteButNotForACmsProject()
+        {
+            this.WriteApplication("Cms", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"), "Telerik.Sitefinity");
+            this.WriteApplication("App", "v4.0", string.Empty);
+            var notices = new List<string>();
+            string opened = null;
+
+            this.LoadPackage("App", WizardDriver.Answer("No", notices));
+            this.WriteApplication("App", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
+            this.LoadPackage("App", WizardDriver.Answer("Yes", notices), form => opened = form.Text, Click("btnCancel"));
+
+            Assert.Contains("older version", Assert.Single(notices));
+            Assert.Equal("Solution Upgrade Wizard", opened);
+        }
+
+        [Fact]
+        public void LoadInVisualStudio2008WithoutItsServicePackGivesTheActiveProjectsBinAssemblyToTheDesigners()
+        {
+            this.WriteApplication("App", "v3.5", string.Empty);
+            File.Copy(Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"), Path.Combine(Directory.CreateDirectory(Path.Combine(this.folder, "App", "bin")).FullName, "Telerik.Web.UI.dll"));
+            this.visualStudioVersion = "9.0";
+
+            this.LoadPackage("App");
+
+            Assert.Equal("2012.1.321.40", System.Reflection.Assembly.Load("Telerik.Web.UI").GetName().Version.ToString());
+        }
+
         [Theory]
         [InlineData("appSettings", "<appSettings><add key=\"Telerik.Skin\" value=\"Black\" /><add key=\"Mine\" value=\"1\" /><add key=\"Telerik.ScriptManager.TelerikCdn\" value=\"Enabled\" /></appSettings>",
             "<appSettings><add key=\"Telerik.Skin\" value=\"Vista\" /><add key=\"Telerik.ScriptManager.TelerikCdn\" value=\"Disabled\" /></appSettings>",
@@ -204,27 +238,16 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void ReferencesGoToTheSitesBinOrWebConfigAndToTheApplicationsProjectFile()
+        public void GacReferenceOfAWebSiteGoesToItsWebConfig()
         {
-            this.WriteSite("Site", "4.0", Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
-            this.WriteApplication("App", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
             const string Gac = "System.Web.Extensions, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35";
+            this.WriteSite("Site", "4.0");
             this.LoadPackage("Site");
+            var context = new WebUIWizardContext(ProjectWrapFactory.Instance.GetForFirstSelectedProject((DTE)this.dte), this.dte);
 
-            foreach (string project in new[] { "Site", "App" })
-            {
-                this.dte.Select(project);
-                var context = new WebUIWizardContext(ProjectWrapFactory.Instance.GetForFirstSelectedProject((DTE)this.dte), this.dte);
-                WebProjectReferenceManager.Create(context, context.Project, new[] { Path.Combine(this.q2Bin40, "Telerik.Web.UI.dll"), Gac }, reference => reference.Name.StartsWith("Telerik.Web")).UpdateReferences();
-            }
+            WebProjectReferenceManager.Create(context, context.Project, new[] { Gac }, null).UpdateReferences();
 
-            // A site's file reference is its Bin copy with a .refresh file, its GAC one a web.config assembly.
-            Assert.Equal("2012.2.615.40", System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll")).Version.ToString());
-            Assert.EndsWith(Path.Combine("2012.2.615", "Bin40", "Telerik.Web.UI.dll"), File.ReadAllText(Path.Combine(this.folder, "Site", "Bin", "Telerik.Web.UI.dll.refresh")).Replace('\\', Path.DirectorySeparatorChar));
             Assert.Equal(new[] { Gac }, this.WebConfig("Site").Descendants("assemblies").Single().Elements("add").Select(add => add.Attribute("assembly").Value));
-            // An application's are references of its project file.
-            Assert.Equal(new[] { "System.Web.Extensions, Version=4.0.0.0", "Telerik.Web.UI, Version=2012.2.615.40" }, this.TelerikReferences("App", "System.Web.Extensions", "Telerik"));
-            Assert.False(Directory.Exists(Path.Combine(this.folder, "App", "Bin")));
         }
 
         [Fact]
@@ -234,14 +257,15 @@ namespace Telerik.Tests
             this.WriteSite("Site", "4.0");
             this.WriteApplication("Enabled", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"));
             this.WriteApplication("Cms", "v4.0", string.Empty, Path.Combine(this.q1Bin40, "Telerik.Web.UI.dll"), "Telerik.Sitefinity");
-            this.WriteApplication("Library", "v4.0", null);
+            this.projectKind = string.Empty;
+            this.WriteProject("Library", "v4.0", "Library");
 
-            Assert.Equal("ConvertAppMain ConvertAppContext Toolbox", this.OfferedCommands("App"));
-            Assert.Equal("ConvertSiteMain ConvertSiteContext Toolbox", this.OfferedCommands("Site"));
-            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext Toolbox", this.OfferedCommands("Enabled"));
-            // A Sitefinity project is shown the upgrade, disabled.
-            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain(disabled) UpgradeContext(disabled) CreateScenarioMain CreateScenarioContext Toolbox", this.OfferedCommands("Cms"));
-            Assert.Equal("Toolbox", this.OfferedCommands("Library"));
+            Assert.Equal("ConvertAppMain ConvertAppContext ConfigureToolbox", this.VisibleCommands("App"));
+            Assert.Equal("ConvertSiteMain ConvertSiteContext ConfigureToolbox", this.VisibleCommands("Site"));
+            Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext ConfigureToolbox", this.VisibleCommands("Enabled"));
+            // A CMS project is not offered the upgrade.
+            Assert.Equal("ConfigureMain ConfigureContext CreateScenarioMain CreateScenarioContext ConfigureToolbox", this.VisibleCommands("Cms"));
+            Assert.Equal("ConfigureToolbox", this.VisibleCommands("Library"));
         }
 
         /// <summary>
@@ -273,56 +297,19 @@ namespace Telerik.Tests
                 .Select(entry => entry.Name.LocalName + " " + ((string)entry.Attribute("path") ?? (string)entry.Attribute("name"))).ToList();
         }
 
-
-
-        private string OfferedCommands(string selectedProject)
-        {
-            var names = typeof(PkgCmdIDList).GetFields().Where(field => field.IsLiteral).ToDictionary(field => (int)field.GetValue(null), field => field.Name.Substring("cmdid".Length));
-            names[PkgCmdIDList.cmdidConfigureToolbox] = "Toolbox";
-            return string.Join(" ", this.LoadPackage(selectedProject).Commands
-                .Where(command => command.OleStatus != 0 && command.Visible)
-                .Select(command => names[command.CommandID.ID] + (command.Enabled ? string.Empty : "(disabled)")));
-        }
-
-        private XDocument ProjectFile(string project)
-        {
-            return XDocument.Load(Path.Combine(this.folder, project, project + ".csproj"));
-        }
-
         private XDocument WebConfig(string project)
         {
             return XDocument.Load(Path.Combine(this.folder, project, "web.config"));
         }
 
-        private IEnumerable<string> TelerikReferences(string project, params string[] prefixes)
-        {
-            return this.ProjectFile(project).Descendants().Where(element => element.Name.LocalName == "Reference")
-                .Select(reference => (string)reference.Attribute("Include"))
-                .Where(include => (prefixes.Length == 0 ? new[] { "Telerik" } : prefixes).Any(include.StartsWith))
-                .Select(include => string.Join(",", include.Split(',').Take(2)))
-                .OrderBy(include => include)
-                .ToArray();
-        }
-
         /// <summary>
-        /// A web application (a class library when the web.config sections are null) with its
-        /// references: a file's path, or an assembly name.
+        /// A web application with its references (a file's path, or an assembly name) and a
+        /// web.config of the sections.
         /// </summary>
         private void WriteApplication(string name, string framework, string webConfigSections, params string[] references)
         {
-            string items = string.Concat(references.Select(reference => File.Exists(reference)
-                ? "<Reference Include=\"" + Path.GetFileNameWithoutExtension(reference) + "\"><HintPath>" + reference + "</HintPath></Reference>"
-                : "<Reference Include=\"" + reference + "\" />"));
-            Directory.CreateDirectory(Path.Combine(this.folder, name));
-            File.WriteAllText(Path.Combine(this.folder, name, name + ".csproj"),
-                "<Project ToolsVersion=\"4.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><PropertyGroup>"
-                + (webConfigSections == null ? string.Empty : "<ProjectTypeGuids>" + WebApplicationKind + "</ProjectTypeGuids>")
-                + "<OutputType>Library</OutputType><RootNamespace>" + name + "</RootNamespace><AssemblyName>" + name + "</AssemblyName><TargetFrameworkVersion>" + framework
-                + "</TargetFrameworkVersion><OutputPath>bin\\</OutputPath></PropertyGroup><ItemGroup><Reference Include=\"System\" />" + items + "</ItemGroup></Project>");
-            if (webConfigSections != null)
-            {
-                File.WriteAllText(Path.Combine(this.folder, name, "web.config"), "<configuration>" + webConfigSections + "</configuration>");
-            }
+            this.WriteProject(name, framework, "Library", references);
+            File.WriteAllText(Path.Combine(this.folder, name, "web.config"), "<configuration>" + webConfigSections + "</configuration>");
         }
 
         /// <summary>

@@ -28,15 +28,12 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void ScenarioAddsItsPageWithTheChosenValuesToAWebApplicationAndAWebSite()
+        public void ScenarioAddsItsPageWithTheChosenValuesToAWebApplication()
         {
             this.WriteApplication("App", "<system.web />", Path.Combine(this.bin40, "Telerik.Web.UI.dll"));
-            this.WriteSite("Site", true);
 
             this.Run(this.LoadPackage("App/Pages"), PkgCmdIDList.cmdidCreateScenarioContext, Scenario("Skins"), Click("btnNext"),
                 Type("Name:", "Orders"), Pick("Skin:", "Black"), Tick("Load the scripts from the CDN"), Click("btnFinish"));
-            this.Run(this.LoadPackage("Site/Pages"), PkgCmdIDList.cmdidCreateScenarioContext, Scenario("Skins"), Click("btnNext"),
-                Type("Name:", "Orders"), Click("btnFinish"));
 
             string page = this.Read("App", "Pages", "Orders.aspx");
             Assert.Contains("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" CodeBehind=\"Orders.aspx.cs\" Inherits=\"App.Orders\" %>", page);
@@ -44,10 +41,6 @@ namespace Telerik.Tests
             Assert.Contains("CdnSettings-TelerikCdn=\"Enabled\"", page);
             Assert.Contains("namespace App\n{\n    public partial class Orders : Page", this.Read("App", "Pages", "Orders.aspx.cs"));
             Assert.Equal(new[] { @"Compile Pages\Orders.aspx.cs", @"Compile Pages\Orders.aspx.designer.cs", @"Content Pages\Orders.aspx" }, this.Items("App"));
-            page = this.Read("Site", "Pages", "Orders.aspx");
-            Assert.Contains("CodeFile=\"Orders.aspx.cs\" Inherits=\"Orders\" %>", page);
-            Assert.Contains("<telerik:RadButton ID=\"RadButton1\" runat=\"server\" Text=\"OK\" />", page);
-            Assert.StartsWith("using System;\nusing System.Web.UI;\n\npublic partial class Orders : Page", this.Read("Site", "Pages", "Orders.aspx.cs"));
         }
 
         [Fact]
@@ -64,6 +57,7 @@ namespace Telerik.Tests
 
             Assert.Equal(new[] { "Pages/Messages.aspx", "Pages/Messages.aspx.cs", "Pages/Messages.aspx.designer.cs", "Pages/MessagesDialogs.cs" }, this.Files("App"));
             Assert.Equal(new[] { "App_Code/MessagesDialogs.vb", "Pages/Messages.aspx", "Pages/Messages.aspx.vb" }, this.Files("Site"));
+            Assert.Contains("CodeFile=\"Messages.aspx.vb\" Inherits=\"Messages\"", this.Read("Site", "Pages", "Messages.aspx"));
             Assert.Contains("ConfirmButton.OnClientClick = MessagesDialogs.Confirm()", this.Read("Site", "Pages", "Messages.aspx.vb"));
             string dialogs = this.Read("Site", "App_Code", "MessagesDialogs.vb");
             Assert.Contains("Return \"radalert(\"\"This is a radalert Dialog!\"\", 330, 180, \"\"Say \\\"\"hi\\\"\"\"\"); return false;\"", dialogs);

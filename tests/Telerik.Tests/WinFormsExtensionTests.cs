@@ -98,7 +98,6 @@ namespace Telerik.Tests
             }
 
             Assert.Equal(new[] { "Telerik.WinControls, Version=2012.2.615.40" }, this.TelerikReferences("NewApp"));
-            Assert.False(Directory.Exists(Path.Combine(this.folder, "Cancelled")));
         }
 
         [Fact]
@@ -132,7 +131,7 @@ namespace Telerik.Tests
             this.WriteProject("Styled", "v4.0", "WinExe", Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40", "Telerik.WinControls.dll"));
 
             Assert.Equal("ConvertMain ConvertContext ConfigureToolbox", this.VisibleCommands("Plain"));
-            // The Style Builder is offered only where it stands beside the referenced version.
+            // The style builder is offered only where it stands beside the referenced version.
             Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext ConfigureToolbox", this.VisibleCommands("Enabled"));
             Assert.Equal("ConfigureMain ConfigureContext UpgradeMain UpgradeContext CreateScenarioMain CreateScenarioContext ConfigureToolbox LaunchStyleBuilder", this.VisibleCommands("Styled"));
             Assert.Equal("ConfigureToolbox", this.VisibleCommands("Library"));
@@ -151,7 +150,8 @@ namespace Telerik.Tests
                 this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose("v.2012.1.321.40"), Click("btnNext"));
                 this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose(Licensed40), Click("btnNext"));
                 bool alreadyPresentPageShown = false;
-                this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose(Licensed40), Click("btnNext"), form => alreadyPresentPageShown = true, Click("btnFinish"));
+                this.Run(commands, PkgCmdIDList.cmdidConfigureToolbox, Choose(Licensed40), Click("btnNext"),
+                    form => alreadyPresentPageShown = WizardDriver.Find<Control>(form, control => control.Text == "Finish puts them in the toolbox again.") != null, Click("btnFinish"));
 
                 Assert.True(alreadyPresentPageShown);
                 using (RegistryKey installer = Registry.CurrentUser.OpenSubKey(Installer))

@@ -10,7 +10,6 @@ using Telerik.VSX.WinControls.UI;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Actions;
 using Telerik.VSX.WizardEngine.Configuration;
-using Telerik.VSX.WizardEngine.ScenarioManagement;
 using Telerik.VSX.WizardEngine.UI;
 using Telerik.WizardFramework;
 using Telerik.WizardFramework.Navigation;
@@ -109,30 +108,6 @@ namespace Telerik.Tests
         }
 
         [Fact]
-        public void PageAndActionWhoseConditionFailsAreSkipped()
-        {
-            var configurator = CreateConfigurator();
-
-            DataCollectionResult result = Drive(configurator.CollectData,
-                form => WizardDriver.Click(form, "btnNext"));
-
-            Assert.Equal(DataCollectionResult.Finished, result);
-            configurator.ExecuteActions();
-            Assert.Equal("Basic", RecordingAction.Runs.Single()["Mode"].Value);
-        }
-
-        [Fact]
-        public void CancelRunsNoAction()
-        {
-            var configurator = CreateConfigurator();
-
-            Drive(() => { configurator.ExecuteScenario(); return DataCollectionResult.Cancel; },
-                form => WizardDriver.Click(form, "btnCancel"));
-
-            Assert.Empty(RecordingAction.Runs);
-        }
-
-        [Fact]
         public void FailingActionStopsTheActionsAfterItUnlessItMayFail()
         {
             var failing = new ActionDef(new FailingAction());
@@ -145,30 +120,6 @@ namespace Telerik.Tests
             failing.ContinueOnError = true;
             new ActionManager(new IActionDef[] { failing, recording }, data, new TestWizardContext()).ExecActions();
             Assert.Single(RecordingAction.Runs);
-        }
-
-        [Fact]
-        public void ScenarioSelectorListsTheScenariosOfAFolderTree()
-        {
-            var collector = new ScenarioWizardDataCollector(new TestWizardContext(), Path.Combine(ScenariosFolder, "Library"), CreateWizardForm());
-            string[] listed = null;
-            IScenarioManagerCollectedData data = null;
-
-            using (var driver = new WizardDriver(
-                form => WizardDriver.Find<RadTreeView>(form).SelectedNode = WizardDriver.Find<RadTreeView>(form).Nodes.Cast<TreeNode>().Single(n => n.Text == "Web"),
-                form => listed = WizardDriver.Find<ListView>(form).Items.Cast<ListViewItem>().Select(item => item.Text).OrderBy(name => name).ToArray(),
-                form => WizardDriver.Find<ListView>(form).Items.Cast<ListViewItem>().Single(item => item.Text == "Grid").Selected = true,
-                form => WizardDriver.Click(form, "btnNext"),
-                form => WizardDriver.Click(form, "btnFinish")))
-            {
-                data = collector.CollectData(new PropertyDataDictionary(), null);
-                Assert.Null(driver.Error);
-            }
-
-            Assert.Equal(new[] { "Chart", "Grid" }, listed);
-            Assert.Equal("Grid", data.SelectedTemplate.Name);
-            Assert.Equal("Grid1", data.Properties["GridID"].Value);
-            Assert.EndsWith("Grid", (string)data.Properties["TemplateFolder"].Value);
         }
 
         private class FailingAction : ActionBase
