@@ -164,7 +164,7 @@ namespace Telerik.Tests
             }
 
             Assert.Equal(new[] { "NewWeb", "NewWeb.Data" }, standIn.Solution.Cast<Project>().Select(project => project.Name));
-            Assert.Equal(@"..\NewWeb.Data\NewWeb.Data.csproj", (string)this.ProjectFile("NewWeb").Descendants().Single(e => e.Name.LocalName == "ProjectReference").Attribute("Include"));
+            Assert.Equal(@"..\NewWeb.Data\NewWeb.Data.csproj", (string)XDocument.Load(Path.Combine(this.folder, "NewWeb", "NewWeb.csproj")).Descendants().Single(e => e.Name.LocalName == "ProjectReference").Attribute("Include"));
         }
 
         [Fact]
