@@ -90,6 +90,25 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void BrowseRefusesAnotherProductsAssemblyWithTheMessageAndKeepsTheSelection()
+        {
+            this.WriteApplication("App", "v4.0", string.Empty);
+            string other = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForSilverlight", "2012.2.615", "Binaries", "Silverlight", "Telerik.Windows.Controls.dll");
+            var selected = new List<string>();
+            var notices = new List<string>();
+            Action<Form> read = form => selected.Add(WizardDriver.Find<ComboBox>(form).Text);
+
+            // Browse is chosen once its step is over, so that the next steps play the file dialog (its
+            // empty box is the file name) and the message.
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConvertAppMain, read, form => form.BeginInvoke(new Action(() => Choose("Browse")(form))),
+                form => WizardDriver.Find<ComboBox>(form, box => box.Text.Length == 0).Text = other, WizardDriver.Answer("Open"),
+                WizardDriver.Answer("OK", notices), read, Click("btnCancel"));
+
+            Assert.Equal(selected[0], selected[1]);
+            Assert.StartsWith("Assembly version and TargetFramework mismatch.: The selected assembly does not match", Assert.Single(notices));
+        }
+
+        [Fact]
         public void UpgradeMovesTheWebProjectsOfEachFrameworkOnAnOlderSuiteAndLeavesSitefinityProjectsOut()
         {
             string q1Bin35 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin35");

@@ -47,6 +47,18 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void ConvertOpensOnTheNewestReleaseBuild()
+        {
+            this.WriteProject("App", "v4.0", "WinExe");
+            string preselected = null;
+
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConvertMain, form => preselected = WizardDriver.Find<ComboBox>(form).Text, Click("btnCancel"));
+
+            // Not the older release nor the trial build of the same version.
+            Assert.Contains(Licensed40, preselected);
+        }
+
+        [Fact]
         public void ConfigureMovesTheProjectToTheChosenVersionWithTheSuiteAssembliesItUses()
         {
             this.WriteProject("App", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"), Path.Combine(this.q1Bin40, "Telerik.WinControls.UI.dll"));

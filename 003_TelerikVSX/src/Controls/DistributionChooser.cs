@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Telerik.VSX.Controls.Models;
+using Telerik.VSX.Controls.UI;
 using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.WizardEngine;
@@ -13,12 +16,14 @@ namespace Telerik.VSX.Controls
     /// A drop-down of the product's installed distributions that suit the target framework (the
     /// TargetFramework input, else the wizard project's). An item's value is the load information
     /// of the distribution's main assembly, output as SelectedLoadInformation; a SelectedValue
-    /// input preselects it.
+    /// input preselects it, else the newest listed distribution is preselected. The last entry,
+    /// Browse, lets the user pick the main assembly's file.
     /// </summary>
     public abstract class DistributionChooser : ComboBox
     {
         public const string SelectedLoadInformationPropertyName = "SelectedLoadInformation";
         private const string TargetFrameworkPropertyName = "TargetFramework";
+        private const string BrowseItemText = "Browse...";
 
         protected DistributionChooser(FieldInfo fieldInfo)
             : base(fieldInfo)
@@ -75,11 +80,53 @@ namespace Telerik.VSX.Controls
                 ? (TargetFramework)targetFramework.Value
                 : context.GetTargetFramework();
             var items = new List<ListModelItem>();
-            foreach (DistributionToken distribution in FilteredDistributionFetcher.GetFilteredDistributions(this.CreateDistributionSearcher(), this.CreateDistributionFilter()))
+            IList<DistributionToken> distributions = FilteredDistributionFetcher.GetFilteredDistributions(this.CreateDistributionSearcher(), this.CreateDistributionFilter());
+            foreach (DistributionToken distribution in distributions)
             {
                 items.Add(new ListModelItem { Text = distribution.Title, Value = distribution.GetLoadInformation() });
             }
+            var newest = new List<DistributionToken>(distributions);
+            this.CreateUpdateCheckerDistributionFilter().ApplyTo(newest);
+            if (string.IsNullOrEmpty(this.Model.SelectedItemValue) && newest.Count > 0)
+            {
+                this.Model.SelectedItemValue = newest[0].GetLoadInformation();
+            }
+            items.Add(new ListModelItem { Text = BrowseItemText });
             this.SetListModelItems(items);
+        }
+
+        /// <summary>
+        /// The Browse entry's handler goes before the combo box's own, so the selection it leaves
+        /// is the one the model takes.
+        /// </summary>
+        protected override IWizardControlUI CreateUI(string typeName)
+        {
+            IWizardControlUI ui = base.CreateUI(typeName);
+            ((ComboBoxUI)ui).SelectionChanged += this.UISelectionChanged;
+            return ui;
+        }
+
+        /// <summary>
+        /// Browse: a picked file that the product supports becomes the selected item, with its path
+        /// as the load information; otherwise the selection stays as it was.
+        /// </summary>
+        private void UISelectionChanged(object sender, EventArgs e)
+        {
+            if (this.UI.SelectedText != BrowseItemText)
+            {
+                return;
+            }
+            using (var dialog = new OpenFileDialog { Filter = this.GetMainAssemblyFileName() + "|" + this.GetMainAssemblyFileName() })
+            {
+                if (dialog.ShowDialog() == DialogResult.OK && this.CheckIfAssemblyIsSupported(dialog.FileName))
+                {
+                    DistributionToken distribution = this.CreateDistributionSearcher().DistributionTokenFactory.CreateToken(new[] { dialog.FileName }, DistributionKind.Dev);
+                    this.Model.Items.Insert(this.Model.Items.Count - 1, new ListModelItem { Text = distribution.Title, Value = dialog.FileName });
+                    this.Model.SelectedItemText = distribution.Title;
+                    this.Model.SelectedItemValue = dialog.FileName;
+                }
+            }
+            this.RefreshUI();
         }
     }
 }
