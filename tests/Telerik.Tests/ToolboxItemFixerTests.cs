@@ -10,6 +10,10 @@ using Xunit;
 
 namespace Telerik.Tests
 {
+    /// <summary>
+    /// Shares its collection with the WinForms tests: both write the suite's Visual Studio 10.0 toolbox keys.
+    /// </summary>
+    [Collection("WinForms toolbox")]
     public class ToolboxItemFixerTests
     {
         [Fact]

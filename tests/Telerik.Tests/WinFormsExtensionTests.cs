@@ -19,6 +19,7 @@ namespace Telerik.Tests
     /// The WinForms package as Visual Studio loads it, its commands run on project folders made
     /// for each test, the wizards driven as a user would.
     /// </summary>
+    [Collection("WinForms toolbox")]
     public class WinFormsExtensionTests : ExtensionTests
     {
         private const string Licensed40 = "v.2012.2.615.40 (Release)";
