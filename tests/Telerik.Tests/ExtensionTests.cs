@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.VisualStudio.Shell.Interop;
+using Microsoft.VisualStudio.TemplateWizard;
 using VisualStudio.StandIn;
 using Xunit;
 
@@ -95,6 +96,23 @@ namespace Telerik.Tests
             {
                 commands.Commands.Single(command => command.CommandID.ID == commandId).Invoke();
                 Assert.Null(driver.Error);
+            }
+        }
+
+        /// <summary>
+        /// Creates a project from the product's template (a folder below the tests' output) through
+        /// its new-project wizard, driven by the steps, in a host of the test's folder that later
+        /// calls reuse; returns the project, or null when the wizard cancelled.
+        /// </summary>
+        protected EnvDTE.Project NewProject(string template, IWizard wizard, string name, string targetFramework, params Action<Form>[] steps)
+        {
+            Directory.CreateDirectory(this.folder);
+            this.dte = this.dte ?? new StandInDte(this.folder, this.visualStudioVersion);
+            using (var driver = new WizardDriver(steps))
+            {
+                EnvDTE.Project project = TemplateEngine.CreateProject(this.dte, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, template), name, wizard, targetFramework);
+                Assert.Null(driver.Error);
+                return project;
             }
         }
 

@@ -92,14 +92,7 @@ namespace Telerik.Tests
         [Fact]
         public void NewProjectFromTheTemplateReferencesTheChosenSuite()
         {
-            Directory.CreateDirectory(this.folder);
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.Windows.Silverlight.VSX", "ProjectTemplates", "CSharp", "SilverlightApplication");
-
-            using (var driver = new WizardDriver(Choose(Sl5), Click("btnFinish")))
-            {
-                TemplateEngine.CreateProject(new StandInDte(this.folder), template, "NewApp", new NewProjectWizard(), "5.0");
-                Assert.Null(driver.Error);
-            }
+            this.NewProject("Telerik.Windows.Silverlight.VSX/ProjectTemplates/CSharp/SilverlightApplication", new NewProjectWizard(), "NewApp", "5.0", Choose(Sl5), Click("btnFinish"));
 
             Assert.Equal(new[] { "Telerik.Windows.Controls, Version=2012.2.615.1050" }, this.TelerikReferences("NewApp"));
         }

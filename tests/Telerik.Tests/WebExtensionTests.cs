@@ -25,6 +25,7 @@ namespace Telerik.Tests
     public class WebExtensionTests : ExtensionTests
     {
         private const string Latest40 = "v.2012.2.615.40";
+        private const string WebApplicationTemplate = "Telerik.Web.UI.VSX/ProjectTemplates/CSharp/WebApplication";
         private readonly string q1Bin40 = Path.Combine(InstalledSuites.InstallRoot, "RadControlsForASPNETAJAX", "2012.1.321", "Bin40");
         private string projectKind = "<ProjectTypeGuids>{349C5851-65DF-11DA-9384-00065B846F21};{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}</ProjectTypeGuids>";
 
@@ -150,15 +151,7 @@ namespace Telerik.Tests
         [Fact]
         public void NewProjectFromTheTemplateIsAWebApplicationOnTheChosenSuite()
         {
-            Directory.CreateDirectory(this.folder);
-            var standIn = new StandInDte(this.folder);
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.Web.UI.VSX", "ProjectTemplates", "CSharp", "WebApplication");
-
-            using (var driver = new WizardDriver(Choose(Latest40), Click("btnNext"), Click("btnNext"), Click("btnFinish")))
-            {
-                TemplateEngine.CreateProject(standIn, template, "NewSite", new NewProjectWizard(), "4.0");
-                Assert.Null(driver.Error);
-            }
+            this.NewProject(WebApplicationTemplate, new NewProjectWizard(), "NewSite", "4.0", Choose(Latest40), Click("btnNext"), Click("btnNext"), Click("btnFinish"));
 
             // The ORM page's box left unticked, no data project is added.
             Assert.Single(Directory.GetDirectories(this.folder));
@@ -172,17 +165,9 @@ namespace Telerik.Tests
         [Fact]
         public void NewProjectWithTheOrmBoxTickedAddsTheDataProjectItReferences()
         {
-            Directory.CreateDirectory(this.folder);
-            var standIn = new StandInDte(this.folder);
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.Web.UI.VSX", "ProjectTemplates", "CSharp", "WebApplication");
+            this.NewProject(WebApplicationTemplate, new NewProjectWizard(), "NewWeb", "4.0", Choose(Latest40), Click("btnNext"), Click("btnNext"), Tick("Add a data project for the ORM", true), Click("btnFinish"));
 
-            using (var driver = new WizardDriver(Choose(Latest40), Click("btnNext"), Click("btnNext"), Tick("Add a data project for the ORM", true), Click("btnFinish")))
-            {
-                TemplateEngine.CreateProject(standIn, template, "NewWeb", new NewProjectWizard(), "4.0");
-                Assert.Null(driver.Error);
-            }
-
-            Assert.Equal(new[] { "NewWeb", "NewWeb.Data" }, standIn.Solution.Cast<Project>().Select(project => project.Name));
+            Assert.Equal(new[] { "NewWeb", "NewWeb.Data" }, this.dte.Solution.Cast<Project>().Select(project => project.Name));
             Assert.Equal(@"..\NewWeb.Data\NewWeb.Data.csproj", (string)XDocument.Load(Path.Combine(this.folder, "NewWeb", "NewWeb.csproj")).Descendants().Single(e => e.Name.LocalName == "ProjectReference").Attribute("Include"));
         }
 

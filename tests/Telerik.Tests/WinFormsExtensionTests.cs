@@ -123,20 +123,10 @@ namespace Telerik.Tests
         [Fact]
         public void NewProjectFromTheTemplateReferencesTheChosenSuiteAndACancelledOneIsNotCreated()
         {
-            Directory.CreateDirectory(this.folder);
-            var dte = new StandInDte(this.folder);
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.WinControls.VSX", "ProjectTemplates", "CSharp", "WindowsApplication");
+            const string Template = "Telerik.WinControls.VSX/ProjectTemplates/CSharp/WindowsApplication";
 
-            using (var driver = new WizardDriver(Choose(Licensed40), Click("btnNext"), Click("btnFinish")))
-            {
-                TemplateEngine.CreateProject(dte, template, "NewApp", new NewProjectWizard(), "4.0");
-                Assert.Null(driver.Error);
-            }
-            using (var driver = new WizardDriver(Click("btnCancel")))
-            {
-                Assert.Null(TemplateEngine.CreateProject(dte, template, "Cancelled", new NewProjectWizard(), "4.0"));
-                Assert.Null(driver.Error);
-            }
+            this.NewProject(Template, new NewProjectWizard(), "NewApp", "4.0", Choose(Licensed40), Click("btnNext"), Click("btnFinish"));
+            Assert.Null(this.NewProject(Template, new NewProjectWizard(), "Cancelled", "4.0", Click("btnCancel")));
 
             Assert.Equal(new[] { "Telerik.WinControls, Version=2012.2.615.40" }, this.TelerikReferences("NewApp"));
         }

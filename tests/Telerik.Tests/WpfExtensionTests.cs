@@ -84,14 +84,7 @@ namespace Telerik.Tests
         [Fact]
         public void NewProjectFromTheTemplateReferencesTheChosenSuite()
         {
-            Directory.CreateDirectory(this.folder);
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Telerik.Windows.WPF.VSX", "ProjectTemplates", "CSharp", "WpfApplication");
-
-            using (var driver = new WizardDriver(Choose("v.2012.2.615.40"), Click("btnFinish")))
-            {
-                TemplateEngine.CreateProject(new StandInDte(this.folder), template, "NewApp", new NewProjectWizard(), "4.0");
-                Assert.Null(driver.Error);
-            }
+            this.NewProject("Telerik.Windows.WPF.VSX/ProjectTemplates/CSharp/WpfApplication", new NewProjectWizard(), "NewApp", "4.0", Choose("v.2012.2.615.40"), Click("btnFinish"));
 
             Assert.Equal(new[] { "Telerik.Windows.Controls, Version=2012.2.615.40" }, this.TelerikReferences("NewApp"));
         }
