@@ -90,6 +90,14 @@ namespace Telerik.Tests
             return form => WizardDriver.Find<TextBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text.StartsWith(label))).Text = text;
         }
 
+        /// <summary>
+        /// Sets the check box whose field is labelled so.
+        /// </summary>
+        protected static Action<Form> Tick(string label, bool value)
+        {
+            return form => WizardDriver.Find<CheckBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text == label)).Checked = value;
+        }
+
         protected void Run(StandInMenuCommandService commands, int commandId, params Action<Form>[] steps)
         {
             using (var driver = new WizardDriver(steps))

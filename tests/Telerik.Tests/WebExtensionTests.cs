@@ -305,14 +305,6 @@ namespace Telerik.Tests
             Assert.Equal("ConfigureToolbox", this.VisibleCommands("Library"));
         }
 
-        /// <summary>
-        /// Sets the check box whose field is labelled so.
-        /// </summary>
-        private static Action<Form> Tick(string label, bool value)
-        {
-            return form => WizardDriver.Find<CheckBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text == label)).Checked = value;
-        }
-
         private static XmlDocument Configuration(string sections)
         {
             var document = new XmlDocument();

@@ -33,7 +33,7 @@ namespace Telerik.Tests
             this.WriteApplication("App", "<system.web />", Path.Combine(this.bin40, "Telerik.Web.UI.dll"));
 
             this.Run(this.LoadPackage("App/Pages"), PkgCmdIDList.cmdidCreateScenarioContext, Scenario("Skins"), Click("btnNext"),
-                Type("Name:", "Orders"), Pick("Skin:", "Black"), Tick("Load the scripts from the CDN"), Click("btnFinish"));
+                Type("Name:", "Orders"), Pick("Skin:", "Black"), Tick("Load the scripts from the CDN", true), Click("btnFinish"));
 
             string page = this.Read("App", "Pages", "Orders.aspx");
             Assert.Contains("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" CodeBehind=\"Orders.aspx.cs\" Inherits=\"App.Orders\" %>", page);
@@ -147,11 +147,6 @@ namespace Telerik.Tests
                 ComboBox combo = Combo(form, label);
                 combo.SelectedItem = combo.Items.Cast<object>().Single(item => item.ToString() == text);
             };
-        }
-
-        private static Action<Form> Tick(string label)
-        {
-            return form => WizardDriver.Find<CheckBox>(form, box => box.Parent.Controls.Cast<Control>().Any(control => control.Text == label)).Checked = true;
         }
 
         /// <summary>

@@ -95,28 +95,21 @@ namespace Telerik.Tests
         [Fact]
         public void UpgradePutsTheChosenVersionInTheToolboxOnlyForASolutionOfOneFrameworkGroup()
         {
-            const string Installer = @"SOFTWARE\Microsoft\VisualStudio\10.0\ToolboxControlsInstaller";
-            Func<IEnumerable<string>> keys = () => Registry.CurrentUser.CreateSubKey(Installer).GetSubKeyNames()
-                .Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).Where(name => name.StartsWith("telerik.wincontrols")).OrderBy(name => name);
             this.WriteProject("Legacy", "v2.0", "WinExe", "Telerik.WinControls, Version=2011.3.1115.20, Culture=neutral, PublicKeyToken=5bb2a467cbec794e");
             this.WriteProject("Current", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"));
             try
             {
                 this.Run(this.LoadPackage("Current"), PkgCmdIDList.cmdidUpgradeMain, Click("btnNext"), Choose(Licensed40), Click("btnFinish"));
-                Assert.Empty(keys());
+                Assert.Empty(ToolboxKeys("10.0"));
 
                 Directory.Delete(Path.Combine(this.folder, "Legacy"), true);
                 this.Run(this.LoadPackage("Current"), PkgCmdIDList.cmdidUpgradeMain, Choose(Licensed40), Click("btnFinish"));
-                Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" }, keys());
+                Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" }, ToolboxKeys("10.0"));
                 Assert.NotEmpty(((ToolBox)this.dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").ToolBoxItems);
             }
             finally
             {
-                foreach (string name in Registry.CurrentUser.CreateSubKey(Installer).GetSubKeyNames().Where(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols")))
-                {
-                    Registry.CurrentUser.DeleteSubKeyTree(Installer + "\\" + name);
-                }
-                ((ToolBox)this.dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").Delete();
+                this.RemoveToolbox("10.0");
             }
         }
 
@@ -172,7 +165,6 @@ namespace Telerik.Tests
         public void ToolboxInstallationRegistersTheChosenVersionInPlaceOfAnotherAndShowsItsTab()
         {
             // Visual Studio 11.0 lists the .NET 4 folders (Bin40); 2012.1.321 and 2012.2.615 stand in them.
-            const string Installer = @"SOFTWARE\Microsoft\VisualStudio\11.0\ToolboxControlsInstaller";
             this.WriteProject("App", "v4.0", "WinExe");
             this.visualStudioVersion = "11.0";
             StandInMenuCommandService commands = this.LoadPackage("App");
@@ -185,10 +177,9 @@ namespace Telerik.Tests
                     form => alreadyPresentPageShown = WizardDriver.Find<Control>(form, control => control.Text == "Finish puts them in the toolbox again.") != null, Click("btnFinish"));
 
                 Assert.True(alreadyPresentPageShown);
-                using (RegistryKey installer = Registry.CurrentUser.OpenSubKey(Installer))
+                Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" }, ToolboxKeys("11.0"));
+                using (RegistryKey installer = ToolboxInstaller("11.0"))
                 {
-                    Assert.Equal(new[] { "telerik.wincontrols, version=2012.2.615.40", "telerik.wincontrols.ui, version=2012.2.615.40" },
-                        installer.GetSubKeyNames().Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).Where(name => name.StartsWith("telerik.wincontrols")).OrderBy(name => name));
                     using (RegistryKey categories = installer.OpenSubKey(installer.GetSubKeyNames().First(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols,")) + "\\ItemCategories"))
                     {
                         Assert.Equal("Buttons 2012 Q2", categories.GetValue("Telerik.WinControls.UI.RadButton"));
@@ -200,14 +191,7 @@ namespace Telerik.Tests
             }
             finally
             {
-                using (RegistryKey installer = Registry.CurrentUser.OpenSubKey(Installer, true))
-                {
-                    foreach (string name in installer.GetSubKeyNames().Where(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols")))
-                    {
-                        installer.DeleteSubKeyTree(name);
-                    }
-                }
-                ((ToolBox)new StandInDte(this.folder, "11.0").Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").Delete();
+                this.RemoveToolbox("11.0");
             }
         }
 
@@ -267,6 +251,37 @@ namespace Telerik.Tests
 
             Assert.Equal(new[] { "RadControls for WinForms: Projects of this solution use an older version of RadControls for WinForms than the installed 2012.2.615.\n\nDo you want to upgrade them with the Upgrade Wizard?" }, notices);
             Assert.Equal("Solution Upgrade Wizard", opened);
+        }
+
+        private static RegistryKey ToolboxInstaller(string version)
+        {
+            return Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\VisualStudio\" + version + @"\ToolboxControlsInstaller");
+        }
+
+        /// <summary>
+        /// The suite's assemblies registered for the toolbox of the Visual Studio version, by name and version.
+        /// </summary>
+        private static IEnumerable<string> ToolboxKeys(string version)
+        {
+            using (RegistryKey installer = ToolboxInstaller(version))
+            {
+                return installer.GetSubKeyNames().Select(name => string.Join(",", name.ToLowerInvariant().Split(',').Take(2))).Where(name => name.StartsWith("telerik.wincontrols")).OrderBy(name => name).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Removes the suite's toolbox registrations and tab of the Visual Studio version.
+        /// </summary>
+        private void RemoveToolbox(string version)
+        {
+            using (RegistryKey installer = ToolboxInstaller(version))
+            {
+                foreach (string name in installer.GetSubKeyNames().Where(name => name.ToLowerInvariant().StartsWith("telerik.wincontrols")))
+                {
+                    installer.DeleteSubKeyTree(name);
+                }
+            }
+            ((ToolBox)new StandInDte(this.folder, version).Windows.Item(EnvDTE.Constants.vsWindowKindToolbox).Object).ToolBoxTabs.Item("RadControls 2012 Q2").Delete();
         }
     }
 }
