@@ -43,7 +43,6 @@ namespace Telerik.Tests
         [Fact]
         public void NoCheckRunsWhenTheUserTurnedChecksOff()
         {
-            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
             var settings = new WinFormsUserSettings { ShouldCheckForOnlineUpdates = false };
             new OnlineUpdateSettings(settings, "RCWF").LastCheckTime = DateTime.MinValue;
 
@@ -58,7 +57,6 @@ namespace Telerik.Tests
         internal static IDisposable ServeLatestVersion(string folder, string version, GeneralUserSettings settings = null, string productCode = "RCWF")
         {
             Directory.CreateDirectory(folder);
-            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telerik"));
             settings = settings ?? new WinFormsUserSettings();
             settings.ShouldCheckForOnlineUpdates = true;
             settings.PerProductUpdateCheckInterval = 1;

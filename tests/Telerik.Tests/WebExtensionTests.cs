@@ -118,9 +118,8 @@ namespace Telerik.Tests
             var notices = new List<string>();
             Action<Form> read = form => selected.Add(WizardDriver.Find<ComboBox>(form).Text);
 
-            // Browse is chosen once its step is over, so that the next steps play the file dialog (its
-            // empty box is the file name) and the message.
-            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConvertAppMain, read, form => form.BeginInvoke(new Action(() => Choose("Browse")(form))),
+            // The next steps play the file dialog (its empty box is the file name) and the message.
+            this.Run(this.LoadPackage("App"), PkgCmdIDList.cmdidConvertAppMain, read, WizardDriver.Opening(Choose("Browse")),
                 form => WizardDriver.Find<ComboBox>(form, box => box.Text.Length == 0).Text = other, WizardDriver.Answer("Open"),
                 WizardDriver.Answer("OK", notices), read, Click("btnCancel"));
 

@@ -60,6 +60,27 @@ namespace Telerik.Tests
         }
 
         [Fact]
+        public void ABuildPickedWithBrowseIsListedOnceAndConfigureOpensOnIt()
+        {
+            this.WriteProject("App", "v4.0", "WinExe");
+            string dev = Path.Combine(Directory.CreateDirectory(Path.Combine(this.folder, "dev")).FullName, "Telerik.WinControls.dll");
+            File.Copy(Path.Combine(InstalledSuites.InstallRoot, "RadControlsForWinForms", "2012.2.615", "Bin40", "Telerik.WinControls.dll"), dev);
+            StandInMenuCommandService commands = this.LoadPackage("App");
+            Action<Form> browse = WizardDriver.Opening(Choose("Browse"));
+            Action<Form> pick = form => WizardDriver.Find<ComboBox>(form, box => box.Text.Length == 0).Text = dev;
+            int browsed = 0;
+            string preselected = null;
+
+            this.Run(commands, PkgCmdIDList.cmdidConvertMain, browse, pick, WizardDriver.Answer("Open"), browse, pick, WizardDriver.Answer("Open"),
+                form => browsed = WizardDriver.Find<ComboBox>(form).Items.Cast<object>().Count(item => item.ToString().Contains("[Dev]")), Click("btnNext"), Click("btnFinish"));
+            this.Run(commands, PkgCmdIDList.cmdidConfigureMain, form => preselected = WizardDriver.Find<ComboBox>(form).Text, Click("btnFinish"));
+
+            Assert.Equal(1, browsed);
+            Assert.Contains("[Dev]", preselected);
+            Assert.Equal("..\\dev\\Telerik.WinControls.dll", XDocument.Load(Path.Combine(this.folder, "App", "App.csproj")).Descendants().Single(e => e.Name.LocalName == "HintPath").Value);
+        }
+
+        [Fact]
         public void ConfigureMovesTheProjectToTheChosenVersionWithTheSuiteAssembliesItUses()
         {
             this.WriteProject("App", "v4.0", "WinExe", Path.Combine(this.q1Bin40, "Telerik.WinControls.dll"), Path.Combine(this.q1Bin40, "Telerik.WinControls.UI.dll"));

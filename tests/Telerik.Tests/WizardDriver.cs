@@ -14,6 +14,7 @@ namespace Telerik.Tests
     {
         private readonly Queue<Action<Form>> steps;
         private readonly Timer timer = new Timer { Interval = 100 };
+        private static Form opener;
 
         public WizardDriver(params Action<Form>[] steps)
         {
@@ -68,6 +69,29 @@ namespace Telerik.Tests
             };
         }
 
+        /// <summary>
+        /// A step that opens a modal window (a file dialog): it runs after its tick, as the timer
+        /// does not tick inside its own handler, and the next step waits until that window shows.
+        /// </summary>
+        public static Action<Form> Opening(Action<Form> step)
+        {
+            return form =>
+            {
+                opener = form;
+                form.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        step(form);
+                    }
+                    finally
+                    {
+                        opener = null;
+                    }
+                }));
+            };
+        }
+
         public static void Assert(bool condition, string message)
         {
             if (!condition)
@@ -84,7 +108,7 @@ namespace Telerik.Tests
         private void Timer_Tick(object sender, EventArgs e)
         {
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-            if (form == null || this.steps.Count == 0)
+            if (form == null || form == opener || this.steps.Count == 0)
             {
                 return;
             }

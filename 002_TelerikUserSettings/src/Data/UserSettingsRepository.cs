@@ -65,8 +65,8 @@ namespace Telerik.UserSettings.Data
         /// </summary>
         /// <param name="userSettings">The user settings to save.</param>
         public void SaveUserSettings(UserSettingCollection userSettings) {
-            // StreamWriter overwrites the whole file; it throws if the Telerik folder does not
-            // exist, since nothing here creates it.
+            // StreamWriter overwrites the whole file, in the Telerik folder made on first save.
+            Directory.CreateDirectory(Path.GetDirectoryName(userSettingsFilePath));
             using (StreamWriter writer = new StreamWriter(userSettingsFilePath)) {
               UserSettingsSerializer<UserSettingCollection>.Serialize(userSettings, writer);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.VSX.Controls.Models;
 using Telerik.VSX.Controls.UI;
@@ -7,6 +8,7 @@ using Telerik.VSX.DistributionListing.DistributionDiscovery;
 using Telerik.VSX.Internal.ProjectManagement;
 using Telerik.VSX.WizardEngine;
 using Telerik.VSX.WizardEngine.Configuration;
+using Telerik.VSX.WizardFramework;
 using Telerik.WizardFramework;
 using Telerik.WizardFramework.ScenarioDriven;
 
@@ -17,7 +19,8 @@ namespace Telerik.VSX.Controls
     /// TargetFramework input, else the wizard project's). An item's value is the load information
     /// of the distribution's main assembly, output as SelectedLoadInformation; a SelectedValue
     /// input preselects it, else the newest listed distribution is preselected. The last entry,
-    /// Browse, lets the user pick the main assembly's file.
+    /// Browse, lets the user pick the main assembly's file; the product's user settings remember it,
+    /// and its searcher lists that build in later wizards.
     /// </summary>
     public abstract class DistributionChooser : ComboBox
     {
@@ -108,7 +111,8 @@ namespace Telerik.VSX.Controls
 
         /// <summary>
         /// Browse: a picked file that the product supports becomes the selected item, with its path
-        /// as the load information; otherwise the selection stays as it was.
+        /// as the load information, added unless the list holds it, and is stored as the product's
+        /// last selected assembly; otherwise the selection stays as it was.
         /// </summary>
         private void UISelectionChanged(object sender, EventArgs e)
         {
@@ -120,10 +124,16 @@ namespace Telerik.VSX.Controls
             {
                 if (dialog.ShowDialog() == DialogResult.OK && this.CheckIfAssemblyIsSupported(dialog.FileName))
                 {
-                    DistributionToken distribution = this.CreateDistributionSearcher().DistributionTokenFactory.CreateToken(new[] { dialog.FileName }, DistributionKind.Dev);
-                    this.Model.Items.Insert(this.Model.Items.Count - 1, new ListModelItem { Text = distribution.Title, Value = dialog.FileName });
-                    this.Model.SelectedItemText = distribution.Title;
-                    this.Model.SelectedItemValue = dialog.FileName;
+                    ((WizardContextUIComponentsBase)this.WizardContext).Configuration.UserSettings.LastSelectedMiscAssembly = dialog.FileName;
+                    ListModelItem item = this.Model.Items.FirstOrDefault(listed => string.Equals(listed.Value, dialog.FileName, StringComparison.OrdinalIgnoreCase));
+                    if (item == null)
+                    {
+                        DistributionToken distribution = this.CreateDistributionSearcher().DistributionTokenFactory.CreateToken(new[] { dialog.FileName }, DistributionKind.Dev);
+                        item = new ListModelItem { Text = distribution.Title, Value = dialog.FileName };
+                        this.Model.Items.Insert(this.Model.Items.Count - 1, item);
+                    }
+                    this.Model.SelectedItemText = item.Text;
+                    this.Model.SelectedItemValue = item.Value;
                 }
             }
             this.RefreshUI();
