@@ -131,6 +131,7 @@ namespace Telerik.VSX.Controls.UI
             // handler checks for.
             this.clearPending = true;
             this.radComboBox1.Items.Clear();
+            this.clearPending = false;
         }
 
         /// <summary>
