@@ -19,10 +19,9 @@ namespace Telerik.VSX.WizardEngine.Controls
 
         }
 
-        protected TModel Model
+        protected new TModel Model
         {
-            get;
-            private set;
+            get { return (TModel)base.Model; }
         }
 
         protected new TUI UI
