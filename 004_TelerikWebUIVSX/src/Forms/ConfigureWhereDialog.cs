@@ -520,6 +520,7 @@ namespace Telerik.Web.UI.VSX.Forms
                 String op = ((RadComboBoxItem)this.comboOperator.SelectedItem).Text;
                 String parameterName = GetParameterName();
                 this.txtExpression.Text = String.Format("{0} {1} @{2}", name, op, parameterName);
+                UpdateCurrentWhereClause();
             }
             else {
                 this.txtExpression.Text = string.Empty;                
