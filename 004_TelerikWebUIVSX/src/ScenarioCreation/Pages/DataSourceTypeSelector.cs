@@ -166,10 +166,10 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
                         }
                     }
                 }
-                else
+                else if (this.listViewDataSourceType.Items.Count > 0)
                 {
-                    // Selecting index 0 throws when the list is empty, i.e. when no input matched
-                    // or no type resolved.
+                    // An empty list, i.e. when no input matched or no type resolved, gets no
+                    // selection.
                     this.listViewDataSourceType.SelectedIndices.Add(0);
                 }
 
