@@ -145,6 +145,16 @@ namespace App {
         }
 
         [Fact]
+        public void LinqDataSourceGroupedAndUngroupedAgainKeepsNoOrderOfGroups()
+        {
+            this.RunScenario("LinqDataSource",
+                Pick("comboChooseDataContext", "App.ShopDataContext"), Click("btnNext"),
+                Pick("comboGroupBy", "Name"), Pick("comboOrderGroupsBy", "key desc"), Pick("comboGroupBy", "[None]"), Tick("Name"));
+
+            Assert.Equal("<asp:LinqDataSource ContextTypeName=\"App.ShopDataContext\" EnableDelete=\"False\" EnableInsert=\"False\" EnableUpdate=\"False\" Select=\"new(Name)\" TableName=\"Products\" ID=\"DataSource1\" runat=\"server\" ></asp:LinqDataSource>", this.Markup());
+        }
+
+        [Fact]
         public void WhereAndOrderByDialogsBuildTheirClauses()
         {
             var where = new ConfigureWhereDialog();

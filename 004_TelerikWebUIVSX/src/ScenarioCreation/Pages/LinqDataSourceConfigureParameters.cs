@@ -474,8 +474,8 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 
         private void ComboTables_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Clearing the lists also drops the previous table's column checks and resets OrderBy.
-            // Where clauses and grouping values in storage are not reset here.
+            // Clearing the lists also drops the previous table's column checks and resets OrderBy
+            // and the where clauses. Grouping values in storage are not reset here.
             this.ResetFields();
             // SelectedIndex is -1 while the combo is cleared or empty. SelectedTable would throw
             // on that null item.
@@ -514,6 +514,7 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
             this.checkedListBoxSelectColumns.Items.Clear();
             this.comboGroupBy.Items.Clear();
             this.DataStorage.OrderBy = string.Empty;
+            this.DataStorage.WhereClauses.Clear();
         }
 
         private void CheckedListBoxColumns_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -629,6 +630,9 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
             {
                 this.lblOrderGroupsBy.Visible = false;
                 this.comboOrderGroupsBy.Visible = false;
+                this.comboOrderGroupsBy.SelectedIndex = -1;
+                this.comboOrderGroupsBy.Text = string.Empty;
+                this.DataStorage.OrderGroupsBy = string.Empty;
                 this.checkedListBoxSelectColumns.Visible = true;
                 this.txtSelect.Visible = false;
                 this.lblCustomGroup.Visible = false;
