@@ -131,11 +131,14 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 
         private void ComboIndexChanged(RadTextBox radTextBox, RadComboBox radComboBox)
         {
-            // Clearing a selection in any of the four combos marks the page invalid, not only in
-            // the Select combo.
+            // Clearing a selection in the Select combo marks the page invalid; the other combos
+            // are optional.
             if (radComboBox.SelectedValue == null)
             {
-                SetValidState(false);
+                if (radComboBox == this.comboSelectChooseMethod)
+                {
+                    SetValidState(false);
+                }
                 return;
             }
 
