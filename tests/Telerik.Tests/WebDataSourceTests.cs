@@ -130,6 +130,18 @@ namespace App {
         }
 
         [Fact]
+        public void ObjectDataSourceKeepsTheChosenTypeWhenTheListIsFilteredAndUnfilteredAgain()
+        {
+            Action<Form> toggle = Set<CheckBox>("chkShowOnlyComponents", box => box.Checked = !box.Checked);
+            this.RunScenario("ObjectDataSource",
+                toggle, Pick("comboChooseBusinessObject", "App.ProductRepository"), toggle, Click("btnNext"),
+                Pick("comboSelectChooseMethod", "GetProducts(Int32 categoryId), returns List<Product>"), Click("btnNext"),
+                Pick("comboParameterType", "QueryString"), Set<TextBox>("txtCustomProperty", box => box.Text = "category"));
+
+            Assert.StartsWith("<asp:ObjectDataSource TypeName=\"App.ProductRepository\" SelectMethod=\"GetProducts\"", this.Markup());
+        }
+
+        [Fact]
         public void LinqDataSourceSelectsFiltersAndSortsTheChosenTable()
         {
             this.RunScenario("LinqDataSource",

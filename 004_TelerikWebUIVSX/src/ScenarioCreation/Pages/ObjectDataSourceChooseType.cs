@@ -76,7 +76,8 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 					true);
 			}
 
-			int selectedIndex = this.comboChooseBusinessObject.SelectedIndex;
+			object selectedType = this.comboChooseBusinessObject.SelectedValue;
+			int selectedIndex = -1;
 
 			this.comboChooseBusinessObject.Items.Clear();
 
@@ -85,6 +86,11 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 			for (int i = 0; i < this.typeItems.Count; i++)
 			{
 				RadComboBoxItem comboItem = new RadComboBoxItem(typeItems[i].TypeName, typeItems[i]);
+				if (selectedType != null && object.ReferenceEquals(typeItems[i], selectedType) &&
+					(!filtered || typeItems[i].Filtered))
+				{
+					selectedIndex = this.comboChooseBusinessObject.Items.Count;
+				}
 				// Checked shows only items flagged Filtered; unchecked shows every type.
 				if (filtered && typeItems[i].Filtered)
 				{
@@ -96,8 +102,8 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 				}
 			}
 
-			// Reapplies the old position, not the old type, when the new list is long enough; a
-			// previous -1 passes this check and leaves nothing selected.
+			// Reapplies the old type at its new position; -1 when the old type is not listed
+			// passes this check and leaves nothing selected.
 			if (this.comboChooseBusinessObject.Items != null &&
 				this.comboChooseBusinessObject.Items.Count > selectedIndex)
 			{
