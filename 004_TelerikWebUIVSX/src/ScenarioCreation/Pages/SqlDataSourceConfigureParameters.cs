@@ -151,6 +151,9 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
         {
             // Only OleDb and SqlClient connections are opened for testing. Any other provider name
             // passes without a check, and the page is valid.
+            if( DataStorage.DataConnection == null )
+                return false;
+
             switch( DataStorage.DataConnection.ProviderName )
             {
                 case "System.Data.OleDb":
