@@ -138,8 +138,8 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
                 commandOperation, 
                 textBox.Text );
 
-            // On Cancel the text box keeps its previous command.
-            if (queryBuilder.ShowDialog() == DialogResult.Cancel)
+            // Without the builder, or on Cancel, the text box keeps its previous command.
+            if (!queryBuilder.IsAvailable || queryBuilder.ShowDialog() == DialogResult.Cancel)
                 return;
 
             // Runs of whitespace, including line breaks, become one space, and the ends are

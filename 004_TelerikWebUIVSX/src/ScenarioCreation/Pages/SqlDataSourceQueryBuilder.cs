@@ -29,6 +29,11 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
             // GetDSDFlagsType.
             this.dSDFlagsType = this.GetDSDFlagsType(serviceProvider);
 
+            if (null == this.queryBuilderDialogType)
+            {
+                return;
+            }
+
             // The argument order must match the dialog constructor. The connection string is
             // passed both as plain text and encrypted. The flags value 0 is built with
             // Enum.ToObject because the enum type is only known at run time.
