@@ -23,8 +23,9 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation
         public TypeItem(Type type, bool filtered)
         {
             StringBuilder sb = new StringBuilder(64);
+            sb.Append(type.FullName);
 
-            // The builder is never appended to, so the display text here is always empty.
+            // The display text here is the full name of the type.
             this.prettyTypeName = sb.ToString();
             this.typeName = type.FullName;
             this.type = type;
