@@ -32,6 +32,7 @@ namespace Telerik.VSX.Internal.Helpers
         public static void Unsubscribe()
         {
             AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(AssemblyResolve);
+            subscribed = false;
         }
 
         /// <summary>
