@@ -134,13 +134,15 @@ namespace Telerik.VSX.Internal.ProjectManagement
             var projectFolder = Path.GetDirectoryName(projectFullPath);
             var projectBinFolder = Path.Combine(projectFolder, BinFolderName);
 
-            // Afterwards the file is deleted only when its folder starts with the Bin folder,
+            // Afterwards the file is deleted only when its folder is the Bin folder or lies under it,
             // compared case-sensitively. A reference without a path leaves the folder empty and
             // deletes nothing.
             this.Reference.Remove();
 
             // remove the assembly from the bin folder
-            if (referenceFolder.IndexOf(projectBinFolder) == 0)
+            if (referenceFolder.IndexOf(projectBinFolder) == 0 &&
+                (referenceFolder.Length == projectBinFolder.Length ||
+                 referenceFolder[projectBinFolder.Length] == Path.DirectorySeparatorChar))
             {
                 File.Delete(referencePath);
             }
