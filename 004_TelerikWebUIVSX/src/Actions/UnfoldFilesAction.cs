@@ -175,11 +175,11 @@ namespace Telerik.Web.UI.VSX.Actions
 
         private bool GetIsVsDocSupported(IPropertyDataDictionary actionData, WizardContext wizardContext)
         {
-            bool vs2010OrHigher;
+            bool vs2008OrHigher;
             string vsVersion = wizardContext.DTE.Version;
-            // Despite the variable name, the DTE versions accepted here are "9.0", "10.0" and
-            // "11.0". Any other version yields false.
-            vs2010OrHigher = vsVersion == "9.0" || vsVersion == "10.0" || vsVersion == "11.0";
+            // The DTE versions accepted here are "9.0", "10.0" and "11.0". Any other version
+            // yields false.
+            vs2008OrHigher = vsVersion == "9.0" || vsVersion == "10.0" || vsVersion == "11.0";
 
             bool updatedAssemblyLoaded;
             // Throws if "MainAssemblyLoadInformation" was not populated.
@@ -191,7 +191,7 @@ namespace Telerik.Web.UI.VSX.Actions
             Version versionWithVsDocSupport = new Version("2010.1.301.0");
             updatedAssemblyLoaded = loadedAssemblyVersion >= versionWithVsDocSupport;
 
-            if (vs2010OrHigher)
+            if (vs2008OrHigher)
             {
                 return updatedAssemblyLoaded;
             }
