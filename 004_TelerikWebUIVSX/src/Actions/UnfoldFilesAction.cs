@@ -188,7 +188,7 @@ namespace Telerik.Web.UI.VSX.Actions
             Version loadedAssemblyVersion = loadedAssembly.AssemblyName.Version;
             // VsDoc output needs both a listed IDE version and an assembly at or above this
             // version.
-            Version versionWithVsDocSupport = new Version("2010.1.301.0");
+            Version versionWithVsDocSupport = new Version(GlobalConstants.VSDocMinimumSuportedVersion);
             updatedAssemblyLoaded = loadedAssemblyVersion >= versionWithVsDocSupport;
 
             if (vs2008OrHigher)

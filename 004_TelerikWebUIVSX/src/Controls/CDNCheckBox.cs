@@ -57,7 +57,7 @@ namespace Telerik.Web.UI.VSX.Controls
             Version currentlyUsedAssemblyVersion = this.GetCurrentlyUsedAssemblyVersion(allPropertyValues);
 
             // Strictly greater: 2009.3.1207.0 itself is disabled, while 2009.3.1208.0 is enabled.
-            if (currentlyUsedAssemblyVersion > new Version("2009.3.1207.0"))
+            if (currentlyUsedAssemblyVersion > new Version(GlobalConstants.CdnMinimumSuportedVersion))
             {
                 return true;
             }
