@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Web;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel.Design;
@@ -22,11 +21,8 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation
 
         public TypeItem(Type type, bool filtered)
         {
-            StringBuilder sb = new StringBuilder(64);
-            sb.Append(type.FullName);
-
             // The display text here is the full name of the type.
-            this.prettyTypeName = sb.ToString();
+            this.prettyTypeName = type.FullName;
             this.typeName = type.FullName;
             this.type = type;
             this.filtered = filtered;
