@@ -155,7 +155,6 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
                     break;
                 case "comboSelectChooseMethod":
                     DataStorage.SelectMethodItem = (MethodItem)radComboBox.SelectedValue;
-                    DataStorage.SelectMethodItem = (MethodItem)radComboBox.SelectedValue;
                     // Only a Select choice makes the page valid; Update, Insert and Delete stay
                     // optional.
                     SetValidState(true);
