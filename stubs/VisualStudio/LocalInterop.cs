@@ -1,5 +1,5 @@
 // Stand-in for Visual Studio, which can't be had here. This file holds the bridge that hands the
-// stand-in's VSLangProj objects to the core (008) as the core's own local interop interfaces.
+// stand-in's VSLangProj objects to the core (Telerik) as the core's own local interop interfaces.
 using System;
 using System.Collections;
 using System.Reflection;

@@ -11,7 +11,7 @@ namespace Telerik.VSX.Helpers
         /// <summary>
         /// No file states the layout of the installs' keys; this is the plainest one the callers
         /// allow: HKLM\SOFTWARE\Telerik\&lt;product key&gt; holds one subkey per installed release,
-        /// whose InstallLocation value (the value name of the uninstall keys 004 reads) is the
+        /// whose InstallLocation value (the value name of the uninstall keys Telerik.Web.UI.VSX reads) is the
         /// release's install folder.
         /// </summary>
         private const string InstallsKeyFormat = @"SOFTWARE\Telerik\{0}";
