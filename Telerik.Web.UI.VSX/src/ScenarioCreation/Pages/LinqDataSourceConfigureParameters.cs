@@ -632,7 +632,6 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
                 this.comboOrderGroupsBy.Visible = false;
                 this.comboOrderGroupsBy.SelectedIndex = -1;
                 this.comboOrderGroupsBy.Text = string.Empty;
-                this.DataStorage.OrderGroupsBy = string.Empty;
                 this.checkedListBoxSelectColumns.Visible = true;
                 this.txtSelect.Visible = false;
                 this.lblCustomGroup.Visible = false;
