@@ -128,9 +128,6 @@ namespace Telerik.Web.UI.VSX.ScenarioCreation.Pages
 
         void ExecuteQueryBuilder(CommandOperation commandOperation, RadTextBox textBox)
         {
-            if( this.DataStorage.DataConnection == null )
-                return;
-
             // The builder starts from the current text, so existing edits are carried into it.
             SqlDataSourceQueryBuilder queryBuilder = new SqlDataSourceQueryBuilder( 
                 this.WizardContext.ServiceProvider, 
