@@ -177,10 +177,16 @@ namespace VisualStudio.StandIn
 
         /// <summary>
         /// Copies the assembly into Bin and records where it came from in a .refresh file beside
-        /// it, as Visual Studio does.
+        /// it, as Visual Studio does; an assembly that the GAC holds too is taken from the GAC.
         /// </summary>
         public AssemblyReference AddFromFile(string bstrPath)
         {
+            string gacName = GacName(bstrPath);
+            if (gacName != null)
+            {
+                return this.AddFromGAC(gacName);
+            }
+
             Directory.CreateDirectory(this.BinFolder);
             var target = Path.Combine(this.BinFolder, Path.GetFileName(bstrPath));
             File.Copy(bstrPath, target, true);
@@ -219,6 +225,19 @@ namespace VisualStudio.StandIn
             references[project.ProjectGuid] = assemblyFile;
             solution.SetWebSiteProjectReferences(this.site, references);
             return this.events.Added(this.ProjectReference(project.ProjectGuid, assemblyFile));
+        }
+
+        static string GacName(string path)
+        {
+            try
+            {
+                var name = AssemblyName.GetAssemblyName(path);
+                return name.GetPublicKeyToken().Length > 0 && Assembly.ReflectionOnlyLoad(name.FullName).GlobalAssemblyCache ? name.FullName : null;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         AssemblyReference BinReference(string path)

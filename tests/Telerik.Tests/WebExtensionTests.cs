@@ -273,10 +273,11 @@ namespace Telerik.Tests
             Assert.True(XNode.DeepEquals(XElement.Parse(Configuration(merged).OuterXml), XElement.Parse(target.OuterXml)), section + ": " + target.OuterXml);
         }
 
+        private const string Gac = "System.Web.Extensions, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35";
+
         [Fact]
         public void GacReferenceOfAWebSiteGoesToItsWebConfig()
         {
-            const string Gac = "System.Web.Extensions, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35";
             this.WriteSite("Site", "4.0");
             this.LoadPackage("Site");
             var context = new WebUIWizardContext(ProjectWrapFactory.Instance.GetForFirstSelectedProject((DTE)this.dte), this.dte);
@@ -284,6 +285,24 @@ namespace Telerik.Tests
             WebProjectReferenceManager.Create(context, context.Project, new[] { Gac }, null).UpdateReferences();
 
             Assert.Equal(new[] { Gac }, this.WebConfig("Site").Descendants("assemblies").Single().Elements("add").Select(add => add.Attribute("assembly").Value));
+        }
+
+        [Fact]
+        public void FileReferenceOfAWebSiteThatTheGacHoldsTooIsWarnedOf()
+        {
+            this.WriteSite("Site", "4.0");
+            string file = Path.Combine(this.folder, "System.Web.Extensions.dll");
+            File.Copy(System.Reflection.Assembly.ReflectionOnlyLoad(Gac).Location, file);
+            this.LoadPackage("Site");
+            var context = new WebUIWizardContext(ProjectWrapFactory.Instance.GetForFirstSelectedProject((DTE)this.dte), this.dte);
+            var notices = new List<string>();
+
+            using (new WizardDriver(WizardDriver.Answer("OK", notices)))
+            {
+                WebProjectReferenceManager.Create(context, context.Project, new[] { file }, null).UpdateReferences();
+            }
+
+            Assert.StartsWith(": The assembly " + file + " exists in both the file system and in GAC.", Assert.Single(notices));
         }
 
         [Fact]

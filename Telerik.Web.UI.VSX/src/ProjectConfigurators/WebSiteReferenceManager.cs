@@ -44,7 +44,7 @@ namespace Telerik.Web.UI.VSX.ProjectConfigurators
         }
         internal bool CheckGACMismatchPresent(WebSiteProjectAssemblyReference webSiteReference, AssemblyWrap assemblyReference)
         {
-            if (assemblyReference.Type != AssemblyWrapType.GAC || webSiteReference.Type != AssemblyWrapType.Path)
+            if (assemblyReference.Type == AssemblyWrapType.GAC)
             {
                 return false;
             }
