@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using Telerik.VSX.Internal.ProjectManagement;
 using VisualStudio.StandIn;
 using Xunit;
@@ -58,6 +61,26 @@ namespace Telerik.Tests
 
             Assert.True(this.Wrap("Desktop").CheckIsProjectOfType(DesktopXaml));
             Assert.False(this.Wrap("Library").CheckIsProjectOfType(DesktopXaml));
+        }
+
+        /// <summary>
+        /// A call through the core's own copy of an interop interface takes the member's slot, so
+        /// each member it declares stands where the interop interface has it.
+        /// </summary>
+        [Fact]
+        public void CoresInteropInterfacesKeepTheSlotsOfTheInteropOnes()
+        {
+            Assembly interop = Assembly.Load("Microsoft.VisualStudio.Interop");
+            foreach (Type local in typeof(ProjectWrapUIComponentsBase).Assembly.GetTypes().Where(type => type.IsInterface && type.IsDefined(typeof(TypeIdentifierAttribute), false)))
+            {
+                string[] slots = Slots(local);
+                Assert.Equal(Slots(interop.GetType(local.FullName, true)).Take(slots.Length), slots);
+            }
+        }
+
+        static string[] Slots(Type type)
+        {
+            return type.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Instance).OrderBy(method => method.MetadataToken).Select(method => method.Name).ToArray();
         }
 
         void WriteProject(string fileName, string outputType, string targetFramework, string extraProperties)

@@ -10,6 +10,10 @@ namespace VSLangProj
     {
         [DispId(1)]
         References References { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        BuildManager BuildManager { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(3)]
+        EnvDTE.DTE DTE { [return: MarshalAs(UnmanagedType.Interface)] get; }
         [DispId(4)]
         EnvDTE.Project Project { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
